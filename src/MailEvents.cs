@@ -1,0 +1,8 @@
+/// <summary>
+/// Singleton holder; its events are attached as extension methods in MailEventsEx.
+/// </summary>
+class MailEvents
+{
+    private MailEvents(){}
+    public static readonly MailEvents INS = new MailEvents();
+}

@@ -1,0 +1,10 @@
+namespace bralania.god.common
+{
+	/// <summary>
+	/// Final step of every builder chain.
+	/// </summary>
+	public interface Builder<T>
+    {
+        T Build();
+    }
+}

@@ -1,0 +1,31 @@
+using bralania.god.basal;
+using UnityEngine;
+using nDMI;
+using bralania.god.main;
+using bralania.god.mall;
+using bralania.god.task;
+
+namespace bralania.god.domain
+{
+    /// <summary>
+    /// Award item model. It always reports GodItemType.NONE and an empty description. The coin
+    /// amount is kept as text.
+    /// </summary>
+    class ExpLevelsAwardModel : ItemModel
+    {
+        public int ItemID { get; set; }
+
+        public string Alias { get; set; }
+
+        public GodItemType ItemType
+        {
+            get { return GodItemType.NONE; }
+        }
+
+        public string Name { get; set; }
+
+        public string Desc { get { return string.Empty; } }
+
+        public string CoinNum { get; set; }
+    }
+}

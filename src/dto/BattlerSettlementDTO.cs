@@ -1,0 +1,361 @@
+using System.Collections.Generic;
+using bralania.core;
+
+namespace dto {
+	/// <summary>
+	/// The contract ID on this attribute must match DTO_ID, 10231000; the two are kept in step by
+	/// hand.
+	/// </summary>
+	[ProtoExContract(10231000)]
+	public class BattlerSettlementDTO : DTO,WithAlterDTO {
+		/// <summary>
+		/// battlerID is the link back to the fighter described by BattlerDTO, so it must carry the
+		/// same value for the same fighter.
+		/// </summary>
+		[ProtoExField(1)]
+		public int __battlerID__;
+		/// <summary>
+		/// HP and MP are upper-case here while BattlerDTO uses hp and mp; the wire tags, not the
+		/// names, decide how values are matched.
+		/// </summary>
+		[ProtoExField(2)]
+		public int __HP__;
+		[ProtoExField(3)]
+		public int __MP__;
+		/// <summary>
+		/// A bool field left unset reads as false, so a record with no value for live reports the
+		/// fighter as not alive.
+		/// </summary>
+		[ProtoExField(4)]
+		public bool __live__;
+		/// <summary>
+		/// lowestHP uses tag 5 here but tag 52 in BattlerDTO; tags are per type, so the numbers
+		/// need not agree.
+		/// </summary>
+		[ProtoExField(5)]
+		public int __lowestHP__;
+		/// <summary>
+		/// The update fields from tag 100000 repeat exactly those on BattlerDTO and BoxAwardDTO;
+		/// adding one means adding it with the same tag and type to every class implementing
+		/// WithAlterDTO.
+		/// </summary>
+		[ProtoExField(100000)]
+		public List<ResourcesAlterDTO> ___resourcesAlterList__;
+		[ProtoExField(100100)]
+		public List<FighterReceiveDTO> ___fighterReceiveList__;
+		[ProtoExField(100200)]
+		public List<GoodsAlterDTO> ___goodsAlterList__;
+		[ProtoExField(100300)]
+		public List<MissionAlterDTO> ___missionAlterList__;
+		[ProtoExField(100400)]
+		public VipDTO ___vipAlter__;
+		/// <summary>
+		/// Tag 100600 is skipped here as in the other records.
+		/// </summary>
+		[ProtoExField(100500)]
+		public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+		[ProtoExField(100700)]
+		public CampaignChapterDTO ___campaignChapterAlter__;
+		[ProtoExField(100800)]
+		public AwardListDTO ___campaignGodAward__;
+		[ProtoExField(100900)]
+		public List<ShopStateDTO> ___shopStateAlterList__;
+		[ProtoExField(101000)]
+		public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+		[ProtoExField(101100)]
+		public TotemSecretDTO ___totemSecretUpdate__;
+		[ProtoExField(101200)]
+		public List<FighterReceiveExpDTO> ___receiveExps__;
+		[ProtoExField(101300)]
+		public ColosseoRankAlertDTO ___colosseoRankAlter__;
+		[ProtoExField(101400)]
+		public NewMailDTO ___newMail__;
+		[ProtoExField(101500)]
+		public List<TrialDTO> ___trialAlterList__;
+		[ProtoExField(101600)]
+		public List<int> ___openFuncSysList__;
+		[ProtoExField(101700)]
+		public List<int> ___shopAlterList__;
+		[ProtoExField(101800)]
+		public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+		[ProtoExField(101900)]
+		public TeamInfoDTO ___expeditionTeamStatusAlter__;
+		[ProtoExField(102000)]
+		public GameDTO ___game__;
+		[ProtoExField(102100)]
+		public List<PayPlanDTO> ___payPlanAlterList__;
+		[ProtoExField(102200)]
+		public UnionCastleDTO ___castle__;
+		[ProtoExField(102300)]
+		public UnionWarInfoDTO ___unionWarInfo__;
+		
+		/// <summary>
+		/// Kept so the serializer can construct an empty instance.
+		/// </summary>
+		public BattlerSettlementDTO () {
+		}
+		
+		public int battlerID {
+			get {
+				return this.__battlerID__;
+			}
+			set {
+				this.__battlerID__ = value;
+			}
+		}
+		
+		public int HP {
+			get {
+				return this.__HP__;
+			}
+			set {
+				this.__HP__ = value;
+			}
+		}
+		
+		public int MP {
+			get {
+				return this.__MP__;
+			}
+			set {
+				this.__MP__ = value;
+			}
+		}
+		
+		public bool live {
+			get {
+				return this.__live__;
+			}
+			set {
+				this.__live__ = value;
+			}
+		}
+		
+		public int lowestHP {
+			get {
+				return this.__lowestHP__;
+			}
+			set {
+				this.__lowestHP__ = value;
+			}
+		}
+		
+		public List<ResourcesAlterDTO> _resourcesAlterList {
+			get {
+				return this.___resourcesAlterList__;
+			}
+			set {
+				this.___resourcesAlterList__ = value;
+			}
+		}
+		
+		public List<FighterReceiveDTO> _fighterReceiveList {
+			get {
+				return this.___fighterReceiveList__;
+			}
+			set {
+				this.___fighterReceiveList__ = value;
+			}
+		}
+		
+		public List<GoodsAlterDTO> _goodsAlterList {
+			get {
+				return this.___goodsAlterList__;
+			}
+			set {
+				this.___goodsAlterList__ = value;
+			}
+		}
+		
+		public List<MissionAlterDTO> _missionAlterList {
+			get {
+				return this.___missionAlterList__;
+			}
+			set {
+				this.___missionAlterList__ = value;
+			}
+		}
+		
+		public VipDTO _vipAlter {
+			get {
+				return this.___vipAlter__;
+			}
+			set {
+				this.___vipAlter__ = value;
+			}
+		}
+		
+		public List<CampaignLevelsDTO> _campaignLevelsAlterList {
+			get {
+				return this.___campaignLevelsAlterList__;
+			}
+			set {
+				this.___campaignLevelsAlterList__ = value;
+			}
+		}
+		
+		public CampaignChapterDTO _campaignChapterAlter {
+			get {
+				return this.___campaignChapterAlter__;
+			}
+			set {
+				this.___campaignChapterAlter__ = value;
+			}
+		}
+		
+		public AwardListDTO _campaignGodAward {
+			get {
+				return this.___campaignGodAward__;
+			}
+			set {
+				this.___campaignGodAward__ = value;
+			}
+		}
+		
+		public List<ShopStateDTO> _shopStateAlterList {
+			get {
+				return this.___shopStateAlterList__;
+			}
+			set {
+				this.___shopStateAlterList__ = value;
+			}
+		}
+		
+		public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels {
+			get {
+				return this.___expeditionChallangeLevels__;
+			}
+			set {
+				this.___expeditionChallangeLevels__ = value;
+			}
+		}
+		
+		public TotemSecretDTO _totemSecretUpdate {
+			get {
+				return this.___totemSecretUpdate__;
+			}
+			set {
+				this.___totemSecretUpdate__ = value;
+			}
+		}
+		
+		public List<FighterReceiveExpDTO> _receiveExps {
+			get {
+				return this.___receiveExps__;
+			}
+			set {
+				this.___receiveExps__ = value;
+			}
+		}
+		
+		public ColosseoRankAlertDTO _colosseoRankAlter {
+			get {
+				return this.___colosseoRankAlter__;
+			}
+			set {
+				this.___colosseoRankAlter__ = value;
+			}
+		}
+		
+		public NewMailDTO _newMail {
+			get {
+				return this.___newMail__;
+			}
+			set {
+				this.___newMail__ = value;
+			}
+		}
+		
+		public List<TrialDTO> _trialAlterList {
+			get {
+				return this.___trialAlterList__;
+			}
+			set {
+				this.___trialAlterList__ = value;
+			}
+		}
+		
+		public List<int> _openFuncSysList {
+			get {
+				return this.___openFuncSysList__;
+			}
+			set {
+				this.___openFuncSysList__ = value;
+			}
+		}
+		
+		public List<int> _shopAlterList {
+			get {
+				return this.___shopAlterList__;
+			}
+			set {
+				this.___shopAlterList__ = value;
+			}
+		}
+		
+		public List<FightStatusChangeDTO> _fightStatusChangeList {
+			get {
+				return this.___fightStatusChangeList__;
+			}
+			set {
+				this.___fightStatusChangeList__ = value;
+			}
+		}
+		
+		public TeamInfoDTO _expeditionTeamStatusAlter {
+			get {
+				return this.___expeditionTeamStatusAlter__;
+			}
+			set {
+				this.___expeditionTeamStatusAlter__ = value;
+			}
+		}
+		
+		public GameDTO _game {
+			get {
+				return this.___game__;
+			}
+			set {
+				this.___game__ = value;
+			}
+		}
+		
+		public List<PayPlanDTO> _payPlanAlterList {
+			get {
+				return this.___payPlanAlterList__;
+			}
+			set {
+				this.___payPlanAlterList__ = value;
+			}
+		}
+		
+		public UnionCastleDTO _castle {
+			get {
+				return this.___castle__;
+			}
+			set {
+				this.___castle__ = value;
+			}
+		}
+		
+		public UnionWarInfoDTO _unionWarInfo {
+			get {
+				return this.___unionWarInfo__;
+			}
+			set {
+				this.___unionWarInfo__ = value;
+			}
+		}
+		
+		/// <summary>
+		/// Must equal the ProtoExContract value above.
+		/// </summary>
+		public override int DTO_ID {
+			get {
+				return 10231000;
+			}
+		}
+		
+	}
+	
+}

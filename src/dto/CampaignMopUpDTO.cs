@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+
+namespace dto
+{
+    /// <summary>
+    /// 扫荡数据
+    /// </summary>
+    [bralania.core.ProtoExContract(10330700)]
+    public class CampaignMopUpDTO : DTO, WithAlterDTO
+    {	
+        /// <summary>
+        /// The constructor is declared explicitly and takes no arguments, so a parameterless
+        /// constructor stays available. It leaves every field at its default: null for lists and
+        /// objects.
+        /// </summary>
+        public CampaignMopUpDTO() { }
+
+        /// <summary>
+        /// Here awardList is a list of CampaignMopUpAwardDTO, not an AwardListDTO as in that class,
+        /// even though both use key 1 and the same name.
+        /// </summary>
+        [bralania.core.ProtoExField(1)]
+        public List<CampaignMopUpAwardDTO> __awardList__;
+        /// <summary>
+        /// Every entry is a full CampaignMopUpAwardDTO, so each one brings its own awardList, its
+        /// own extendAwardList and its own change block, nested inside this message's.
+        /// </summary>
+        public List<CampaignMopUpAwardDTO> awardList { get { return this.__awardList__; } set { this.__awardList__ = value; } }
+        
+        /// <summary>
+        /// This extendAwardList has the same key and type as the one in CampaignMopUpAwardDTO, so
+        /// one message can hold an extendAwardList both here and inside each entry of awardList.
+        /// </summary>
+        [bralania.core.ProtoExField(2)]
+        public AwardListDTO __extendAwardList__;
+        public AwardListDTO extendAwardList { get { return this.__extendAwardList__; } set { this.__extendAwardList__ = value; } }
+        
+
+        /// <summary>
+	    /// 资源
+	    ///</summary>
+	    [bralania.core.ProtoExField(100000)]
+	    public List<ResourcesAlterDTO> ___resourcesAlterList__;
+	    /// <summary>
+	    /// This is the start of the change block, with the same keys and types as in the other
+	    /// campaign messages. The entries of awardList carry copies of it too.
+	    /// </summary>
+	    public List<ResourcesAlterDTO> _resourcesAlterList { get { return this.___resourcesAlterList__; } set { this.___resourcesAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 添加和更新的武将
+	    ///</summary>
+	    [bralania.core.ProtoExField(100100)]
+	    public List<FighterReceiveDTO> ___fighterReceiveList__;
+	    public List<FighterReceiveDTO> _fighterReceiveList { get { return this.___fighterReceiveList__; } set { this.___fighterReceiveList__ = value; } }
+	
+	    /// <summary>
+	    /// 非武将物品
+	    ///</summary>
+	    [bralania.core.ProtoExField(100200)]
+	    public List<GoodsAlterDTO> ___goodsAlterList__;
+	    public List<GoodsAlterDTO> _goodsAlterList { get { return this.___goodsAlterList__; } set { this.___goodsAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 活动任务更新
+	    ///</summary>
+	    [bralania.core.ProtoExField(100300)]
+	    public List<MissionAlterDTO> ___missionAlterList__;
+	    public List<MissionAlterDTO> _missionAlterList { get { return this.___missionAlterList__; } set { this.___missionAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// VIPS信息更新
+	    ///</summary>
+	    [bralania.core.ProtoExField(100400)]
+	    public VipDTO ___vipAlter__;
+	    public VipDTO _vipAlter { get { return this.___vipAlter__; } set { this.___vipAlter__ = value; } }
+	
+	    /// <summary>
+	    /// 章节关卡信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(100500)]
+	    public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+	    public List<CampaignLevelsDTO> _campaignLevelsAlterList { get { return this.___campaignLevelsAlterList__; } set { this.___campaignLevelsAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 章节信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(100700)]
+	    public CampaignChapterDTO ___campaignChapterAlter__;
+	    public CampaignChapterDTO _campaignChapterAlter { get { return this.___campaignChapterAlter__; } set { this.___campaignChapterAlter__ = value; } }
+	
+	    /// <summary>
+	    /// 无双战场副本奖励展示
+	    ///</summary>
+	    [bralania.core.ProtoExField(100800)]
+	    public AwardListDTO ___campaignGodAward__;
+	    public AwardListDTO _campaignGodAward { get { return this.___campaignGodAward__; } set { this.___campaignGodAward__ = value; } }
+	
+	    /// <summary>
+	    /// 商店状态信息更新
+	    ///</summary>
+	    [bralania.core.ProtoExField(100900)]
+	    public List<ShopStateDTO> ___shopStateAlterList__;
+	    public List<ShopStateDTO> _shopStateAlterList { get { return this.___shopStateAlterList__; } set { this.___shopStateAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 远征挑战关卡非武将更新信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(101000)]
+	    public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+	    public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels { get { return this.___expeditionChallangeLevels__; } set { this.___expeditionChallangeLevels__ = value; } }
+	
+	    /// <summary>
+	    /// 万魔图更新信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(101100)]
+	    public TotemSecretDTO ___totemSecretUpdate__;
+	    public TotemSecretDTO _totemSecretUpdate { get { return this.___totemSecretUpdate__; } set { this.___totemSecretUpdate__ = value; } }
+	
+	    /// <summary>
+	    /// 挂机经验
+	    ///</summary>
+	    [bralania.core.ProtoExField(101200)]
+	    public List<FighterReceiveExpDTO> ___receiveExps__;
+	    public List<FighterReceiveExpDTO> _receiveExps { get { return this.___receiveExps__; } set { this.___receiveExps__ = value; } }
+	
+	    /// <summary>
+	    /// 天梯排名（单独拿出来，保障即时性，高值会从各个接口返回）
+	    ///</summary>
+	    [bralania.core.ProtoExField(101300)]
+	    public ColosseoRankAlertDTO ___colosseoRankAlter__;
+	    public ColosseoRankAlertDTO _colosseoRankAlter { get { return this.___colosseoRankAlter__; } set { this.___colosseoRankAlter__ = value; } }
+	
+	    /// <summary>
+	    /// 邮件告警（单独拿出来，保障即时性，高值会从各个接口返回）
+	    ///</summary>
+	    [bralania.core.ProtoExField(101400)]
+	    public NewMailDTO ___newMail__;
+	    public NewMailDTO _newMail { get { return this.___newMail__; } set { this.___newMail__ = value; } }
+	
+	    /// <summary>
+	    /// 试炼更新信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(101500)]
+	    public List<TrialDTO> ___trialAlterList__;
+	    public List<TrialDTO> _trialAlterList { get { return this.___trialAlterList__; } set { this.___trialAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 功能开放系统更新列表
+	    ///</summary>
+	    [bralania.core.ProtoExField(101600)]
+	    public List<int> ___openFuncSysList__;
+	    public List<int> _openFuncSysList { get { return this.___openFuncSysList__; } set { this.___openFuncSysList__ = value; } }
+	
+	    /// <summary>
+	    /// 商店刷新列表
+	    ///</summary>
+	    [bralania.core.ProtoExField(101700)]
+	    public List<int> ___shopAlterList__;
+	    public List<int> _shopAlterList { get { return this.___shopAlterList__; } set { this.___shopAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 武将状态改变列表
+	    ///</summary>
+	    [bralania.core.ProtoExField(101800)]
+	    public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+	    public List<FightStatusChangeDTO> _fightStatusChangeList { get { return this.___fightStatusChangeList__; } set { this.___fightStatusChangeList__ = value; } }
+	
+	    /// <summary>
+	    /// 远征队状态信息（测试用）
+	    ///</summary>
+	    [bralania.core.ProtoExField(101900)]
+	    public TeamInfoDTO ___expeditionTeamStatusAlter__;
+	    public TeamInfoDTO _expeditionTeamStatusAlter { get { return this.___expeditionTeamStatusAlter__; } set { this.___expeditionTeamStatusAlter__ = value; } }
+	
+	    /// <summary>
+	    /// 今日体力加成更新
+	    ///</summary>
+	    [bralania.core.ProtoExField(102000)]
+	    public GameDTO ___game__;
+	    public GameDTO _game { get { return this.___game__; } set { this.___game__ = value; } }
+	
+	    /// <summary>
+	    /// 充值计划信息更新列表
+	    ///</summary>
+	    [bralania.core.ProtoExField(102100)]
+	    public List<PayPlanDTO> ___payPlanAlterList__;
+	    public List<PayPlanDTO> _payPlanAlterList { get { return this.___payPlanAlterList__; } set { this.___payPlanAlterList__ = value; } }
+	
+	    /// <summary>
+	    /// 攻城略地变化信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(102200)]
+	    public UnionCastleDTO ___castle__;
+	    public UnionCastleDTO _castle { get { return this.___castle__; } set { this.___castle__ = value; } }
+	
+	    /// <summary>
+	    /// 攻城战变化信息
+	    ///</summary>
+	    [bralania.core.ProtoExField(102300)]
+	    public UnionWarInfoDTO ___unionWarInfo__;
+	    public UnionWarInfoDTO _unionWarInfo { get { return this.___unionWarInfo__; } set { this.___unionWarInfo__ = value; } }
+
+        /// <summary>
+        /// Returns the same number as the ProtoExContract attribute above. It differs from
+        /// CampaignMopUpAwardDTO's id, so the outer message and its entries are told apart by id.
+        /// </summary>
+        public override int DTO_ID {
+            get { return 10330700; }
+        }
+    }
+}

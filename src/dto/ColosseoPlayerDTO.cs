@@ -1,0 +1,170 @@
+using bralania.core;
+using System.Collections.Generic;
+
+namespace dto {
+	/// <summary>
+	/// Contract id for this message. The same number is returned by DTO_ID at the bottom, so the
+	/// two must be changed together or lookup by id and the attribute will disagree.
+	/// </summary>
+	[ProtoExContract(10470500)]
+	public class ColosseoPlayerDTO   : DTO  , WithAlterDTO{
+
+		/// <summary>
+		/// Field numbers identify each value in the encoded stream. Renumbering a field breaks
+		/// reading data written with the old number.
+		/// </summary>
+		[ProtoExField(1)]
+		public int __rank__;
+		[ProtoExField(2)]
+		public  long __CD__;
+		[ProtoExField(3)]
+		public ColosseoOpponentListDTO __opponentList__;
+
+		/// <summary>
+		/// Number 4 is skipped here, so a new field should not take 4 unless both sides agree on
+		/// what it carried.
+		/// </summary>
+		[ProtoExField(5)]
+		public int __highestRank__;
+		/// <summary>
+		/// The 100000-and-up numbers hold the shared block of account changes that every message
+		/// implementing WithAlterDTO carries. They must match across all such messages so the same
+		/// handling code can read them.
+		/// </summary>
+		[ProtoExField(100000)]
+		public List<ResourcesAlterDTO> ___resourcesAlterList__;
+
+		[ProtoExField(100100)]
+		public List<FighterReceiveDTO> ___fighterReceiveList__;
+
+		[ProtoExField(100200)]
+		public List<GoodsAlterDTO> ___goodsAlterList__;
+
+		[ProtoExField(100300)]
+		public List<MissionAlterDTO> ___missionAlterList__;
+
+		[ProtoExField(100400)]
+		public VipDTO ___vipAlter__;
+
+		[ProtoExField(100500)]
+		public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+
+		[ProtoExField(100700)]
+		public CampaignChapterDTO ___campaignChapterAlter__;
+
+		[ProtoExField(100800)]
+		public AwardListDTO ___campaignGodAward__;
+
+		[ProtoExField(100900)]
+		public List<ShopStateDTO> ___shopStateAlterList__;
+
+		[ProtoExField(101000)]
+		public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+
+		[ProtoExField(101100)]
+		public TotemSecretDTO ___totemSecretUpdate__;
+
+		[ProtoExField(101200)]
+		public List<FighterReceiveExpDTO> ___receiveExps__;
+
+		/// <summary>
+		/// This field nests a whole ColosseoRankAlertDTO, which itself carries the same shared
+		/// block of account changes.
+		/// </summary>
+		[ProtoExField(101300)]
+		public ColosseoRankAlertDTO ___colosseoRankAlter__;
+
+		[ProtoExField(101400)]
+		public NewMailDTO ___newMail__;
+
+		[ProtoExField(101500)]
+		public List<TrialDTO> ___trialAlterList__;
+
+		[ProtoExField(101600)]
+		public List<int> ___openFuncSysList__;
+
+		[ProtoExField(101700)]
+		public List<int> ___shopAlterList__;
+
+		[ProtoExField(101800)]
+		public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+
+		[ProtoExField(101900)]
+		public TeamInfoDTO ___expeditionTeamStatusAlter__;
+
+		[ProtoExField(102000)]
+		public GameDTO ___game__;
+
+		[ProtoExField(102100)]
+		public List<PayPlanDTO> ___payPlanAlterList__;
+
+		[ProtoExField(102200)]
+		public UnionCastleDTO ___castle__;
+
+		[ProtoExField(102300)]
+		public UnionWarInfoDTO ___unionWarInfo__;
+
+		public ColosseoPlayerDTO(){}
+
+		/// <summary>
+		/// Each property only wraps its public field. Serialization is tied to the fields, so a
+		/// rename touches the wire format only if the attribute number changes.
+		/// </summary>
+		public int rank{get{return __rank__;} set{__rank__=value;}}
+
+		public  long CD{get{return __CD__;} set{__CD__=value;}}
+
+		public ColosseoOpponentListDTO opponentList{get{return __opponentList__;} set{__opponentList__=value;}}
+
+		public int highestRank{get{return __highestRank__;} set{__highestRank__=value;}}
+
+		public List<ResourcesAlterDTO> _resourcesAlterList{get{return ___resourcesAlterList__;} set{___resourcesAlterList__=value;}}
+
+		public List<FighterReceiveDTO> _fighterReceiveList{get{return ___fighterReceiveList__;} set{___fighterReceiveList__=value;}}
+
+		public List<GoodsAlterDTO> _goodsAlterList{get{return ___goodsAlterList__;} set{___goodsAlterList__=value;}}
+
+		public List<MissionAlterDTO> _missionAlterList{get{return ___missionAlterList__;} set{___missionAlterList__=value;}}
+
+		public VipDTO _vipAlter{get{return ___vipAlter__;} set{___vipAlter__=value;}}
+
+		public List<CampaignLevelsDTO> _campaignLevelsAlterList{get{return ___campaignLevelsAlterList__;} set{___campaignLevelsAlterList__=value;}}
+
+		public CampaignChapterDTO _campaignChapterAlter{get{return ___campaignChapterAlter__;} set{___campaignChapterAlter__=value;}}
+
+		public AwardListDTO _campaignGodAward{get{return ___campaignGodAward__;} set{___campaignGodAward__=value;}}
+
+		public List<ShopStateDTO> _shopStateAlterList{get{return ___shopStateAlterList__;} set{___shopStateAlterList__=value;}}
+
+		public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels{get{return ___expeditionChallangeLevels__;} set{___expeditionChallangeLevels__=value;}}
+
+		public TotemSecretDTO _totemSecretUpdate{get{return ___totemSecretUpdate__;} set{___totemSecretUpdate__=value;}}
+
+		public List<FighterReceiveExpDTO> _receiveExps{get{return ___receiveExps__;} set{___receiveExps__=value;}}
+
+		public ColosseoRankAlertDTO _colosseoRankAlter{get{return ___colosseoRankAlter__;} set{___colosseoRankAlter__=value;}}
+
+		public NewMailDTO _newMail{get{return ___newMail__;} set{___newMail__=value;}}
+
+		public List<TrialDTO> _trialAlterList{get{return ___trialAlterList__;} set{___trialAlterList__=value;}}
+
+		public List<int> _openFuncSysList{get{return ___openFuncSysList__;} set{___openFuncSysList__=value;}}
+
+		public List<int> _shopAlterList{get{return ___shopAlterList__;} set{___shopAlterList__=value;}}
+
+		public List<FightStatusChangeDTO> _fightStatusChangeList{get{return ___fightStatusChangeList__;} set{___fightStatusChangeList__=value;}}
+
+		public TeamInfoDTO _expeditionTeamStatusAlter{get{return ___expeditionTeamStatusAlter__;} set{___expeditionTeamStatusAlter__=value;}}
+
+		public GameDTO _game{get{return ___game__;} set{___game__=value;}}
+
+		public List<PayPlanDTO> _payPlanAlterList{get{return ___payPlanAlterList__;} set{___payPlanAlterList__=value;}}
+
+		public UnionCastleDTO _castle{get{return ___castle__;} set{___castle__=value;}}
+
+		public UnionWarInfoDTO _unionWarInfo{get{return ___unionWarInfo__;} set{___unionWarInfo__=value;}}
+
+		/// <summary>
+		/// Must equal the ProtoExContract id above.
+		/// </summary>
+		public override int DTO_ID{get{return 10470500;}}}}

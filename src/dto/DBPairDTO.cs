@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using bralania.core;
+
+namespace dto
+{
+    /// <summary>
+    /// Contract id for the single key and text message; DTO_ID below repeats it and must stay in
+    /// step.
+    /// </summary>
+    [ProtoExContract(10010400)]
+    public class DBPairDTO : DTO,  WithAlterDTO
+    {
+        /// <summary>
+        /// Field 1 is the numeric key and field 2 its text; these two numbers are also relied on
+        /// wherever a DBPairDTO sits inside DBPairListDTO.
+        /// </summary>
+        [ProtoExField(1)] public int __key__;
+        public int key {
+            get { return __key__; }
+            set { __key__ = value; }
+        }
+        /// <summary>
+        /// The setter's value keyword refers to the implicit setter argument, not to this property,
+        /// so assignment goes to the field as intended.
+        /// </summary>
+        [ProtoExField(2)] public string __value__;
+        public string value {
+            get { return __value__; }
+            set { __value__ = value; }
+        }
+        /// <summary>
+        /// Shared alteration block starting at 100000; its numbers lie far above the payload fields
+        /// 1 and 2, so new payload fields can be added without colliding with it.
+        /// </summary>
+        [ProtoExField(100000)] public List<ResourcesAlterDTO> ___resourcesAlterList__;
+        public List<ResourcesAlterDTO> _resourcesAlterList {
+            get { return ___resourcesAlterList__; }
+            set { ___resourcesAlterList__ = value; }
+        }
+        [ProtoExField(100100)] public List<FighterReceiveDTO> ___fighterReceiveList__;
+        public List<FighterReceiveDTO> _fighterReceiveList {
+            get { return ___fighterReceiveList__; }
+            set { ___fighterReceiveList__ = value; }
+        }
+        [ProtoExField(100200)] public List<GoodsAlterDTO> ___goodsAlterList__;
+        public List<GoodsAlterDTO> _goodsAlterList {
+            get { return ___goodsAlterList__; }
+            set { ___goodsAlterList__ = value; }
+        }
+        [ProtoExField(100300)] public List<MissionAlterDTO> ___missionAlterList__;
+        public List<MissionAlterDTO> _missionAlterList {
+            get { return ___missionAlterList__; }
+            set { ___missionAlterList__ = value; }
+        }
+        [ProtoExField(100400)] public VipDTO ___vipAlter__;
+        public VipDTO _vipAlter {
+            get { return ___vipAlter__; }
+            set { ___vipAlter__ = value; }
+        }
+        [ProtoExField(100500)] public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+        public List<CampaignLevelsDTO> _campaignLevelsAlterList {
+            get { return ___campaignLevelsAlterList__; }
+            set { ___campaignLevelsAlterList__ = value; }
+        }
+        /// <summary>
+        /// Number 100600 is skipped here just as in the other alteration messages, so the block
+        /// keeps the same numbering.
+        /// </summary>
+        [ProtoExField(100700)] public CampaignChapterDTO ___campaignChapterAlter__;
+        public CampaignChapterDTO _campaignChapterAlter {
+            get { return ___campaignChapterAlter__; }
+            set { ___campaignChapterAlter__ = value; }
+        }
+        [ProtoExField(100800)] public AwardListDTO ___campaignGodAward__;
+        public AwardListDTO _campaignGodAward {
+            get { return ___campaignGodAward__; }
+            set { ___campaignGodAward__ = value; }
+        }
+        [ProtoExField(100900)] public List<ShopStateDTO> ___shopStateAlterList__;
+        public List<ShopStateDTO> _shopStateAlterList {
+            get { return ___shopStateAlterList__; }
+            set { ___shopStateAlterList__ = value; }
+        }
+        [ProtoExField(101000)] public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+        public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels {
+            get { return ___expeditionChallangeLevels__; }
+            set { ___expeditionChallangeLevels__ = value; }
+        }
+        [ProtoExField(101100)] public TotemSecretDTO ___totemSecretUpdate__;
+        public TotemSecretDTO _totemSecretUpdate {
+            get { return ___totemSecretUpdate__; }
+            set { ___totemSecretUpdate__ = value; }
+        }
+        [ProtoExField(101200)] public List<FighterReceiveExpDTO> ___receiveExps__;
+        public List<FighterReceiveExpDTO> _receiveExps {
+            get { return ___receiveExps__; }
+            set { ___receiveExps__ = value; }
+        }
+        [ProtoExField(101300)] public ColosseoRankAlertDTO ___colosseoRankAlter__;
+        public ColosseoRankAlertDTO _colosseoRankAlter {
+            get { return ___colosseoRankAlter__; }
+            set { ___colosseoRankAlter__ = value; }
+        }
+        [ProtoExField(101400)] public NewMailDTO ___newMail__;
+        public NewMailDTO _newMail {
+            get { return ___newMail__; }
+            set { ___newMail__ = value; }
+        }
+        [ProtoExField(101500)] public List<TrialDTO> ___trialAlterList__;
+        public List<TrialDTO> _trialAlterList {
+            get { return ___trialAlterList__; }
+            set { ___trialAlterList__ = value; }
+        }
+        [ProtoExField(101600)] public List<int> ___openFuncSysList__;
+        public List<int> _openFuncSysList {
+            get { return ___openFuncSysList__; }
+            set { ___openFuncSysList__ = value; }
+        }
+        [ProtoExField(101700)] public List<int> ___shopAlterList__;
+        public List<int> _shopAlterList {
+            get { return ___shopAlterList__; }
+            set { ___shopAlterList__ = value; }
+        }
+        [ProtoExField(101800)] public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+        public List<FightStatusChangeDTO> _fightStatusChangeList {
+            get { return ___fightStatusChangeList__; }
+            set { ___fightStatusChangeList__ = value; }
+        }
+        [ProtoExField(101900)] public TeamInfoDTO ___expeditionTeamStatusAlter__;
+        public TeamInfoDTO _expeditionTeamStatusAlter {
+            get { return ___expeditionTeamStatusAlter__; }
+            set { ___expeditionTeamStatusAlter__ = value; }
+        }
+        /// <summary>
+        /// Every alteration member is a reference type and may arrive unset; readers should treat
+        /// null as no change of that kind.
+        /// </summary>
+        [ProtoExField(102000)] public GameDTO ___game__;
+        public GameDTO _game {
+            get { return ___game__; }
+            set { ___game__ = value; }
+        }
+        [ProtoExField(102100)] public List<PayPlanDTO> ___payPlanAlterList__;
+        public List<PayPlanDTO> _payPlanAlterList {
+            get { return ___payPlanAlterList__; }
+            set { ___payPlanAlterList__ = value; }
+        }
+        [ProtoExField(102200)] public UnionCastleDTO ___castle__;
+        public UnionCastleDTO _castle {
+            get { return ___castle__; }
+            set { ___castle__ = value; }
+        }
+        [ProtoExField(102300)] public UnionWarInfoDTO ___unionWarInfo__;
+        public UnionWarInfoDTO _unionWarInfo {
+            get { return ___unionWarInfo__; }
+            set { ___unionWarInfo__ = value; }
+        }
+        /// <summary>
+        /// Returns the same id as the ProtoExContract attribute on this class; change both
+        /// together.
+        /// </summary>
+        public override int DTO_ID {
+            get {
+                return 10010400;
+            }
+        }
+    }
+}

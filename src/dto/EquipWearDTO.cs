@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using bralania.core;
+using bralania.net;
+using bralania.net.resolve;
+
+namespace dto{
+    /// <summary>
+    /// 10380300 is both the contract attribute and the DTO_ID value, and the two must stay equal.
+    /// </summary>
+    [ProtoExContract(10380300)]
+    public class EquipWearDTO : DTO,WithAlterDTO{
+        /// <summary>
+        /// Tag 1 is the only field specific to wearing equipment. It stays null until a list is
+        /// assigned, so null and an empty list are different states for any reader.
+        /// </summary>
+        [ProtoExField(1)]
+        public List<Int32> __indexList__;
+        /// <summary>
+        /// From tag 100000 on, the fields mirror the other WithAlterDTO messages tag for tag.
+        /// Renumbering one here alone would make this message differ from the shared layout.
+        /// </summary>
+        [ProtoExField(100000)]
+        public List<ResourcesAlterDTO> ___resourcesAlterList__;
+        [ProtoExField(100100)]
+        public List<FighterReceiveDTO> ___fighterReceiveList__;
+        [ProtoExField(100200)]
+        public List<GoodsAlterDTO> ___goodsAlterList__;
+        [ProtoExField(100300)]
+        public List<MissionAlterDTO> ___missionAlterList__;
+        [ProtoExField(100400)]
+        public VipDTO ___vipAlter__;
+        [ProtoExField(100500)]
+        public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+        [ProtoExField(100700)]
+        public CampaignChapterDTO ___campaignChapterAlter__;
+        [ProtoExField(100800)]
+        public AwardListDTO ___campaignGodAward__;
+        [ProtoExField(100900)]
+        public List<ShopStateDTO> ___shopStateAlterList__;
+        [ProtoExField(101000)]
+        public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+        [ProtoExField(101100)]
+        public TotemSecretDTO ___totemSecretUpdate__;
+        [ProtoExField(101200)]
+        public List<FighterReceiveExpDTO> ___receiveExps__;
+        [ProtoExField(101300)]
+        public ColosseoRankAlertDTO ___colosseoRankAlter__;
+        [ProtoExField(101400)]
+        public NewMailDTO ___newMail__;
+        [ProtoExField(101500)]
+        public List<TrialDTO> ___trialAlterList__;
+        [ProtoExField(101600)]
+        public List<Int32> ___openFuncSysList__;
+        [ProtoExField(101700)]
+        public List<Int32> ___shopAlterList__;
+        [ProtoExField(101800)]
+        public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+        [ProtoExField(101900)]
+        public TeamInfoDTO ___expeditionTeamStatusAlter__;
+        /// <summary>
+        /// A reference field that is left null unless it is set.
+        /// </summary>
+        [ProtoExField(102000)]
+        public GameDTO ___game__;
+        [ProtoExField(102100)]
+        public List<PayPlanDTO> ___payPlanAlterList__;
+        [ProtoExField(102200)]
+        public UnionCastleDTO ___castle__;
+        [ProtoExField(102300)]
+        public UnionWarInfoDTO ___unionWarInfo__;
+        /// <summary>
+        /// The constructor is empty by design, so every list and object field starts as null.
+        /// </summary>
+        public EquipWearDTO(){
+        }
+        /// <summary>
+        /// A pass-through property. The list assigned here is the very instance that is stored,
+        /// with no copy made.
+        /// </summary>
+        public List<Int32> indexList {
+            get{ return __indexList__; }
+            set { __indexList__ = value; }
+        }
+        public List<ResourcesAlterDTO> _resourcesAlterList {
+            get{ return ___resourcesAlterList__; }
+            set { ___resourcesAlterList__ = value; }
+        }
+        public List<FighterReceiveDTO> _fighterReceiveList {
+            get{ return ___fighterReceiveList__; }
+            set { ___fighterReceiveList__ = value; }
+        }
+        public List<GoodsAlterDTO> _goodsAlterList {
+            get{ return ___goodsAlterList__; }
+            set { ___goodsAlterList__ = value; }
+        }
+        public List<MissionAlterDTO> _missionAlterList {
+            get{ return ___missionAlterList__; }
+            set { ___missionAlterList__ = value; }
+        }
+        public VipDTO _vipAlter {
+            get{ return ___vipAlter__; }
+            set { ___vipAlter__ = value; }
+        }
+        public List<CampaignLevelsDTO> _campaignLevelsAlterList {
+            get{ return ___campaignLevelsAlterList__; }
+            set { ___campaignLevelsAlterList__ = value; }
+        }
+        public CampaignChapterDTO _campaignChapterAlter {
+            get{ return ___campaignChapterAlter__; }
+            set { ___campaignChapterAlter__ = value; }
+        }
+        public AwardListDTO _campaignGodAward {
+            get{ return ___campaignGodAward__; }
+            set { ___campaignGodAward__ = value; }
+        }
+        public List<ShopStateDTO> _shopStateAlterList {
+            get{ return ___shopStateAlterList__; }
+            set { ___shopStateAlterList__ = value; }
+        }
+        public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels {
+            get{ return ___expeditionChallangeLevels__; }
+            set { ___expeditionChallangeLevels__ = value; }
+        }
+        public TotemSecretDTO _totemSecretUpdate {
+            get{ return ___totemSecretUpdate__; }
+            set { ___totemSecretUpdate__ = value; }
+        }
+        public List<FighterReceiveExpDTO> _receiveExps {
+            get{ return ___receiveExps__; }
+            set { ___receiveExps__ = value; }
+        }
+        public ColosseoRankAlertDTO _colosseoRankAlter {
+            get{ return ___colosseoRankAlter__; }
+            set { ___colosseoRankAlter__ = value; }
+        }
+        public NewMailDTO _newMail {
+            get{ return ___newMail__; }
+            set { ___newMail__ = value; }
+        }
+        public List<TrialDTO> _trialAlterList {
+            get{ return ___trialAlterList__; }
+            set { ___trialAlterList__ = value; }
+        }
+        public List<Int32> _openFuncSysList {
+            get{ return ___openFuncSysList__; }
+            set { ___openFuncSysList__ = value; }
+        }
+        public List<Int32> _shopAlterList {
+            get{ return ___shopAlterList__; }
+            set { ___shopAlterList__ = value; }
+        }
+        public List<FightStatusChangeDTO> _fightStatusChangeList {
+            get{ return ___fightStatusChangeList__; }
+            set { ___fightStatusChangeList__ = value; }
+        }
+        public TeamInfoDTO _expeditionTeamStatusAlter {
+            get{ return ___expeditionTeamStatusAlter__; }
+            set { ___expeditionTeamStatusAlter__ = value; }
+        }
+        public GameDTO _game {
+            get{ return ___game__; }
+            set { ___game__ = value; }
+        }
+        public List<PayPlanDTO> _payPlanAlterList {
+            get{ return ___payPlanAlterList__; }
+            set { ___payPlanAlterList__ = value; }
+        }
+        public UnionCastleDTO _castle {
+            get{ return ___castle__; }
+            set { ___castle__ = value; }
+        }
+        public UnionWarInfoDTO _unionWarInfo {
+            get{ return ___unionWarInfo__; }
+            set { ___unionWarInfo__ = value; }
+        }
+        /// <summary>
+        /// Must return the same number as the ProtoExContract attribute, 10380300.
+        /// </summary>
+        public override int DTO_ID {
+            get{
+                return 10380300;
+            }
+        }
+    }
+}

@@ -1,0 +1,363 @@
+#region
+
+using System.Collections.Generic;
+using com.game.module.@base;
+using bralania.core;
+
+#endregion
+
+namespace dto
+{
+    //登入时 推送阵型信息
+    [ProtoExContract(10220100)]
+    public class FormationListDTO : DTO, WithAlterDTO
+    {
+        #region 本类的字段 字段1-100000的区间 小于是 协议字段 大于等于是推送包可选字段
+
+        /// <summary>
+        /// This is the only field of the message itself; everything else is an optional push.
+        /// </summary>
+        [ProtoExField(1)] public List<FormationDTO> __formationList__;
+
+        #endregion
+
+        #region 推送包可选字段 字段1-100000的区间 小于是 协议字段 大于等于是推送包可选字段
+
+        /// <summary>
+        /// The optional push section starts at 100000 so its tags never collide with message
+        /// fields, which stay below that bound.
+        /// </summary>
+        [ProtoExField(100000)]
+        public List<ResourcesAlterDTO> ___resourcesAlterList__;
+
+        [ProtoExField(100100)]
+        public List<FighterReceiveDTO> ___fighterReceiveList__;
+
+        [ProtoExField(100200)]
+        public List<GoodsAlterDTO> ___goodsAlterList__;
+
+        [ProtoExField(100300)]
+        public List<MissionAlterDTO> ___missionAlterList__;
+
+        [ProtoExField(100400)]
+        public VipDTO ___vipAlter__;
+
+        /// <summary>
+        /// Campaign levels are at 100500 and chapter at 100700; 100600 is left unassigned in this
+        /// section.
+        /// </summary>
+        [ProtoExField(100500)]
+        public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+
+        [ProtoExField(100700)]
+        public CampaignChapterDTO ___campaignChapterAlter__;
+
+        [ProtoExField(100800)]
+        public AwardListDTO ___campaignGodAward__;
+
+        [ProtoExField(100900)]
+        public List<ShopStateDTO> ___shopStateAlterList__;
+
+        [ProtoExField(101000)]
+        public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+
+        [ProtoExField(101100)]
+        public TotemSecretDTO ___totemSecretUpdate__;
+
+        [ProtoExField(101200)]
+        public List<FighterReceiveExpDTO> ___receiveExps__;
+
+        [ProtoExField(101300)]
+        public ColosseoRankAlertDTO ___colosseoRankAlter__;
+
+        [ProtoExField(101400)]
+        public NewMailDTO ___newMail__;
+
+        [ProtoExField(101500)]
+        public List<TrialDTO> ___trialAlterList__;
+
+        [ProtoExField(101600)]
+        public List<int> ___openFuncSysList__;
+
+        /// <summary>
+        /// The comment after the declaration belongs to this field; keep the tag, type and name
+        /// aligned with the same field in the other classes.
+        /// </summary>
+        [ProtoExField(101700)]
+        public List<int>
+            ___shopAlterList__; //推送商店变化
+
+        [ProtoExField(101800)]
+        public List<FightStatusChangeDTO>
+            ___fightStatusChangeList__; //先锋状态变化
+
+        [ProtoExField(101900)]
+        public TeamInfoDTO
+            ___expeditionTeamStatusAlter__; //探险队伍状态变化
+
+        /// <summary>
+        /// Each push field stays null when not sent, so consumers check for null before applying
+        /// it.
+        /// </summary>
+        [ProtoExField(102000)]
+        public GameDTO ___game__;
+
+        [ProtoExField(102100)]
+        public List<PayPlanDTO> ___payPlanAlterList__;
+
+        [ProtoExField(102200)]
+        public UnionCastleDTO ___castle__;
+
+        [ProtoExField(102300)]
+        public UnionWarInfoDTO ___unionWarInfo__;
+
+        #endregion
+
+        /// <summary>
+        /// A null list and an empty list are both possible after decoding, depending on what the
+        /// sender wrote.
+        /// </summary>
+        public List<FormationDTO> formationList
+        {
+            get { return __formationList__; }
+            set { __formationList__ = value; }
+        }
+
+        /// <summary>
+        /// The accessors only pass values through, so a caller that sets a list shares that same
+        /// instance with the message.
+        /// </summary>
+        public List<ResourcesAlterDTO> _resourcesAlterList
+        {
+            get
+            {
+                return ___resourcesAlterList__;
+            }
+            set
+            {
+                ___resourcesAlterList__ = value;
+            }
+        }
+
+        public List<FighterReceiveDTO> _fighterReceiveList
+        {
+            get
+            {
+                return ___fighterReceiveList__;
+            }
+            set
+            {
+                ___fighterReceiveList__ = value;
+            }
+        }
+
+        public List<GoodsAlterDTO> _goodsAlterList
+        {
+            get
+            {
+                return ___goodsAlterList__;
+            }
+            set
+            {
+                ___goodsAlterList__ = value;
+            }
+        }
+
+        public List<MissionAlterDTO> _missionAlterList
+        {
+            get
+            {
+                return ___missionAlterList__;
+            }
+            set
+            {
+                ___missionAlterList__ = value;
+            }
+        }
+
+        public VipDTO _vipAlter
+        {
+            get
+            {
+                return ___vipAlter__;
+            }
+            set
+            {
+                ___vipAlter__ = value;
+            }
+        }
+
+        public List<CampaignLevelsDTO> _campaignLevelsAlterList
+        {
+            get
+            {
+                return ___campaignLevelsAlterList__;
+            }
+            set
+            {
+                ___campaignLevelsAlterList__ = value;
+            }
+        }
+
+        public CampaignChapterDTO _campaignChapterAlter
+        {
+            get
+            {
+                return ___campaignChapterAlter__;
+            }
+            set
+            {
+                ___campaignChapterAlter__ = value;
+            }
+        }
+
+        public AwardListDTO _campaignGodAward
+        {
+            get
+            {
+                return ___campaignGodAward__;
+            }
+            set
+            {
+                ___campaignGodAward__ = value;
+            }
+        }
+
+        public List<ShopStateDTO> _shopStateAlterList
+        {
+            get
+            {
+                return ___shopStateAlterList__;
+            }
+            set
+            {
+                ___shopStateAlterList__ = value;
+            }
+        }
+
+        public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels
+        {
+            get { return ___expeditionChallangeLevels__; }
+            set
+            {
+                ___expeditionChallangeLevels__ = value;
+            }
+        }
+
+        public TotemSecretDTO _totemSecretUpdate
+        {
+            get { return ___totemSecretUpdate__; }
+            set
+            {
+                ___totemSecretUpdate__ = value;
+            }
+        }
+
+        public List<FighterReceiveExpDTO> _receiveExps
+        {
+            get { return ___receiveExps__; }
+            set
+            {
+                ___receiveExps__ = value;
+            }
+        }
+
+        public ColosseoRankAlertDTO _colosseoRankAlter
+        {
+            get { return ___colosseoRankAlter__; }
+            set
+            {
+                ___colosseoRankAlter__ = value;
+            }
+        }
+
+        public NewMailDTO _newMail
+        {
+            get { return ___newMail__; }
+            set
+            {
+                ___newMail__ = value;
+            }
+        }
+
+        public List<TrialDTO> _trialAlterList
+        {
+            get { return ___trialAlterList__; }
+            set { ___trialAlterList__ = value; }
+        }
+
+        public List<int> _openFuncSysList
+        {
+            get { return ___openFuncSysList__; }
+            set { ___openFuncSysList__ = value; }
+        }
+
+        public List<int> _shopAlterList
+        {
+            get { return ___shopAlterList__; }
+            set
+            {
+                ___shopAlterList__ = value;
+            }
+        }
+
+        public List<FightStatusChangeDTO> _fightStatusChangeList
+        {
+            get { return ___fightStatusChangeList__; }
+            set
+            {
+                ___fightStatusChangeList__ = value;
+            }
+        }
+
+        public TeamInfoDTO _expeditionTeamStatusAlter
+        {
+            get { return ___expeditionTeamStatusAlter__; }
+            set { ___expeditionTeamStatusAlter__ = value; }
+        }
+
+        public GameDTO _game
+        {
+            get { return ___game__; }
+            set
+            {
+                ___game__ = value;
+            }
+        }
+
+        public List<PayPlanDTO> _payPlanAlterList
+        {
+            get { return ___payPlanAlterList__; }
+            set
+            {
+                ___payPlanAlterList__ = value;
+            }
+        }
+
+        public UnionCastleDTO _castle
+        {
+            get { return ___castle__; }
+            set
+            {
+                ___castle__ = value;
+            }
+        }
+
+        public UnionWarInfoDTO _unionWarInfo
+        {
+            get { return ___unionWarInfo__; }
+            set
+            {
+                ___unionWarInfo__ = value;
+            }
+        }
+
+        /// <summary>
+        /// Must stay equal to the ProtoExContract value 10220100 on this class.
+        /// </summary>
+        public override int DTO_ID
+        {
+            get { return 10220100; }
+        }
+    }
+}

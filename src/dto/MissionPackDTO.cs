@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using bralania.core;
+using proto;
+namespace dto
+{
+	/// <summary>
+	/// The contract number in this attribute must equal the value DTO_ID returns. Changing one
+	/// without the other makes the id used on the wire differ from the id the type reports.
+	/// </summary>
+	[ProtoExContract(10310500)]
+	public class MissionPackDTO : DTO, WithAlterDTO
+	{
+		/// <summary>
+		/// Tags 1 to 4 hold this message's own data. Tags from 100000 upward hold the shared state
+		/// updates that every WithAlterDTO message carries under the same numbers.
+		/// </summary>
+		[ProtoExField(1)]
+		public long __startTime__;
+		/// <summary>
+		/// Each wire field is a public field wrapped by a property. The attribute sits on the
+		/// field, so renaming the property does not change the encoding but renaming or retyping
+		/// the field may.
+		/// </summary>
+		public long startTime { get { return this.__startTime__ ; } set { this.__startTime__ = value; } }
+
+		[ProtoExField(2)]
+		public long __closeTime__;
+		/// <summary>
+		/// This is stored as a long, like startTime. Any time arithmetic on the two values should
+		/// stay in long to avoid truncation.
+		/// </summary>
+		public long closeTime { get { return this.__closeTime__ ; } set { this.__closeTime__ = value; } }
+
+		[ProtoExField(3)]
+		public int __itemID__;
+		public int itemID { get { return this.__itemID__ ; } set { this.__itemID__ = value; } }
+
+		[ProtoExField(4)]
+		public int __missionType__;
+		public int missionType { get { return this.__missionType__ ; } set { this.__missionType__ = value; } }
+
+		/// <summary>
+		/// Every tag in this block must match the same tag in the other WithAlterDTO messages, so
+		/// shared handling reads them the same way. Renumbering one here breaks that match.
+		/// </summary>
+		[ProtoExField(100000)]
+		public List<ResourcesAlterDTO> ___resourcesAlterList__;
+		public List<ResourcesAlterDTO> _resourcesAlterList { get { return this.___resourcesAlterList__ ; } set { this.___resourcesAlterList__ = value; } }
+
+		[ProtoExField(100100)]
+		public List<FighterReceiveDTO> ___fighterReceiveList__;
+		public List<FighterReceiveDTO> _fighterReceiveList { get { return this.___fighterReceiveList__ ; } set { this.___fighterReceiveList__ = value; } }
+
+		[ProtoExField(100200)]
+		public List<GoodsAlterDTO> ___goodsAlterList__;
+		public List<GoodsAlterDTO> _goodsAlterList { get { return this.___goodsAlterList__ ; } set { this.___goodsAlterList__ = value; } }
+
+		[ProtoExField(100300)]
+		public List<MissionAlterDTO> ___missionAlterList__;
+		public List<MissionAlterDTO> _missionAlterList { get { return this.___missionAlterList__ ; } set { this.___missionAlterList__ = value; } }
+
+		/// <summary>
+		/// The numbering steps by 100, and 100600 is skipped. Reusing a skipped or retired number
+		/// for a new field risks clashing with data already encoded under it.
+		/// </summary>
+		[ProtoExField(100400)]
+		public VipDTO ___vipAlter__;
+		public VipDTO _vipAlter { get { return this.___vipAlter__ ; } set { this.___vipAlter__ = value; } }
+
+		[ProtoExField(100500)]
+		public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+		public List<CampaignLevelsDTO> _campaignLevelsAlterList { get { return this.___campaignLevelsAlterList__ ; } set { this.___campaignLevelsAlterList__ = value; } }
+
+		[ProtoExField(100700)]
+		public CampaignChapterDTO ___campaignChapterAlter__;
+		public CampaignChapterDTO _campaignChapterAlter { get { return this.___campaignChapterAlter__ ; } set { this.___campaignChapterAlter__ = value; } }
+
+		[ProtoExField(100800)]
+		public AwardListDTO ___campaignGodAward__;
+		public AwardListDTO _campaignGodAward { get { return this.___campaignGodAward__ ; } set { this.___campaignGodAward__ = value; } }
+
+		[ProtoExField(100900)]
+		public List<ShopStateDTO> ___shopStateAlterList__;
+		public List<ShopStateDTO> _shopStateAlterList { get { return this.___shopStateAlterList__ ; } set { this.___shopStateAlterList__ = value; } }
+
+		[ProtoExField(101000)]
+		public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+		public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels { get { return this.___expeditionChallangeLevels__ ; } set { this.___expeditionChallangeLevels__ = value; } }
+
+		[ProtoExField(101100)]
+		public TotemSecretDTO ___totemSecretUpdate__;
+		public TotemSecretDTO _totemSecretUpdate { get { return this.___totemSecretUpdate__ ; } set { this.___totemSecretUpdate__ = value; } }
+
+		[ProtoExField(101200)]
+		public List<FighterReceiveExpDTO> ___receiveExps__;
+		public List<FighterReceiveExpDTO> _receiveExps { get { return this.___receiveExps__ ; } set { this.___receiveExps__ = value; } }
+
+		[ProtoExField(101300)]
+		public ColosseoRankAlertDTO ___colosseoRankAlter__;
+		public ColosseoRankAlertDTO _colosseoRankAlter { get { return this.___colosseoRankAlter__ ; } set { this.___colosseoRankAlter__ = value; } }
+
+		/// <summary>
+		/// A NewMailDTO can be nested here, and NewMailDTO itself carries the same field, so a
+		/// message can hold another message of the same kind.
+		/// </summary>
+		[ProtoExField(101400)]
+		public NewMailDTO ___newMail__;
+		public NewMailDTO _newMail { get { return this.___newMail__ ; } set { this.___newMail__ = value; } }
+
+		[ProtoExField(101500)]
+		public List<TrialDTO> ___trialAlterList__;
+		public List<TrialDTO> _trialAlterList { get { return this.___trialAlterList__ ; } set { this.___trialAlterList__ = value; } }
+
+		[ProtoExField(101600)]
+		public List<int> ___openFuncSysList__;
+		public List<int> _openFuncSysList { get { return this.___openFuncSysList__ ; } set { this.___openFuncSysList__ = value; } }
+
+		[ProtoExField(101700)]
+		public List<int> ___shopAlterList__;
+		public List<int> _shopAlterList { get { return this.___shopAlterList__ ; } set { this.___shopAlterList__ = value; } }
+
+		[ProtoExField(101800)]
+		public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+		public List<FightStatusChangeDTO> _fightStatusChangeList { get { return this.___fightStatusChangeList__ ; } set { this.___fightStatusChangeList__ = value; } }
+
+		[ProtoExField(101900)]
+		public TeamInfoDTO ___expeditionTeamStatusAlter__;
+		public TeamInfoDTO _expeditionTeamStatusAlter { get { return this.___expeditionTeamStatusAlter__ ; } set { this.___expeditionTeamStatusAlter__ = value; } }
+
+		[ProtoExField(102000)]
+		public GameDTO ___game__;
+		public GameDTO _game { get { return this.___game__ ; } set { this.___game__ = value; } }
+
+		/// <summary>
+		/// PayPlanDTO also carries this list of its own type, so plan offers can nest.
+		/// </summary>
+		[ProtoExField(102100)]
+		public List<PayPlanDTO> ___payPlanAlterList__;
+		public List<PayPlanDTO> _payPlanAlterList { get { return this.___payPlanAlterList__ ; } set { this.___payPlanAlterList__ = value; } }
+
+		[ProtoExField(102200)]
+		public UnionCastleDTO ___castle__;
+		public UnionCastleDTO _castle { get { return this.___castle__ ; } set { this.___castle__ = value; } }
+
+		[ProtoExField(102300)]
+		public UnionWarInfoDTO ___unionWarInfo__;
+		public UnionWarInfoDTO _unionWarInfo { get { return this.___unionWarInfo__ ; } set { this.___unionWarInfo__ = value; } }
+
+		public MissionPackDTO():base()
+		{
+		}
+		/// <summary>
+		/// This must return the same number as the ProtoExContract attribute on the class.
+		/// </summary>
+		override public int DTO_ID {get { return 10310500; }}
+	}
+}

@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using bralania.core;
+using proto;
+namespace dto
+{
+	/// <summary>
+	/// The contract number and DTO_ID must change together.
+	/// </summary>
+	[ProtoExContract(10870100)]
+	public class PayPlanDTO : DTO, WithAlterDTO
+	{
+		[ProtoExField(1)]
+		public int __itemID__;
+		public int itemID { get { return this.__itemID__ ; } set { this.__itemID__ = value; } }
+
+		/// <summary>
+		/// This value is stored as an int, as is maxSaleTimes. It is not tied to maxSaleTimes by
+		/// anything in this type, so any limit between the two is not enforced here.
+		/// </summary>
+		[ProtoExField(2)]
+		public int __times__;
+		public int times { get { return this.__times__ ; } set { this.__times__ = value; } }
+
+		/// <summary>
+		/// This is an int count, unlike the long timestamps in tags 4 and 5, so the two must not be
+		/// mixed in arithmetic without converting.
+		/// </summary>
+		[ProtoExField(3)]
+		public int __effectDay__;
+		public int effectDay { get { return this.__effectDay__ ; } set { this.__effectDay__ = value; } }
+
+		/// <summary>
+		/// Tag 4 holds unsaleableTime and tag 5 holds saleableTime, so the tag order is the reverse
+		/// of what the names suggest. Match fields by their tags, not by their position.
+		/// </summary>
+		[ProtoExField(4)]
+		public long __unsaleableTime__;
+		public long unsaleableTime { get { return this.__unsaleableTime__ ; } set { this.__unsaleableTime__ = value; } }
+
+		[ProtoExField(5)]
+		public long __saleableTime__;
+		public long saleableTime { get { return this.__saleableTime__ ; } set { this.__saleableTime__ = value; } }
+
+		[ProtoExField(6)]
+		public int __maxSaleTimes__;
+		public int maxSaleTimes { get { return this.__maxSaleTimes__ ; } set { this.__maxSaleTimes__ = value; } }
+
+		/// <summary>
+		/// The update block uses the same tags as the other WithAlterDTO messages.
+		/// </summary>
+		[ProtoExField(100000)]
+		public List<ResourcesAlterDTO> ___resourcesAlterList__;
+		public List<ResourcesAlterDTO> _resourcesAlterList { get { return this.___resourcesAlterList__ ; } set { this.___resourcesAlterList__ = value; } }
+
+		[ProtoExField(100100)]
+		public List<FighterReceiveDTO> ___fighterReceiveList__;
+		public List<FighterReceiveDTO> _fighterReceiveList { get { return this.___fighterReceiveList__ ; } set { this.___fighterReceiveList__ = value; } }
+
+		[ProtoExField(100200)]
+		public List<GoodsAlterDTO> ___goodsAlterList__;
+		public List<GoodsAlterDTO> _goodsAlterList { get { return this.___goodsAlterList__ ; } set { this.___goodsAlterList__ = value; } }
+
+		[ProtoExField(100300)]
+		public List<MissionAlterDTO> ___missionAlterList__;
+		public List<MissionAlterDTO> _missionAlterList { get { return this.___missionAlterList__ ; } set { this.___missionAlterList__ = value; } }
+
+		[ProtoExField(100400)]
+		public VipDTO ___vipAlter__;
+		public VipDTO _vipAlter { get { return this.___vipAlter__ ; } set { this.___vipAlter__ = value; } }
+
+		[ProtoExField(100500)]
+		public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+		public List<CampaignLevelsDTO> _campaignLevelsAlterList { get { return this.___campaignLevelsAlterList__ ; } set { this.___campaignLevelsAlterList__ = value; } }
+
+		[ProtoExField(100700)]
+		public CampaignChapterDTO ___campaignChapterAlter__;
+		public CampaignChapterDTO _campaignChapterAlter { get { return this.___campaignChapterAlter__ ; } set { this.___campaignChapterAlter__ = value; } }
+
+		[ProtoExField(100800)]
+		public AwardListDTO ___campaignGodAward__;
+		public AwardListDTO _campaignGodAward { get { return this.___campaignGodAward__ ; } set { this.___campaignGodAward__ = value; } }
+
+		[ProtoExField(100900)]
+		public List<ShopStateDTO> ___shopStateAlterList__;
+		public List<ShopStateDTO> _shopStateAlterList { get { return this.___shopStateAlterList__ ; } set { this.___shopStateAlterList__ = value; } }
+
+		[ProtoExField(101000)]
+		public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+		public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels { get { return this.___expeditionChallangeLevels__ ; } set { this.___expeditionChallangeLevels__ = value; } }
+
+		[ProtoExField(101100)]
+		public TotemSecretDTO ___totemSecretUpdate__;
+		public TotemSecretDTO _totemSecretUpdate { get { return this.___totemSecretUpdate__ ; } set { this.___totemSecretUpdate__ = value; } }
+
+		[ProtoExField(101200)]
+		public List<FighterReceiveExpDTO> ___receiveExps__;
+		public List<FighterReceiveExpDTO> _receiveExps { get { return this.___receiveExps__ ; } set { this.___receiveExps__ = value; } }
+
+		[ProtoExField(101300)]
+		public ColosseoRankAlertDTO ___colosseoRankAlter__;
+		public ColosseoRankAlertDTO _colosseoRankAlter { get { return this.___colosseoRankAlter__ ; } set { this.___colosseoRankAlter__ = value; } }
+
+		[ProtoExField(101400)]
+		public NewMailDTO ___newMail__;
+		public NewMailDTO _newMail { get { return this.___newMail__ ; } set { this.___newMail__ = value; } }
+
+		[ProtoExField(101500)]
+		public List<TrialDTO> ___trialAlterList__;
+		public List<TrialDTO> _trialAlterList { get { return this.___trialAlterList__ ; } set { this.___trialAlterList__ = value; } }
+
+		[ProtoExField(101600)]
+		public List<int> ___openFuncSysList__;
+		public List<int> _openFuncSysList { get { return this.___openFuncSysList__ ; } set { this.___openFuncSysList__ = value; } }
+
+		[ProtoExField(101700)]
+		public List<int> ___shopAlterList__;
+		public List<int> _shopAlterList { get { return this.___shopAlterList__ ; } set { this.___shopAlterList__ = value; } }
+
+		[ProtoExField(101800)]
+		public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+		public List<FightStatusChangeDTO> _fightStatusChangeList { get { return this.___fightStatusChangeList__ ; } set { this.___fightStatusChangeList__ = value; } }
+
+		[ProtoExField(101900)]
+		public TeamInfoDTO ___expeditionTeamStatusAlter__;
+		public TeamInfoDTO _expeditionTeamStatusAlter { get { return this.___expeditionTeamStatusAlter__ ; } set { this.___expeditionTeamStatusAlter__ = value; } }
+
+		[ProtoExField(102000)]
+		public GameDTO ___game__;
+		public GameDTO _game { get { return this.___game__ ; } set { this.___game__ = value; } }
+
+		/// <summary>
+		/// The type contains a list of itself, so a plan can hold nested plans, each with its own
+		/// update fields.
+		/// </summary>
+		[ProtoExField(102100)]
+		public List<PayPlanDTO> ___payPlanAlterList__;
+		public List<PayPlanDTO> _payPlanAlterList { get { return this.___payPlanAlterList__ ; } set { this.___payPlanAlterList__ = value; } }
+
+		[ProtoExField(102200)]
+		public UnionCastleDTO ___castle__;
+		public UnionCastleDTO _castle { get { return this.___castle__ ; } set { this.___castle__ = value; } }
+
+		[ProtoExField(102300)]
+		public UnionWarInfoDTO ___unionWarInfo__;
+		public UnionWarInfoDTO _unionWarInfo { get { return this.___unionWarInfo__ ; } set { this.___unionWarInfo__ = value; } }
+
+		/// <summary>
+		/// The serializer requires this parameterless constructor.
+		/// </summary>
+		public PayPlanDTO():base()
+		{
+		}
+		/// <summary>
+		/// This must match the ProtoExContract number on the class.
+		/// </summary>
+		override public int DTO_ID {get { return 10870100; }}
+	}
+}

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using bralania.core;
+using dependance;
+using info;
+using common;
+
+namespace dto {
+  /// <summary>
+  /// One leaderboard row. It is used both for the entries of a page and for the player's own rank
+  /// in RanklistDTO, so a change here affects both places.
+  /// </summary>
+  [ProtoExContract(10350200)]
+  public class RankDTO : DTO,WithAlterDTO {
+
+    [ProtoExField(1)]  public RanklistRankFieldDTO __field__;
+    /// <summary>
+    /// Flag carried with the row; test it before reading field, which may be unset on such rows.
+    /// </summary>
+    [ProtoExField(2)]  public bool __emptyItem__;
+
+    public RanklistRankFieldDTO field{set{__field__=value;}get{return __field__;}}
+    public bool emptyItem{set{__emptyItem__=value;}get{return __emptyItem__;}}
+
+    /// <summary>
+    /// Shared game-state change batch. The tags and types must stay the same as in the other
+    /// message classes, so edit all of them together.
+    /// </summary>
+    [ProtoExField(100000)] public List<ResourcesAlterDTO> ___resourcesAlterList__;
+    [ProtoExField(100100)] public List<FighterReceiveDTO> ___fighterReceiveList__;
+    [ProtoExField(100200)] public List<GoodsAlterDTO> ___goodsAlterList__;
+    [ProtoExField(100300)] public List<MissionAlterDTO> ___missionAlterList__;
+    [ProtoExField(100400)] public VipDTO ___vipAlter__;
+    /// <summary>
+    /// Tag 100600 is skipped here too; the gap must stay in line with the other classes.
+    /// </summary>
+    [ProtoExField(100500)] public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+    [ProtoExField(100700)] public CampaignChapterDTO ___campaignChapterAlter__;
+    [ProtoExField(100800)] public AwardListDTO ___campaignGodAward__;
+    [ProtoExField(100900)] public List<ShopStateDTO> ___shopStateAlterList__;
+    [ProtoExField(101000)] public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+    [ProtoExField(101100)] public TotemSecretDTO ___totemSecretUpdate__;
+    [ProtoExField(101200)] public List<FighterReceiveExpDTO> ___receiveExps__;
+    [ProtoExField(101300)] public ColosseoRankAlertDTO ___colosseoRankAlter__;
+    [ProtoExField(101400)] public NewMailDTO ___newMail__;
+    [ProtoExField(101500)] public List<TrialDTO> ___trialAlterList__;
+    [ProtoExField(101600)] public List<int> ___openFuncSysList__;
+    [ProtoExField(101700)] public List<int> ___shopAlterList__;
+    [ProtoExField(101800)] public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+    [ProtoExField(101900)] public TeamInfoDTO ___expeditionTeamStatusAlter__;
+    [ProtoExField(102000)] public GameDTO ___game__;
+    [ProtoExField(102100)] public List<PayPlanDTO> ___payPlanAlterList__;
+    [ProtoExField(102200)] public UnionCastleDTO ___castle__;
+    [ProtoExField(102300)] public UnionWarInfoDTO ___unionWarInfo__;
+    public List<ResourcesAlterDTO> _resourcesAlterList{set{___resourcesAlterList__=value;}get{return ___resourcesAlterList__;}} // 资源
+    public List<FighterReceiveDTO> _fighterReceiveList{set{___fighterReceiveList__=value;}get{return ___fighterReceiveList__;}} // 获得英雄
+    public List<GoodsAlterDTO> _goodsAlterList{set{___goodsAlterList__=value;}get{return ___goodsAlterList__;}} // 道具
+    public List<MissionAlterDTO> _missionAlterList{set{___missionAlterList__=value;}get{return ___missionAlterList__;}} // 任务
+    public VipDTO _vipAlter{set{___vipAlter__=value;}get{return ___vipAlter__;}} // vip
+    public List<CampaignLevelsDTO> _campaignLevelsAlterList{set{___campaignLevelsAlterList__=value;}get{return ___campaignLevelsAlterList__;}} // levels
+    public CampaignChapterDTO _campaignChapterAlter{set{___campaignChapterAlter__=value;}get{return ___campaignChapterAlter__;}} // chapter
+    public AwardListDTO _campaignGodAward{set{___campaignGodAward__=value;}get{return ___campaignGodAward__;}} // godAward
+    public List<ShopStateDTO> _shopStateAlterList{set{___shopStateAlterList__=value;}get{return ___shopStateAlterList__;}} // ShopStateAlter
+    public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels{set{___expeditionChallangeLevels__=value;}get{return ___expeditionChallangeLevels__;}} // ExpeditionChallangeLevelsDTO
+    public TotemSecretDTO _totemSecretUpdate{set{___totemSecretUpdate__=value;}get{return ___totemSecretUpdate__;}} // totemSecretUpdate
+    public List<FighterReceiveExpDTO> _receiveExps{set{___receiveExps__=value;}get{return ___receiveExps__;}} // receiveExps
+    public ColosseoRankAlertDTO _colosseoRankAlter{set{___colosseoRankAlter__=value;}get{return ___colosseoRankAlter__;}} // 竞技场排名变动信息
+    public NewMailDTO _newMail{set{___newMail__=value;}get{return ___newMail__;}} // 新邮件
+    public List<TrialDTO> _trialAlterList{set{___trialAlterList__=value;}get{return ___trialAlterList__;}} // 守炉人修改信息
+    public List<int> _openFuncSysList{set{___openFuncSysList__=value;}get{return ___openFuncSysList__;}} // openFuncSysList
+    public List<int> _shopAlterList{set{___shopAlterList__=value;}get{return ___shopAlterList__;}} // 商店变更
+    public List<FightStatusChangeDTO> _fightStatusChangeList{set{___fightStatusChangeList__=value;}get{return ___fightStatusChangeList__;}} // fightStatusChangeList
+    public TeamInfoDTO _expeditionTeamStatusAlter{set{___expeditionTeamStatusAlter__=value;}get{return ___expeditionTeamStatusAlter__;}} // ExpeditionTeamStatusAlter
+    public GameDTO _game{set{___game__=value;}get{return ___game__;}} // 游戏属性
+    public List<PayPlanDTO> _payPlanAlterList{set{___payPlanAlterList__=value;}get{return ___payPlanAlterList__;}} // payPlanAlter
+    public UnionCastleDTO _castle{set{___castle__=value;}get{return ___castle__;}} // castle
+    public UnionWarInfoDTO _unionWarInfo{set{___unionWarInfo__=value;}get{return ___unionWarInfo__;}} // unionWarInfo
+    /// <summary>
+    /// A parameterless constructor is kept so the serializer can create an empty instance before
+    /// filling it in.
+    /// </summary>
+    public RankDTO() {}
+    /// <summary>
+    /// Must match the contract ID 10350200 above.
+    /// </summary>
+    public override int DTO_ID { get{ return 10350200; } }
+  }
+}

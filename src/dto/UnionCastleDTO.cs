@@ -1,0 +1,378 @@
+using System.Collections.Generic;
+using bralania.core;
+namespace dto
+{
+	/// <summary>
+	/// Wire contract for one guild castle. The contract number must equal the value DTO_ID returns,
+	/// so change both together or messages will not match this type.
+	/// </summary>
+	[ProtoExContract(10921100)]
+	public class UnionCastleDTO : DTO, WithAlterDTO
+	{
+		/// <summary>
+		/// Field numbers 1 to 5 are the wire keys for the castle's own data. Renumbering or reusing
+		/// one breaks reading of messages from the other side.
+		/// </summary>
+		[ProtoExField(1)]
+		public  int __index__;
+		[ProtoExField(2)]
+		public  TeamInfoDTO __guard__;
+		[ProtoExField(3)]
+		public  int __star__;
+		[ProtoExField(4)]
+		public  List<UnionCastleLevelsDTO> __levelsList__;
+		/// <summary>
+		/// The guild id is a long, so it must not be narrowed to int when copied elsewhere.
+		/// </summary>
+		[ProtoExField(5)]
+		public  long __unionID__;
+
+		public UnionCastleDTO(){}
+		public  int index
+		{
+			get{
+				return __index__;
+			}
+			set{
+				this.__index__ = value;
+			}
+		}
+		public  TeamInfoDTO guard
+		{
+			get{
+				return __guard__;
+			}
+			set{
+				this.__guard__ = value;
+			}
+		}
+		public  int star
+		{
+			get{
+				return __star__;
+			}
+			set{
+				this.__star__ = value;
+			}
+		}
+		public  List<UnionCastleLevelsDTO> levelsList
+		{
+			get{
+				return __levelsList__;
+			}
+			set{
+				this.__levelsList__ = value;
+			}
+		}
+		public  long unionID
+		{
+			get{
+				return __unionID__;
+			}
+			set{
+				this.__unionID__ = value;
+			}
+		}
+
+		/// <summary>
+		/// Fields from 100000 up are the optional player state updates, spaced 100 apart. The same
+		/// numbers appear in every DTO here, so one shared handler can read them. Any of them may
+		/// be null when nothing changed.
+		/// </summary>
+		[ProtoExField(100000)]
+		public List<ResourcesAlterDTO> ___resourcesAlterList__;
+		[ProtoExField(100100)]
+		public List<FighterReceiveDTO> ___fighterReceiveList__;
+		[ProtoExField(100200)]
+		public List<GoodsAlterDTO> ___goodsAlterList__;
+		[ProtoExField(100300)]
+		public List<MissionAlterDTO> ___missionAlterList__;
+		[ProtoExField(100400)]
+		public VipDTO ___vipAlter__;
+		/// <summary>
+		/// Numbers 100500 and 100700 are not consecutive. 100600 is unused, and reusing it would
+		/// clash with the other side's contract.
+		/// </summary>
+		[ProtoExField(100500)]
+		public List<CampaignLevelsDTO> ___campaignLevelsAlterList__;
+		[ProtoExField(100700)]
+		public CampaignChapterDTO ___campaignChapterAlter__;
+		[ProtoExField(100800)]
+		public AwardListDTO ___campaignGodAward__;
+		[ProtoExField(100900)]
+		public List<ShopStateDTO> ___shopStateAlterList__;
+		[ProtoExField(101000)]
+		public List<ExpeditionChallangeLevelsDTO> ___expeditionChallangeLevels__;
+		[ProtoExField(101100)]
+		public TotemSecretDTO ___totemSecretUpdate__;
+		[ProtoExField(101200)]
+		public List<FighterReceiveExpDTO> ___receiveExps__;
+		[ProtoExField(101300)]
+		public ColosseoRankAlertDTO ___colosseoRankAlter__;
+		[ProtoExField(101400)]
+		public NewMailDTO ___newMail__;
+		[ProtoExField(101500)]
+		public List<TrialDTO> ___trialAlterList__;
+		[ProtoExField(101600)]
+		public List<int> ___openFuncSysList__;
+		[ProtoExField(101700)]
+		public List<int> ___shopAlterList__;
+		[ProtoExField(101800)]
+		public List<FightStatusChangeDTO> ___fightStatusChangeList__;
+		[ProtoExField(101900)]
+		public TeamInfoDTO ___expeditionTeamStatusAlter__;
+		[ProtoExField(102000)]
+		public GameDTO ___game__;
+		[ProtoExField(102100)]
+		public List<PayPlanDTO> ___payPlanAlterList__;
+		/// <summary>
+		/// This update slot has the same type as this class, so a castle message can carry a second
+		/// castle. Code that walks these updates recursively must stop on a null.
+		/// </summary>
+		[ProtoExField(102200)]
+		public UnionCastleDTO ___castle__;
+		[ProtoExField(102300)]
+		public UnionWarInfoDTO ___unionWarInfo__;
+
+		public List<ResourcesAlterDTO> _resourcesAlterList
+		{
+			get{
+				return ___resourcesAlterList__;
+			}
+			set{
+				___resourcesAlterList__ = value;
+			}
+		}
+
+		public List<FighterReceiveDTO> _fighterReceiveList
+		{
+			get{
+				return ___fighterReceiveList__;
+			}
+			set{
+				___fighterReceiveList__ = value;
+			}
+		}
+
+		public List<GoodsAlterDTO> _goodsAlterList
+		{
+			get{
+				return ___goodsAlterList__;
+			}
+			set{
+				___goodsAlterList__ = value;
+			}
+		}
+
+		public List<MissionAlterDTO> _missionAlterList
+		{
+			get{
+				return ___missionAlterList__;
+			}
+			set{
+				___missionAlterList__ = value;
+			}
+		}
+
+		public VipDTO _vipAlter
+		{
+			get{
+				return ___vipAlter__;
+			}
+			set{
+				___vipAlter__ = value;
+			}
+		}
+
+		public List<CampaignLevelsDTO> _campaignLevelsAlterList
+		{
+			get{
+				return ___campaignLevelsAlterList__;
+			}
+			set{
+				___campaignLevelsAlterList__ = value;
+			}
+		}
+
+		public CampaignChapterDTO _campaignChapterAlter
+		{
+			get{
+				return ___campaignChapterAlter__;
+			}
+			set{
+				___campaignChapterAlter__ = value;
+			}
+		}
+
+		public AwardListDTO _campaignGodAward
+		{
+			get{
+				return ___campaignGodAward__;
+			}
+			set{
+				___campaignGodAward__ = value;
+			}
+		}
+
+		public List<ShopStateDTO> _shopStateAlterList
+		{
+			get{
+				return ___shopStateAlterList__;
+			}
+			set{
+				___shopStateAlterList__ = value;
+			}
+		}
+
+		public List<ExpeditionChallangeLevelsDTO> _expeditionChallangeLevels
+		{
+			get{
+				return ___expeditionChallangeLevels__;
+			}
+			set{
+				___expeditionChallangeLevels__ = value;
+			}
+		}
+
+		public TotemSecretDTO _totemSecretUpdate
+		{
+			get{
+				return ___totemSecretUpdate__;
+			}
+			set{
+				___totemSecretUpdate__ = value;
+			}
+		}
+
+		public List<FighterReceiveExpDTO> _receiveExps
+		{
+			get{
+				return ___receiveExps__;
+			}
+			set{
+				___receiveExps__ = value;
+			}
+		}
+
+		public ColosseoRankAlertDTO _colosseoRankAlter
+		{
+			get{
+				return ___colosseoRankAlter__;
+			}
+			set{
+				___colosseoRankAlter__ = value;
+			}
+		}
+
+		public NewMailDTO _newMail
+		{
+			get{
+				return ___newMail__;
+			}
+			set{
+				___newMail__ = value;
+			}
+		}
+
+		public List<TrialDTO> _trialAlterList
+		{
+			get{
+				return ___trialAlterList__;
+			}
+			set{
+				___trialAlterList__ = value;
+			}
+		}
+
+		public List<int> _openFuncSysList
+		{
+			get{
+				return ___openFuncSysList__;
+			}
+			set{
+				___openFuncSysList__ = value;
+			}
+		}
+
+		public List<int> _shopAlterList
+		{
+			get{
+				return ___shopAlterList__;
+			}
+			set{
+				___shopAlterList__ = value;
+			}
+		}
+
+		public List<FightStatusChangeDTO> _fightStatusChangeList
+		{
+			get{
+				return ___fightStatusChangeList__;
+			}
+			set{
+				___fightStatusChangeList__ = value;
+			}
+		}
+
+		public TeamInfoDTO _expeditionTeamStatusAlter
+		{
+			get{
+				return ___expeditionTeamStatusAlter__;
+			}
+			set{
+				___expeditionTeamStatusAlter__ = value;
+			}
+		}
+
+		public GameDTO _game
+		{
+			get{
+				return ___game__;
+			}
+			set{
+				___game__ = value;
+			}
+		}
+
+		public List<PayPlanDTO> _payPlanAlterList
+		{
+			get{
+				return ___payPlanAlterList__;
+			}
+			set{
+				___payPlanAlterList__ = value;
+			}
+		}
+
+		public UnionCastleDTO _castle
+		{
+			get{
+				return ___castle__;
+			}
+			set{
+				___castle__ = value;
+			}
+		}
+
+		public UnionWarInfoDTO _unionWarInfo
+		{
+			get{
+				return ___unionWarInfo__;
+			}
+			set{
+				___unionWarInfo__ = value;
+			}
+		}
+
+		/// <summary>
+		/// Must return the same number as ProtoExContract above. It is used to tell message types
+		/// apart at run time.
+		/// </summary>
+		public override int DTO_ID
+		{
+			get{
+				return 10921100;
+			}
+		}
+	}
+}
