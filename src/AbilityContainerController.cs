@@ -4,7 +4,6 @@ using System.Text;
 using bralania.god.basal;
 using bralania.god.fighter;
 using bralania.god.common;
-using bralania.god.equip;
 
 public class AbilityContainerController : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using AssetLoader;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.main;

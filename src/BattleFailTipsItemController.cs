@@ -7,7 +7,6 @@ using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.common;
 using bralania.god.main;
-using bralania.god.model;
 using UnityEngine;
 
 public class BattleFailTipsItemController : MonoBehaviour {

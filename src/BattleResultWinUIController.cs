@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using bralania.god;
-using bralania.god.battleformation;
 using bralania.god.battlestage;
 using bralania.god.main;
 using bralania.god.basal;

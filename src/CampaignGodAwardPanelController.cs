@@ -1,5 +1,4 @@
 using UnityEngine;
-using bralania.god.revenue;
 using bralania.god.common;
 using bralania.god.main;
 using bralania.god.basal;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssetLoader;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.main;

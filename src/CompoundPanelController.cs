@@ -2,7 +2,6 @@ using dto;
 using bralania.god.basal;
 using bralania.god.campaign;
 using bralania.god.common;
-using bralania.god.lang;
 using bralania.god.main;
 using bralania.god.package;
 using bralania.god.server;

@@ -4,8 +4,6 @@ using bralania.god.basal;
 using bralania.god.main;
 using System.Collections;
 using UnityEngine;
-using fastjson;
-using http4net;
 using System.Text;
 using System.Collections.Generic;
 using dto;

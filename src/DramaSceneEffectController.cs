@@ -1,6 +1,5 @@
 using System.Collections;
 using bralania.god.common;
-using bralania.god.core.data;
 using bralania.god.drama;
 using UnityEngine;
 

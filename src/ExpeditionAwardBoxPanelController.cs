@@ -2,14 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using bralania.god.basal;
-using bralania.god.business.manager;
 using bralania.god.campaign;
 using bralania.god.common;
 using bralania.god.main;
 using UnityEngine;
 using bralania.god.expedition;
 using bralania.god.server;
-using bralania.god.ui;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 

@@ -2,7 +2,6 @@ using System;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.core;
-using god;
 
 public class ExpeditionEvents
 {

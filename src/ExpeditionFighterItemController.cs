@@ -2,11 +2,7 @@ using UnityEngine;
 using bralania.god.fighter;
 using bralania.god.common;
 using System.Collections.Generic;
-using FUISystem;
 using bralania.god.basal;
-using bralania.god.business.manager;
-using god;
-using Com.Proto;
 
 class ExpeditionFighterItemController : MonoBehaviour
 {

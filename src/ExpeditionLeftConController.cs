@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using bralania.god.expedition;
-using nDMI;
 using bralania.god.basal;
 using bralania.god.server;
 using bralania.god.common;

@@ -3,7 +3,6 @@ using bralania.god.expedition;
 using bralania.god.main;
 using bralania.god.common;
 using bralania.god.basal;
-using nDMI;
 using bralania.god.formation;
 
 /// <summary>

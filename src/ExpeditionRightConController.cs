@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Text;
 using bralania.god.expedition;
 using System;
-using nDMI;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.domain;

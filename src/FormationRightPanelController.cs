@@ -8,13 +8,9 @@ using bralania.god.fighter;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.main;
-using bralania.god.equipmake;
-using bralania.god.alchemy;
-using bralania.god.professional;
 using bralania.god.role;
 using bralania.god.mission;
 using bralania.god.package;
-using bralania.god.reward;
 
 
 /// <summary>

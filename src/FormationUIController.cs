@@ -4,8 +4,6 @@ using bralania.god.main;
 using bralania.god.basal;
 using bralania.god.formation;
 using System.Collections.Generic;
-using bralania.god.tutorial;
-using bralania.god.global;
 using bralania.god.fighter;
 using dto;
 using bralania.god.common;

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using bralania.core;
 using bralania.god.ranking;
 using bralania.god.mission;
-using bralania.god.soul;
 using bralania.god.skill;
 using bralania.god.union;
-using bralania.god.building;
-using bralania.god.treasure;
-using bralania.god.intensify;
 using bralania.god.campaign;
 using dto;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using fastjson;
 using System.Collections.Generic;
 using dto;
 using bralania.god.basal;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using bralania.core.enums;
 using bralania.god.basal;
 using bralania.god.contentTip;
 using bralania.god.shop;

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using bralania.god.mission;
 using bralania.god.common;
-using bralania.god.command;
 using bralania.god.activity;
 using bralania.god.basal;
 using bralania.god.main;

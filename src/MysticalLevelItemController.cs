@@ -1,6 +1,5 @@
 using UnityEngine;
 using bralania.god.expedition;
-using nDMI;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.campaign;

@@ -4,15 +4,6 @@ using UnityEngine;
 using dto;
 using bralania.god.basal;
 using bralania.god.common;
-using bralania.app.pic;
-using bralania.god.equip;
-using bralania.god.equip.extend;
-using bralania.god.basicEquipAttr;
-using bralania.god.attr;
-using bralania.god.goods;
-using bralania.god.component.skillInfo;
-using bralania.god.component.skillDesPattern;
-using bralania.god.component.shieldWord;
 
  public static class ShieldWordUtil
 	{

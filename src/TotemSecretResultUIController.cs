@@ -2,7 +2,6 @@ using bralania.god.battlestage;
 using bralania.god.common;
 using bralania.god.basal;
 using bralania.god.main;
-using bralania.god.tavern;
 using bralania.god.module;
 using Holoville.HOTween;
 using System.Collections;

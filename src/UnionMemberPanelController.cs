@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using bralania.core;
 using bralania.god.common;
-using bralania.god.view;
 using System.Collections.Generic;
 using bralania.god.union;
 

@@ -8,7 +8,6 @@ using bralania.god.main;
 using bralania.god.package;
 using bralania.god.server;
 using bralania.god.ware;
-using init;
 using System;
 using System.Collections;
 using System.Collections.Generic;

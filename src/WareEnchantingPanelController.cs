@@ -2,7 +2,6 @@ using bralania.core;
 using bralania.god;
 using bralania.god.fighter;
 using bralania.god.ware;
-using init;
 using System;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using bralania.god.main;
 using bralania.god.fighter;
 using bralania.core;
 using bralania.god.ware;
-using bralania.god.chip;
 
 /// <summary>
 /// Detail panel for one worn piece; a slot that is not worn shows its icon only and leaves the

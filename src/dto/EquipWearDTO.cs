@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using bralania.core;
-using bralania.net;
-using bralania.net.resolve;
 
 namespace dto{
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using bralania.ET;
 using bralania.core;
 namespace dto{
 		 //战斗用状态 

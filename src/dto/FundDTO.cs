@@ -1,7 +1,6 @@
 #region
 
 using System.Collections.Generic;
-using com.game.module.@base;
 using bralania.core;
 
 #endregion

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 
 using bralania.core;
-using bralania.http.protocol.dto.common;
-using bralania.http.protocol.service.game.common;
-using bralania.expedition.constant;
-using bralania.core.utils;
 
 namespace dto
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using bralania.core;
-using pelveto.protobuf;
 namespace dto {
     /// <summary>
     /// The contract number must equal the value DTO_ID returns at the bottom of this class.

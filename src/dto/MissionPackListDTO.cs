@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using bralania.core;
-using proto;
 namespace dto
 {
 	/// <summary>

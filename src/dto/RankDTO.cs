@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using bralania.core;
-using dependance;
-using info;
-using common;
 
 namespace dto {
   /// <summary>

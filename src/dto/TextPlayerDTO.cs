@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using bralania.core;
-using bralania.game;
-using bralania.game.robot;
-using u8.functional;
-using proto;
-using SLua;
 namespace dto{
 	/// <summary>
 	/// The contract number here must equal the value DTO_ID returns below. If only one of them is

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using bralania.core;
-using bralania.game;
-using bralania.game.robot;
-using u8.functional;
-using proto;
-using SLua;
 namespace dto{
 	/// <summary>
 	/// This contract number must be the same as what DTO_ID returns at the end of the class. A

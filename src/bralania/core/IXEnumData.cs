@@ -1,4 +1,3 @@
-using bralania.god.parser;
 
 namespace bralania.core
 {

@@ -51,7 +51,7 @@ namespace bralania.core
 
             // The prefix is written into buffer after the field bytes but goes into data before
             // them. Its value counts only the field bytes from index, not the prefix itself.
-            length = ProtoHelper.WriteVariant(resultIndex - index, buffer, resultIndex);
+            length = ProtoHelper.WriteVariant(resultIndex - index, buffer, resultIndex, false);
             data.Add(buffer, resultIndex, length);
             resultIndex += length;
             // The fields follow the prefix, so the wire layout is [size varint][tag, value]...

@@ -15,6 +15,12 @@ namespace bralania.core
             ProtoExID = ProtoExID.Create(protoExID);
         }
 
+        public ProtoExContractAttribute()
+        {
+        }
+
         public ProtoExID ProtoExID { get; private set; }
+
+        public int GameID { get { return ProtoExID.ID; } set { ProtoExID = ProtoExID.Create(value); } }
     }
 }

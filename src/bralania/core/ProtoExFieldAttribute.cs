@@ -10,7 +10,7 @@ namespace bralania.core
         AllowMultiple = false, Inherited = true)]
     public class ProtoExFieldAttribute : Attribute
     {
-        public ProtoExFieldAttribute(int fieldID)
+        public ProtoExFieldAttribute(int fieldID) : this()
         {
             if (fieldID <= 0)
             {
@@ -18,7 +18,11 @@ namespace bralania.core
             }
             
             FieldID = fieldID;
-            
+        }
+
+        /// <summary>The ID then comes by name: FieldID or Tag.</summary>
+        public ProtoExFieldAttribute()
+        {
             Format = FieldFormat.DEFAULT;
             ExplicitType = false;
 
@@ -27,7 +31,15 @@ namespace bralania.core
             ExplicitTypeElement = true;
         }
         
-        public int FieldID { get; private set; }
+        public int FieldID { get; set; }
+
+        public int Tag { get { return FieldID; } set { FieldID = value; } }
+
+        public bool NeedVerify { get; set; }
+
+        public bool PropertySpecified { get; set; }
+
+        public bool IsReference { get; set; }
         
         public FieldFormat Format { get; set; }
 

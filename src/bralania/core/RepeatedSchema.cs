@@ -70,7 +70,7 @@ namespace bralania.core
             }
             // Same prefix scheme as MessageSchema. The size covers the repeated tag and all item
             // bytes written since index.
-            length = ProtoHelper.WriteVariant(resultIndex - index, buffer, resultIndex);
+            length = ProtoHelper.WriteVariant(resultIndex - index, buffer, resultIndex, false);
             data.Add(buffer, resultIndex, length);
             resultIndex += length;
             data.AddAll(innerData);

@@ -4,7 +4,6 @@ using LitJson;
 using UnityEngine;
 using bralania.god.basal;
 using bralania.god.common;
-using bralania.god.start;
 
 namespace bralania.god.activity
 {

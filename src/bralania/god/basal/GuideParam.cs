@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using bralania.core;
 using bralania.god.battlestage;
 using bralania.god.fighter;
-using bralania.god.item;
 using bralania.god.campaign;
 using bralania.god.common;
 using bralania.god.drama;

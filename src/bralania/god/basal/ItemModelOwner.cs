@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using bralania.god.battle.groove;
 
 namespace bralania.god.basal {
 	/// <summary>

@@ -4,13 +4,7 @@ using bralania.god.battle;
 using bralania.god.basal;
 using bralania.god.battlestage;
 using bralania.god.common;
-using bralania.god.dto;
-using bralania.god.model;
-using bralania.god.service;
-using bralania.scene.model;
 using LitJson;
-using bralania.god.mainui;
-using bralania.god.start;
 //----------------------------------------------------------------------------
 namespace bralania.god.battle
 {

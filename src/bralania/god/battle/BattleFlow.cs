@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using bralania.client;
 using bralania.core;
-using bralania.designMode;
 using bralania.god.battlestage;
 
 namespace bralania.god.battle

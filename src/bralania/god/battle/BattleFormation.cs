@@ -1,7 +1,6 @@
 using bralania.core;
 using bralania.god.basal;
 using bralania.god.skill;
-using bralania.god.skill.target;
 using System;
 using System.Collections.Generic;
 using dto;

@@ -4,8 +4,6 @@ namespace bralania.god.battle
     using bralania.god.basal;
     using bralania.god.battle.builder;
     using bralania.god.common;
-    using bralania.god.dto;
-    using bralania.god.masterdata;
     using bralania.god.skill;
 
     /// <summary>

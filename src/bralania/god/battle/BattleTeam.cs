@@ -1,5 +1,3 @@
-using g2db;
-using gs.db;
 using System;
 using System.Collections.Generic;
 using dto;

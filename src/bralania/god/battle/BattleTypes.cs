@@ -5,8 +5,6 @@ using bralania.god.basal;
 using bralania.god.battlestage;
 using bralania.god.module.fighter;
 using bralania.god.skill;
-using g2db;
-using gs.db;
 
 namespace bralania.god.battle {
 public static class BattleTypes {

@@ -5,7 +5,6 @@ namespace bralania.god.battle
     using bralania.god.skill;
     using bralania.core;
     using bralania.god.basal;
-    using bralania.god.masterdata;
 
     /// <summary>
     /// Identifies one applied buff; equality through COMPARER uses only battleBuffID, so the other

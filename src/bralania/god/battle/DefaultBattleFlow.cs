@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using bralania.core;
 using bralania.god.battle;
 using bralania.god.battlestage;
-using bralania.god.api;
 using bralania.god.basal;
 using bralania.god.server;
 using bralania.god.common;
 using UnityEngine;
-using bralania.god.battlestage.ui;
 using dto;
 
 namespace bralania.god.battle

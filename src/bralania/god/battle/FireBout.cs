@@ -4,7 +4,6 @@ namespace bralania.god.battle
     using bralania.core;
     using bralania.god.skill;
     using bralania.god.basal;
-    using bralania.god.masterdata;
 
     /// <summary>
     /// One skill use against one target, running up to maxAttackTimes strikes and keeping the

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using bralania.core;
 using bralania.god.basal;
-using bralania.god.buff;
 using bralania.god;
 using bralania.god.common;
 using bralania.god.fighter;

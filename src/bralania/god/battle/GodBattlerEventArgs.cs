@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using bralania.god.battle.eventargs;
-using bralania.god.animate;
 using bralania.god.skill;
 using bralania.core;
 

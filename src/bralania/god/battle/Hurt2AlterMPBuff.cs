@@ -1,9 +1,7 @@
 namespace bralania.god.battle {
 using System.Collections.Generic;
     using System.Linq;
-    using bralania.client;
     using bralania.core;
-    using bralania.designMode;
     using bralania.god;
     using bralania.god.basal;
     using bralania.god.battle.eventargs;

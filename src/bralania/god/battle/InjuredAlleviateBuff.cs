@@ -1,7 +1,5 @@
 namespace bralania.god.battle {
-    using bralania.client;
     using bralania.core;
-    using bralania.designMode;
     using bralania.god.battle.eventargs;
     using bralania.god.skill;
     using UnityEngine;

@@ -2,9 +2,7 @@ namespace bralania.god.battle {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using bralania.client;
     using bralania.core;
-    using bralania.designMode;
     using bralania.god.battle.eventargs;
     using bralania.god.skill;
     using UnityEngine;

@@ -2,7 +2,6 @@ namespace bralania.god.battle {
 
     using System.Collections.Generic;
     using bralania.core;
-    using bralania.designMode;
     using bralania.god.battle.eventargs;
     using bralania.god.skill;
 

@@ -1,8 +1,6 @@
 namespace bralania.god.battle {
     using System.Linq;
-    using bralania.client;
     using bralania.core;
-    using bralania.designMode;
     using bralania.god.battle.eventargs;
     using bralania.god.skill;
     using UnityEngine;

@@ -2,8 +2,6 @@ namespace bralania.god.battle
 {
     using UnityEngine;
     using bralania.core;
-    using bralania.god.dto;
-    using bralania.god.masterdata;
     using bralania.god.skill;
     using bralania.god.battlestage;
 

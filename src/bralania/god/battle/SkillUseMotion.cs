@@ -4,8 +4,6 @@ namespace bralania.god.battle
     using System.Collections;
     using System.Collections.Generic;
     using bralania.core;
-    using bralania.god.dto;
-    using bralania.god.masterdata;
     using bralania.god.skill;
     using bralania.god.battlestage;
 

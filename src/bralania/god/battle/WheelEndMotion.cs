@@ -2,7 +2,6 @@ namespace bralania.god.battle
 {
     using UnityEngine;
     using bralania.core;
-    using bralania.god.region;
     using bralania.god.battlestage;
 
     /// <summary>

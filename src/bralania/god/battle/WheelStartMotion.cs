@@ -4,7 +4,6 @@ namespace bralania.god.battle
     using bralania.core;
     using bralania.god.skill;
     using bralania.god.basal;
-    using bralania.god.dto;
     using bralania.god.battlestage;
 
     /// <summary>

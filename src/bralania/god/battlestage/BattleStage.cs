@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using bralania.core;
-using bralania.god.api;
 using bralania.god.common;
 using bralania.god.skill;
 using dto;

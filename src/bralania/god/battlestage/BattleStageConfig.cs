@@ -1,7 +1,6 @@
 using System;
 using bralania.core;
 using bralania.god.common;
-using bralania.god.template;
 using bralania.god.skill;
 using bralania.god.battle;
 using UnityEngine;

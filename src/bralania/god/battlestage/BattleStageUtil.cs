@@ -2,13 +2,8 @@ using bralania.core;
 using bralania.god.battle;
 using bralania.god.common;
 using bralania.god.skill;
-using bralania.god.model;
 using dto;
-using bralania.god.template;
-using bralania.god.api;
 using UnityEngine;
-using msg;
-using msg.maincity;
 
 namespace bralania.god.battlestage
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using bralania.core;
 using bralania.god.common;
-using bralania.god.api;
 using bralania.god.battle;
-using bralania.god.template;
 using bralania.god.skill;
 
 namespace bralania.god.battlestage

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using org.weldevel.u3d;
 using bralania.god.basal;
 using bralania.god.battle;
 

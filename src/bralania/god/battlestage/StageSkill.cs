@@ -3,7 +3,6 @@
  */
 using bralania.core;
 using bralania.god.basal;
-using bralania.god.module.skill;
 using bralania.god.skill;
 using bralania.god.fighter;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using dto;
-using bralania.god.attr;
 using bralania.god.basal;
 
 namespace bralania.god.common

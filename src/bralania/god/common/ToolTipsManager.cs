@@ -1,4 +1,3 @@
-using bralania.god.commonTip;
 using UnityEngine;
 
 namespace bralania.god.common

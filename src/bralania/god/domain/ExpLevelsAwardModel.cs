@@ -1,9 +1,6 @@
 using bralania.god.basal;
 using UnityEngine;
-using nDMI;
 using bralania.god.main;
-using bralania.god.mall;
-using bralania.god.task;
 
 namespace bralania.god.domain
 {

@@ -1,4 +1,3 @@
-using bralania.god.core.data;
 
 namespace bralania.god.drama
 {

@@ -1,5 +1,4 @@
 using System;
-using bralania.god.core.data;
 
 namespace bralania.god.drama
 {

@@ -1,11 +1,8 @@
-using cambrian.skill;
-using god;
 using dto;
 using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.basal;
 using System.Collections;
-using bralania.god.basal.dto;
 
 namespace bralania.god.drama
 {

@@ -1,4 +1,3 @@
-using god;
 using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.basal;

@@ -1,13 +1,10 @@
 using bralania.god.basal;
 using bralania.god.campaign;
 using bralania.god.common;
-using bralania.god.cue;
 using bralania.god.domain;
 using bralania.god.fighter;
 using bralania.god.formation;
 using bralania.god.main;
-using gd.util;
-using nDMI;
 using System.Collections.Generic;
 using UnityEngine;
 

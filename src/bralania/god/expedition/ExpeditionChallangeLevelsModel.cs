@@ -2,7 +2,6 @@ using bralania.god.basal;
 using UnityEngine;
 using System.Collections.Generic;
 using bralania.god.campaign;
-using nDMI;
 
 namespace bralania.god.expedition
 {

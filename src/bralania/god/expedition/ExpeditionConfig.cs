@@ -3,13 +3,9 @@ using System;
 using System.Collections;
 
 using bralania.god.basal;
-using FUISystem;
-using god;
 using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.server;
-using bralania.god.domainevent;
-using bralania.god.testrobot;
 using bralania.core;
 using bralania.god.common;
 using bralania.god.main;

@@ -3,15 +3,12 @@ using bralania.god.battlestage;
 using bralania.god.common;
 using bralania.god.basal;
 using bralania.god.main;
-using god;
 using System;
 using bralania.god.fighter;
-using bralania.god.map;
 using bralania.god.manor;
 using UnityEngine;
 using bralania.god.expedition;
 using bralania.god.server;
-using bralania.god.ui;
 using bralania.god.battle;
 
 namespace bralania.god.expedition

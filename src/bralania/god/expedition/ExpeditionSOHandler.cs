@@ -1,11 +1,8 @@
 using UnityEngine;
-using god;
-using bralania.god.testrobot;
 using bralania.god.server;
 using bralania.god.basal;
 using bralania.god.campaign;
 using dto;
-using bralania.god.other;
 
 namespace bralania.god.expedition
 {

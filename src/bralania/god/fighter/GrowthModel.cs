@@ -5,7 +5,6 @@ using bralania.core;
 using bralania.god.main;
 using bralania.god.skill;
 using bralania.god;
-using bralania.god.item;
 
 namespace bralania.god.fighter
 {

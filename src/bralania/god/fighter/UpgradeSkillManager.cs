@@ -9,7 +9,6 @@ using bralania.god;
 using System;
 using dto;
 using UnityEngine;
-using bralania.god.item;
 
 namespace bralania.god.fighter
 {

@@ -6,7 +6,6 @@ using bralania.god;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.ware;
-using bralania.god.professional;
 using bralania.god.package;
 using bralania.god.main;
 using bralania.god.fighter;

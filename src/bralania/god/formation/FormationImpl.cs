@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.fighter;
-using bralania.god.util;
 using dto;
 
 namespace bralania.god.formation

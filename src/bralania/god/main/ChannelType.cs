@@ -1,4 +1,3 @@
-using bralania.god.main.lib.sdk.impl;
 using UnityEngine;
 using System.Collections.Generic;
 

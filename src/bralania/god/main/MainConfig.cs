@@ -4,7 +4,6 @@ using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.module;
 using bralania.god.main;
-using bralania.god.logic;
 using UnityEngine;
 using LitJson;
 

@@ -2,7 +2,6 @@ using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.server;
 using bralania.god.role;
-using bralania.god.dto;
 using bralania.god.main;
 
 namespace bralania.god.player

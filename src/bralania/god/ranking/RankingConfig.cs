@@ -8,8 +8,6 @@ using bralania.god.server;
 using LitJson;
 using UnityEngine;
 using bralania.god.common;
-using bralania.god.character;
-using bralania.god.character.draw;
 using bralania.god.manor;
 
 namespace bralania.god.ranking

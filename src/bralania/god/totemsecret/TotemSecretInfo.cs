@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using bralania.god.encounter;
-using bralania.god.map;
 using bralania.god.basal;
 using bralania.god.fighter;
-using bralania.god.hero;
 using bralania.god.common;
 
 namespace bralania.god.totemsecret

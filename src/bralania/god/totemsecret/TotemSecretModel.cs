@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.common;
-using bralania.god.encounter;
-using bralania.god.map;
-using bralania.god.hero;
-using bralania.god.cache;
 using bralania.god.package;
 using bralania.god.main;
 using bralania.god.module.fighter;

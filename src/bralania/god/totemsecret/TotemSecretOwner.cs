@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using bralania.god.basal;
-using bralania.god.encounter;
 using bralania.god.common;
 using bralania.core;
 using UnityEngine;

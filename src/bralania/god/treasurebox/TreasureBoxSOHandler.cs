@@ -1,6 +1,5 @@
 using System;
 using bralania.core;
-using bralania.god.basal.support;
 using bralania.god.server;
 using bralania.god.basal;
 using dto;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.core;
 using bralania.god.ranking;
-using bralania.core.json;
 using bralania.god.common;
 using bralania.god.fighter;
 

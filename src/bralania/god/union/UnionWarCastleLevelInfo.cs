@@ -2,7 +2,6 @@ using System;
 using bralania.god.basal;
 using bralania.core;
 using bralania.god.ranking;
-using bralania.core.json;
 using bralania.god.common;
 
 namespace bralania.god.union

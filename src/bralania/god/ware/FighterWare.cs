@@ -7,7 +7,6 @@ namespace bralania.god.ware
 	using bralania.god.domain;
 	using bralania.god.package;
 	using bralania.god.fighter;
-	using bralania.god.defgift;
 
     /// <summary>
     /// 武将神器（模型）

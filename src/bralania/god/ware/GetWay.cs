@@ -4,7 +4,6 @@ namespace bralania.god.ware
 	using bralania.god.domain;
 	using dto;
 	using bralania.god.fighter;
-	using bralania.god.generic;
 	using bralania.god.package;
 	using bralania.god.basal;
     using bralania.god.common;

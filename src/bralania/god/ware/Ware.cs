@@ -4,7 +4,6 @@ namespace bralania.god.ware
 	using dto;
 	using bralania.god.basal;
 	using bralania.god.domain;
-	using bralania.god.generic;
     using bralania.god.main;
 
     /// <summary>

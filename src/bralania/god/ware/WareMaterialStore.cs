@@ -4,9 +4,7 @@ using bralania.god;
 using bralania.god.basal;
 using bralania.god.fighter;
 using bralania.god.formation;
-using bralania.god.mainframe;
 using bralania.god.package;
-using bralania.god.util;
 using System.Collections.Generic;
 using UnityEngine;
 
