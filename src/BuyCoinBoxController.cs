@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Text;
 using System.Collections.Generic;
 using bralania.god.common;
+using bralania.core;
 using bralania.god.basal;
 using bralania.god.player;
 using bralania.god.server;

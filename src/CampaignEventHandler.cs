@@ -170,7 +170,7 @@ class CampaignEventHandler : GodEventHandler {
             viewRoot.GetComponent<CampaignPanelController>().isChanged = true;
         }
         if (view.Key.Equals(ViewKeys.CHALLENGE_VIEW)) {
-            viewRoot.GetComponent<ChallengeBoxPanelController>().Model = (CampaignLevelsModel)info.Args.Param;
+            viewRoot.GetComponent<ChallengePanelController>().Model = (CampaignLevelsModel)info.Args.Param;
         }
         if (view.Key.Equals(ViewKeys.CAMPAIGN_RANKING_VIEW)) {
             // Fetches the first 50 ranking entries. The list ID depends on the campaign type.

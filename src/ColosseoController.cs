@@ -6,6 +6,7 @@ using bralania.god.colosseo;
 using bralania.god.common;
 using bralania.god.contentTip;
 using bralania.god.fighter;
+using bralania.god.formation;
 using bralania.god.main;
 using bralania.god.player;
 using bralania.god.server;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using bralania.god.common;
+using bralania.core;
 
 /// <summary>
 /// Host for the confirm box. It keeps one box at a time as a child and assigns panel depths so the

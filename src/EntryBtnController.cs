@@ -18,7 +18,7 @@ public class EntryBtnController : MonoBehaviour {
        // Entry is null until UpdateEntry has been called on the current entry controller.
        var entry = currEntryController.Entry;
        
-       if(entry.State == bralania.god.main.EntryState.CLOSED){
+       if(entry.State == bralania.god.main.EntryState.OFFLINE){
             MainEventsEx.GetMainEvents(God.Context).onRequestTipBoxOpen.Trigger(this, TipBoxArgs.Create("服务器已关闭", 1.5f));
        }else if(entry.State == bralania.god.main.EntryState.MAINTAIN){
             MainEventsEx.GetMainEvents(God.Context).onRequestTipBoxOpen.Trigger(this, TipBoxArgs.Create("服务器正在维护中…", 1.5f));

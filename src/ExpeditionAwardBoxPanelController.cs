@@ -259,7 +259,7 @@ class ExpeditionAwardBoxPanelController : MonoBehaviour
             // After a normal level's reward, that level is marked AWARDED and the next one is set
             // to NORMAL.
             var teamID = Owner.GetCurrentChallangeLevelsInfo().TeamID;
-            var expeditionOwner = bralania.god.expedition.DomainUtil.ExpeditionOwner;
+            var expeditionOwner = DomainUtil.ExpeditionOwner;
             if (expeditionOwner.HasExpeditionLevel(teamID))
             {
                 expeditionOwner.GetExpeditionLevelInfo(teamID).State = LevelsState.AWARDED;
@@ -287,7 +287,7 @@ class ExpeditionAwardBoxPanelController : MonoBehaviour
 
     public ExpeditionOwner Owner
     {
-        get { return bralania.god.expedition.DomainUtil.ExpeditionOwner; }
+        get { return DomainUtil.ExpeditionOwner; }
     }
 
     private void ResetActive(GameObject btn, GameObject eff)

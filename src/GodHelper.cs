@@ -6,6 +6,7 @@ using bralania.core.channel;
 using bralania.god.basal;
 using bralania.god.main;
 using bralania.god.drama;
+using bralania.god.common;
 
 /// <summary>
 /// 游戏上下文宿主，必须绑定在一个游戏物体上。
@@ -428,6 +429,11 @@ public static class God
     public static string GetConfigText(string name)
     {
         return ConfigManager.GetConfigText(name);
+    }
+
+    public static T JsonToObject<T>(string json)
+    {
+        return JsonUtil.ToObject<T>(json);
     }
 
     public static System.ArraySegment<byte> GetConfigBytes(string name)

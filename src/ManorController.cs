@@ -5,11 +5,8 @@ using bralania.god.contentTip;
 using bralania.god.shop;
 using UnityEngine;
 
-using Enums = bralania.god.manor.Enums;
 using FuncSysOwner = bralania.god.module.FuncSysOwner;
-using ManorEventsEX = bralania.god.manor.ManorEventsEX;
 using BuildingType = bralania.god.manor.BuildingType;
-using MainEventsEx = bralania.god.main.MainEventsEx;
 
 /// <summary>
 /// Sideways town scrolling. The near layer follows the finger, and the far layer moves by ratio for

@@ -2,6 +2,7 @@ using UnityEngine;
 using bralania.god.expedition;
 using bralania.god.basal;
 using bralania.god.common;
+using bralania.god.main;
 using bralania.god.campaign;
 using System;
 using bralania.god.formation;

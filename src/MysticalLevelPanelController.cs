@@ -3,6 +3,7 @@ using bralania.god.expedition;
 using bralania.god.main;
 using System.Collections.Generic;
 using bralania.god.common;
+using bralania.god.basal;
 
 /// <summary>
 /// List of bonus floors. It rebuilds on every change of expedition info and closes itself when none

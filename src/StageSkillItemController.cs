@@ -1,5 +1,6 @@
 using bralania.core;
 using bralania.god.basal;
+using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.common;
 using bralania.god.main;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using bralania.god.common;
+using bralania.core;
 using bralania.god.battle;
 using bralania.god.basal;
 using bralania.god.battlestage;

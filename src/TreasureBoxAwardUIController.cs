@@ -9,6 +9,7 @@ using bralania.god.treasurebox;
 using UnityEngine;
 using bralania.god.main;
 using bralania.god.player;
+using bralania.god.server;
 using Holoville.HOTween;
 
 /// <summary>

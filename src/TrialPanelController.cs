@@ -6,6 +6,7 @@ using UnityEngine;
 using bralania.god;
 using bralania.god.basal;
 using bralania.god.common;
+using bralania.core;
 using bralania.god.main;
 using bralania.god.trial;
 

@@ -36,7 +36,7 @@ class UnionInfoPanelController : MonoBehaviour
 	/// Resets the shared tab manager to the guild tab before the view closes.
 	/// </summary>
 	public void ResetTab(){
-		GodTabManager.Get().SelectTab(GodTabType.UNION);
+		GodTabManager.Get().SelectTab(GodTabType.UNION, 0);
 	}
 	
 	public void OnClickActivityBtnHandler(GameObject obj){

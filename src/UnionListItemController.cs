@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using bralania.god.union;
 using bralania.god.ranking;
 using bralania.god.common;
+using bralania.god.main;
 using bralania.god.basal;
 using bralania.core;
 using bralania.god.server;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using bralania.god.common;
+using bralania.core;
 using bralania.god.basal;
 using bralania.god.ranking;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using bralania.god.basal;
 using bralania.god.battle;
+using bralania.god.battlestage;
 using bralania.god.common;
 using Holoville.HOTween;
 using System.Collections.Generic;

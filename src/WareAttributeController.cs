@@ -67,7 +67,7 @@ internal class WareAttributeController: MonoBehaviour
                 {
                     if (type.Equals(wareList[i].WareModel.GetWareType()))
                     {
-                        sbDesc.Append(GodUnityUtil.GetAndSetColorStr(wareTypeList[type], wareList[i].IsActivate() ? GodColor.GOLD : GodColor.GRAY));
+                        sbDesc.Append(GodUnityUtil.GetAndSetColorStr(wareTypeList[type], wareList[i].IsActivate() ? GodColor.GOLD : GodColor.GREY));
                     }
                 }
                 if (n%3 == 0)

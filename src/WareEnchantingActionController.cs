@@ -143,7 +143,7 @@ class WareEnchantingActionController : MonoBehaviour {
 			ShowTip("该神器已达进阶上限");
 			return;
 		}
-		FighterQuality quality = FighterQuality.NONE;
+		FighterQuality quality = default(FighterQuality);
 		// Already at or past the top quality, the level check uses the top quality's limit instead
 		// of stepping one quality past it.
 		if ((int)FighterWare.Ware.Quality >= MAX_MAGIC_QUALITY) { //金白满级
@@ -254,7 +254,7 @@ class WareEnchantingActionController : MonoBehaviour {
 	
 	void OnClickDiamondAdvanceBtnHandler(GameObject obj) {
 		PlayUIEff(GodAudioName.COMMON_CLICK);
-		FighterQuality quality = FighterQuality.NONE;
+		FighterQuality quality = default(FighterQuality);
 		if ((int)FighterWare.Ware.Quality >= MAX_MAGIC_QUALITY) { //金白满级
 			quality = (FighterQuality)MAX_MAGIC_QUALITY;
 		} else {

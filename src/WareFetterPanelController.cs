@@ -4,6 +4,7 @@ using UnityEngine;
 using bralania.god.fighter;
 using bralania.god.basal;
 using bralania.god.common;
+using bralania.god.main;
 using bralania.god.ware;
 
 /// <summary>

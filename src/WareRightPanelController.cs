@@ -1,4 +1,5 @@
 using bralania.core;
+using bralania.god;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.fighter;

@@ -29,7 +29,7 @@ namespace bralania.god.activity
             fund.AwardList = new List<FundAward>();
             // Each award DTO becomes a FundAward holding only its ID and gained flag; the rest is
             // read from FundOwner's award models.
-            foreach (bralania.god.dto.FundAwardDTO award in dto.awardList)
+            foreach (dto.FundAwardDTO award in dto.awardList)
             {
                 FundAward item = new FundAward();
                 item.ItemID = award.itemID;

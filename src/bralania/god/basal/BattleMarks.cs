@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ED2 = UnityEngineEx.ED2<int, bool>;
+using ED2 = ED2<int, bool>;
 	
 namespace bralania.god.basal {
 	/// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ED1 = UnityEngineEx.ED1<string>;
+using ED1 = ED1<string>;
 
 namespace bralania.god.basal {
 	/// <summary>

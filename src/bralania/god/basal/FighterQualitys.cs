@@ -1,6 +1,5 @@
-using UnityEngine.Events;
 using System.Collections.Generic;
-using ED3 = UnityEngineEx.ED3<bralania.god.basal.GodColor, string, string>;
+using ED3 = ED3<bralania.god.basal.GodColor, string, string>;
 using UnityEngine;
 
 namespace bralania.god.basal {

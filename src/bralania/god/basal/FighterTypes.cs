@@ -9,14 +9,14 @@ namespace bralania.god.basal {
 	/// </summary>
 	public static class  FighterTypes {
 
-		private static Dictionary<FighterType, UnityEngineEx.ED1<CreateFunc>> dataMap;
+		private static Dictionary<FighterType, ED1<CreateFunc>> dataMap;
 
 		static FighterTypes () {
-			Dictionary<FighterType, UnityEngineEx.ED1<CreateFunc>> dm = new Dictionary<FighterType, UnityEngineEx.ED1<CreateFunc>>();
-			dm.Add(FighterType.LORD, UnityEngineEx.ED1<CreateFunc>.N(() => { return new LordBattler(); }));
-			dm.Add(FighterType.GENERAL, UnityEngineEx.ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
-			dm.Add(FighterType.TOTEM, UnityEngineEx.ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
-			dm.Add(FighterType.MONSTER, UnityEngineEx.ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
+			Dictionary<FighterType, ED1<CreateFunc>> dm = new Dictionary<FighterType, ED1<CreateFunc>>();
+			dm.Add(FighterType.LORD, ED1<CreateFunc>.N(() => { return new LordBattler(); }));
+			dm.Add(FighterType.GENERAL, ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
+			dm.Add(FighterType.TOTEM, ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
+			dm.Add(FighterType.MONSTER, ED1<CreateFunc>.N(() => { return new RobotBattler(); }));
 
 			dataMap = dm;
 		}

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ED1 = UnityEngineEx.ED1<UnityEngine.Color>;
+using ED1 = ED1<UnityEngine.Color>;
 
 namespace bralania.god.basal{
 	/// <summary>

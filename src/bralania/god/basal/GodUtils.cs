@@ -222,5 +222,21 @@ namespace bralania.god.basal{
       var list = new ArraySegment<byte>(bytes, 0, offset);
       return new BytesList{list};
     }
+
+    /// <summary>
+    /// Reads the fields in Serialize's order and moves data past them.
+    /// </summary>
+    public void Deserialize(ref ArraySegment<byte> data) {
+      int value;
+      int offset = data.Offset;
+      offset += ProtoHelper.ReadVariant(data.Array, offset, false, out this.itemID);
+      offset += ProtoHelper.ReadString(data.Array, offset, out this.alias);
+      offset += ProtoHelper.ReadVariant(data.Array, offset, false, out this.expectValue);
+      offset += ProtoHelper.ReadVariant(data.Array, offset, false, out value);
+      this.itemType = (GodItemType)value;
+      offset += ProtoHelper.ReadVariant(data.Array, offset, false, out value);
+      this.demandType = (GodDemandType)value;
+      data = new ArraySegment<byte>(data.Array, offset, data.Count - (offset - data.Offset));
+    }
   }
 }

@@ -59,7 +59,7 @@ namespace bralania.god.basal
                 guideMap[guide.ID] = guide;
             }
 
-            if (God.ScreenRatioType == ScreenRatioType.SCREEN_RATIO_16_9)
+            if (God.ScreenRatioType == GodScreenRatioType.R1609)
             {
                 text = God.GetConfigText("GuideStepConfig_R1609");
             }

@@ -74,7 +74,7 @@ namespace bralania.god.basal
         public void DoStep(){
 			GodOperationType op = Enums.ToEnum<GodOperationType>(this.OperationType);
 			// The NULL operation type means the step only points and performs nothing.
-			if(op != GodOperationType.NULL){
+			if(op != GodOperationType.NONE){
 				GodOperation.DoGuideOpertion(op, OperationParam);
 
 				// A sound plays only when the operation needs it and an effect name is set.

@@ -87,7 +87,7 @@ namespace bralania.god.basal {
 		/// Builds a new list on each call. Every element must be a T, or the conversion throws
 		/// InvalidCastException.
 		/// </summary>
-		public ICollection<T> getModelList<T>(GodItemType type) where T: ItemModel {
+		public List<T> getModelList<T>(GodItemType type) where T: ItemModel {
 			List<ItemModel> tempList = (List<ItemModel>)getModelList (type);
 			List<T> _list = tempList.ConvertAll<T> (Convert<T>);
 			return _list;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ED1 = UnityEngineEx.ED1<bralania.god.basal.GodColor>;
+using ED1 = ED1<bralania.god.basal.GodColor>;
 
 namespace bralania.god.basal {
 	/// <summary>

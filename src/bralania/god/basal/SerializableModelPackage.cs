@@ -25,5 +25,22 @@ namespace bralania.god.basal
 			
 			return serializeds;
 		}
+
+		/// <summary>
+		/// Reads the count and then each model, as Serialize wrote them, and moves data past them.
+		/// </summary>
+		public void Deserialize(ref System.ArraySegment<byte> data)
+		{
+			int count;
+			var length = ProtoHelper.ReadVariant(data.Array, data.Offset, false, out count);
+			data = new System.ArraySegment<byte>(data.Array, data.Offset + length, data.Count - length);
+			ModelList = new System.Collections.Generic.List<T>();
+			for (var i = 0; i < count; i++)
+			{
+				var model = new T();
+				model.Deserialize(ref data);
+				ModelList.Add(model);
+			}
+		}
 	}
 }

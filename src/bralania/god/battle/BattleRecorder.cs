@@ -155,9 +155,9 @@ namespace bralania.god.battle
 				Battlefield aBattlefield = e.Sender;
 				BattleMark mark = aBattlefield.Grade ();
 				
-				// Camp A is recorded as the winner whenever the grade counts as a win. Every other
-				// grade is recorded as a win for camp B.
-				BattleFinishMotion bfm = BattleFinishMotion.Create(BattleMarks.IsWin(mark) ? Camp.A : Camp.B);
+				// The attacking camp is recorded as the winner whenever the grade counts as a win.
+				// Every other grade is recorded as a win for the defending camp.
+				BattleFinishMotion bfm = BattleFinishMotion.Create(BattleMarks.IsWin(mark) ? Camp.ATTACK : Camp.DEFEND);
 				ProcessMotion(bfm);
 				EndPassage();
 			};

@@ -5,6 +5,7 @@ namespace bralania.god.battle
     using bralania.god.battle.builder;
     using bralania.god.common;
     using bralania.god.skill;
+    using dto;
 
     /// <summary>
     /// Builds a battle skill from its DTO and the item model, pairing model buff packs with DTO

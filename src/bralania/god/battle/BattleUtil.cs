@@ -160,7 +160,7 @@ public static class BattleUtil {
 	}
 	
 	/// 随机抽取几个
-	public static IEnumerator<T> RandomExtract<T>(IList<T> list, int count) {
+	public static IEnumerator<T> RandomExtract<T>(this IList<T> list, int count) {
 		int[] indexs = RandomIntArray(0, list.Count, count);
 		for(int i = 0; i < indexs.Length; i ++) {
 			yield return list[indexs[i]];
@@ -168,7 +168,7 @@ public static class BattleUtil {
 	}
 
 	/// 随机抽取几次,可重复
-	public static IEnumerator<T> RandomExtractRep<T>(IList<T> list, int count) {
+	public static IEnumerator<T> RandomExtractRep<T>(this IList<T> list, int count) {
 		int[] indexs = RandomIntArrayRep(0, list.Count, count);
 		foreach(int index in indexs) {
 			yield return list[index];

@@ -1,4 +1,5 @@
 using System;
+using bralania.core;
 using bralania.god.battle.eventargs;
 using bralania.god.skill;
 

@@ -1,5 +1,6 @@
 namespace bralania.god.battle {
     using bralania.core;
+    using bralania.god.basal;
     using bralania.god.battle.eventargs;
     using bralania.god.skill;
     using UnityEngine;

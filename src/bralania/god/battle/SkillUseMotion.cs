@@ -102,7 +102,7 @@ namespace bralania.god.battle
                 );
             }
             // 释放表情
-            if (skillModel.AttackState != AvatarState.NORMAL)
+            if (skillModel.AttackState != AvatarState.NONE)
             {
                 branch.AddCmd(
                     StageLifecycle.ATTACK_START,

@@ -13,7 +13,7 @@ public static class TestBattleCreater {
 		Func<BattlefieldDTO> CreateBattlefieldDTO = () => {
 			var ret = new BattlefieldDTO();
 			ret.battlefieldID = 1001;
-			ret.battleType = (int)BattleType.DEFAULT;
+			ret.battleType = (int)BattleType.NORMAL_CAMP;
 			ret.battleTeamList = new List<BattleTeamDTO>();
 			// Shared counter, so battler IDs are unique across both camps: 1 to 4 for the
 			// attackers, 5 to 7 for the defenders.
@@ -30,7 +30,7 @@ public static class TestBattleCreater {
 			};
 			Func<long, int, Camp, BattlerDTO> CreateBattlerDTO = (id, index, camp) => {
 				var battler = new BattlerDTO();
-				battler.fighterType = (int)FighterType.HERO;
+				battler.fighterType = (int)FighterType.GENERAL;
 				battler.hp = 550;
 				battler.maxHP = 1000;
 				battler.name = "测试战斗者-" + id;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using bralania.core;
+using bralania.god.battle;
 using bralania.god.common;
 using bralania.god.skill;
 using dto;

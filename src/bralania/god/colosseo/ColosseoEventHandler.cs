@@ -1,3 +1,4 @@
+using bralania.core;
 using bralania.god.basal;
 using bralania.god.battlestage;
 using bralania.god.common;

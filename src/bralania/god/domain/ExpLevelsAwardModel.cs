@@ -5,7 +5,7 @@ using bralania.god.main;
 namespace bralania.god.domain
 {
     /// <summary>
-    /// Award item model. It always reports GodItemType.NONE and an empty description. The coin
+    /// Award item model. It always reports GodItemType.NULL and an empty description. The coin
     /// amount is kept as text.
     /// </summary>
     class ExpLevelsAwardModel : ItemModel
@@ -16,7 +16,7 @@ namespace bralania.god.domain
 
         public GodItemType ItemType
         {
-            get { return GodItemType.NONE; }
+            get { return GodItemType.NULL; }
         }
 
         public string Name { get; set; }

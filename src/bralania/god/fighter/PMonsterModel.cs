@@ -44,7 +44,7 @@ namespace bralania.god.fighter
             get
             {
                 string strAdept = this.LuaModel.GetVar<string>("FightAdept");
-                return bralania.core.Enums.ToEnum<FightAdept>(strAdept);
+                return Enums.ToEnum<FightAdept>(strAdept);
             }
         }
 
@@ -73,7 +73,7 @@ namespace bralania.god.fighter
             get
             {
                 string strGender = this.LuaModel.GetVar<string>("Gender");
-                return bralania.core.Enums.ToEnum<Gender>(strGender);
+                return Enums.ToEnum<Gender>(strGender);
             }
         }
 
@@ -112,7 +112,7 @@ namespace bralania.god.fighter
             get
             {
                 string strQuality = this.LuaModel.GetVar<string>("Quality");
-                return bralania.core.Enums.ToEnum<FighterQuality>(strQuality);
+                return Enums.ToEnum<FighterQuality>(strQuality);
             }
         }
 
@@ -139,7 +139,7 @@ namespace bralania.god.fighter
             // Steps by two and reads i + 1, so an odd-length list throws on its last entry.
             for(int i=0; i<avatarArray.Length; i+=2)
             {
-                FighterQuality q = bralania.core.Enums.ToEnum<FighterQuality>(avatarArray[i]);
+                FighterQuality q = Enums.ToEnum<FighterQuality>(avatarArray[i]);
                 string avatar = avatarArray[i + 1];
                 avatarPairList.Add(new KeyValuePair<FighterQuality, string>(q, avatar));
             }

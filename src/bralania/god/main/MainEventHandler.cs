@@ -8,7 +8,6 @@ namespace bralania.god.main
     using bralania.god.player;
     using bralania.god.server;
     using dto;
-    using Time = GodTime;
     using bralania.god.battle;
     using bralania.god.battlestage;
     using bralania.god.contentTip;

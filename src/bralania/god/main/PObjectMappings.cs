@@ -47,3 +47,24 @@ namespace bralania.god.main
         }
     }
 }
+
+namespace bralania.core
+{
+    using System;
+    using bralania.god.main;
+
+    public partial class LuaManager
+    {
+        /// <summary>
+        /// Each type of PObjectMappings is registered by the wrap named after it ("Battler":
+        /// BattlerWrap.Register).
+        /// </summary>
+        partial void RegisterWraps(IntPtr L)
+        {
+            foreach (PObjectMappings.MappingItem item in PObjectMappings.Mappings)
+            {
+                Type.GetType(item.name + "Wrap", true).GetMethod("Register").Invoke(null, new object[] { L });
+            }
+        }
+    }
+}

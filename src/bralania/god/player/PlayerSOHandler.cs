@@ -3,6 +3,7 @@ using bralania.god.common;
 using bralania.god.server;
 using bralania.god.role;
 using bralania.god.main;
+using dto;
 
 namespace bralania.god.player
 {

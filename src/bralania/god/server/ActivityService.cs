@@ -13,7 +13,7 @@ namespace bralania.god.server
 		/// </summary>
 		public static readonly int CONTROLLER_ID = 1097;
 		public static readonly int OPERATION_ID_GetActivitySwitches = 109701;
-		public void GetActivitySwitches(Action<GodResponse> callback)
+		public void GetActivitySwitches(Action<GodResponse> callback = null)
 		{
 			// A null parameter array is sent for operations that take no arguments.
 			object[] @params = null;

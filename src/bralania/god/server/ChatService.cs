@@ -28,7 +28,7 @@ namespace bralania.god.server
 	
 			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetChannel, @params, callback);
 		}
-		public void Speak(int channelTypeID, string contentStr, long time, Action<GodResponse> callback)
+		public void Speak(int channelTypeID, string contentStr, long time, Action<GodResponse> callback = null)
 		{
 			object[] @params = new object[]
 			{
@@ -42,7 +42,7 @@ namespace bralania.god.server
 		/// <summary>
 		/// The target player is given by name, not by ID.
 		/// </summary>
-		public void SpeakToOther(string tarPlayerName, string contentStr, long time, Action<GodResponse> callback)
+		public void SpeakToOther(string tarPlayerName, string contentStr, long time, Action<GodResponse> callback = null)
 		{
 			object[] @params = new object[]
 			{

@@ -37,7 +37,7 @@ namespace bralania.god.server
 	
 			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GainLevelsAward, @params, callback);
 		}
-		public void GetExpeditionInfo(Action<GodResponse> callback)
+		public void GetExpeditionInfo(Action<GodResponse> callback = null)
 		{
 			object[] @params = null;
 	

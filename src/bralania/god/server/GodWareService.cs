@@ -6,13 +6,13 @@ using dto;
 namespace bralania.god.server
 {
 	/// <summary>
-	/// Weapon stub. Each action exists as a single step and as a one-key version, and the two use
-	/// different operation IDs.
+	/// Ware (weapon) service. Each action exists as a single step and as a one-key (diamond)
+	/// version, and the two use different operation IDs.
 	/// </summary>
-	public class GodWareService : Service
+	public class WareService : Service
 	{
 		
-		public GodWareService()
+		public WareService()
 		{
 		}
 		
@@ -25,35 +25,36 @@ namespace bralania.god.server
 		
 		
 		/// <summary>
-		/// 1052 * 100 + 4 = 105204. The suffixes run 01 to 07: 01 Strengthen, 02 OneKeyStrengthen,
-		/// 03 UpgradeStar, 04 OneKeyUpgradeStar, 05 Enchanting, 06 OneKeyEnchanting, 07 PutOn.
+		/// 1052 * 100 + 4 = 105204. The suffixes run 01 to 08: 01 Strengthen, 02 OneKeyStrengthen,
+		/// 03 UpgradeStar, 04 UpgradeStarByDiamond, 05 UpgradeQuality, 06 UpgradeQualityByDiamond,
+		/// 07 PutOn, 08 Transfer.
 		/// </summary>
-		public static readonly int OPERATION_ID_OneKeyUpgradeStar = 105204;
+		public static readonly int OPERATION_ID_UpgradeStarByDiamond = 105204;
 		
 		///<summary>
 		///一键进阶
 		///</summary>
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
-		public void OneKeyUpgradeStar(long fighterID, int wareID, Action<GodResponse> callback)
+		public void UpgradeStarByDiamond(long fighterID, long wareID, Action<GodResponse> callback)
 		{
-			// fighterID is a long and wareID an int. The boxed types go out as they are, so
-			// changing a parameter's type changes what is sent.
+			// Both IDs are longs. The boxed types go out as they are, so changing a parameter's
+			// type changes what is sent.
 			object[] paramList = new object[]{fighterID, wareID};
-			God.Server.Send(CONTROLLER_ID, OPERATION_ID_OneKeyUpgradeStar, paramList, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeStarByDiamond, paramList, callback);
 		}
 		
-		public static readonly int OPERATION_ID_OneKeyEnchanting = 105206;
+		public static readonly int OPERATION_ID_UpgradeQualityByDiamond = 105206;
 		
 		///<summary>
 		///一键制器
 		///</summary>
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
-		public void OneKeyEnchanting(long fighterID, int wareID, Action<GodResponse> callback)
+		public void UpgradeQualityByDiamond(long fighterID, long wareID, Action<GodResponse> callback)
 		{
 			object[] paramList = new object[]{fighterID, wareID};
-			God.Server.Send(CONTROLLER_ID, OPERATION_ID_OneKeyEnchanting, paramList, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeQualityByDiamond, paramList, callback);
 		}
 		
 		public static readonly int OPERATION_ID_OneKeyStrengthen = 105202;
@@ -63,9 +64,10 @@ namespace bralania.god.server
 		///</summary>
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
-		public void OneKeyStrengthen(long fighterID, int wareID, Action<GodResponse> callback)
+		///<param name="times">_锻造次数</param>
+		public void OneKeyStrengthen(long fighterID, long wareID, int times, Action<GodResponse> callback)
 		{
-			object[] paramList = new object[]{fighterID, wareID};
+			object[] paramList = new object[]{fighterID, wareID, times};
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_OneKeyStrengthen, paramList, callback);
 		}
 		
@@ -92,7 +94,7 @@ namespace bralania.god.server
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
 		///<param name="goodsList">_仅材料列表</param>
-		public void UpgradeStar(long fighterID, int wareID, CostGoodsListDTO goodsList, Action<GodResponse> callback)
+		public void UpgradeStar(long fighterID, long wareID, CostGoodsListDTO goodsList, Action<GodResponse> callback)
 		{
 			// The cost DTO goes in as the third element. A null goodsList is not checked here and
 			// is passed straight through.
@@ -107,13 +109,13 @@ namespace bralania.god.server
 		///</summary>
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
-		public void Strengthen(long fighterID, int wareID, Action<GodResponse> callback)
+		public void Strengthen(long fighterID, long wareID, Action<GodResponse> callback)
 		{
 			object[] paramList = new object[]{fighterID, wareID};
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Strengthen, paramList, callback);
 		}
 		
-		public static readonly int OPERATION_ID_Enchanting = 105205;
+		public static readonly int OPERATION_ID_UpgradeQuality = 105205;
 		
 		///<summary>
 		///制器神兵
@@ -121,11 +123,25 @@ namespace bralania.god.server
 		///<param name="fighterID">_战将id</param>
 		///<param name="wareID">_神兵id</param>
 		///<param name="goodsList">_仅材料列表</param>
-		public void Enchanting(long fighterID, int wareID, CostGoodsListDTO goodsList, Action<GodResponse> callback)
+		public void UpgradeQuality(long fighterID, long wareID, CostGoodsListDTO goodsList, Action<GodResponse> callback)
 		{
 			// Same layout as UpgradeStar; only the operation ID differs.
 			object[] paramList = new object[]{fighterID, wareID, goodsList};
-			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Enchanting, paramList, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeQuality, paramList, callback);
+		}
+		
+		public static readonly int OPERATION_ID_Transfer = 105208;
+		
+		///<summary>
+		///把神兵从一个战将转给另一个战将
+		///</summary>
+		///<param name="fromFighterID">_原战将id</param>
+		///<param name="wareID">_神兵id</param>
+		///<param name="toFighterID">_目标战将id</param>
+		public void Transfer(long fromFighterID, int wareID, long toFighterID, Action<GodResponse> callback)
+		{
+			object[] paramList = new object[]{fromFighterID, wareID, toFighterID};
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Transfer, paramList, callback);
 		}
 		
 	}

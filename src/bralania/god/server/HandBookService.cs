@@ -28,7 +28,7 @@ namespace bralania.god.server
 		///<summary>
 		///查询玩家图鉴激活信息
 		///</summary>
-		public void GetHandBookInfO(Action<GodResponse> callback)
+		public void GetHandBookInfO(Action<GodResponse> callback = null)
 		{
 			// A null parameter list marks an operation without arguments.
 			object[] paramList = null;

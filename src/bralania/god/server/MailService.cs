@@ -31,7 +31,7 @@ namespace bralania.god.server
 		///<summary>
 		///领取所有邮件资源
 		///</summary>
-		public void GainAllAppendix(Action<GodResponse> callback)
+		public void GainAllAppendix(Action<GodResponse> callback = null)
 		{
 			object[] paramList = null;
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GainAllAppendix, paramList, callback);
@@ -56,7 +56,7 @@ namespace bralania.god.server
 		///<summary>
 		///查询玩家邮件列表
 		///</summary>
-		public void GetMailList(Action<GodResponse> callback)
+		public void GetMailList(Action<GodResponse> callback = null)
 		{
 			object[] paramList = null;
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetMailList, paramList, callback);
@@ -68,7 +68,7 @@ namespace bralania.god.server
 		///读取邮件
 		///</summary>
 		///<param name="mailID">_邮件id</param>
-		public void ReadMail(long mailID, Action<GodResponse> callback)
+		public void ReadMail(long mailID, Action<GodResponse> callback = null)
 		{
 			object[] paramList = new object[]{mailID};
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_ReadMail, paramList, callback);

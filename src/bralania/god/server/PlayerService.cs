@@ -130,7 +130,7 @@ namespace bralania.god.server
 		///玩家使用礼品卡
 		///</summary>
 		///<param name="cardKey">_礼品卡</param>
-		public void UseGifCard(string cardKey, Action<GodResponse> callback)
+		public void UseGifCard(string cardKey, Action<GodResponse> callback = null)
 		{
 			// The card key goes through as given; null is not caught here.
 			object[] paramList = new object[]{cardKey};

@@ -41,7 +41,7 @@ namespace bralania.god.server
 		///ACTION_POINT:行动力		
 		///</param>
 		///<param name="times">_购买次数</param>
-		public void BuyResource(string resourcesType, int times, Action<GodResponse> callback)
+		public void BuyResource(string resourcesType, int times, Action<GodResponse> callback = null)
 		{
 			// resourcesType is a string code such as GOLD or ANIMA_3. An unlisted code is still
 			// sent.

@@ -29,7 +29,7 @@ namespace bralania.god.server
 		///领取开服签到奖励
 		///</summary>
 		///<param name="signRewardItemID">_签到奖励项编号</param>
-		public void GetOpenServiceSignReward(int signRewardItemID, Action<GodResponse> callback)
+		public void GetOpenServiceSignReward(int signRewardItemID, Action<GodResponse> callback = null)
 		{
 			// Open-server sign-in (107603) and regular sign-in (107602) take the same int but are
 			// separate operations.
@@ -43,7 +43,7 @@ namespace bralania.god.server
 		///查询签到记录
 		///</summary>
 		///<param name="typeID">_签到类型</param>
-		public void GetSignRecord(int typeID, Action<GodResponse> callback)
+		public void GetSignRecord(int typeID, Action<GodResponse> callback = null)
 		{
 			// typeID selects which sign-in record to return.
 			object[] paramList = new object[]{typeID};
@@ -56,7 +56,7 @@ namespace bralania.god.server
 		///领取签到奖励
 		///</summary>
 		///<param name="signRewardItemID">_签到奖励项编号</param>
-		public void GetSignReward(int signRewardItemID, Action<GodResponse> callback)
+		public void GetSignReward(int signRewardItemID, Action<GodResponse> callback = null)
 		{
 			object[] paramList = new object[]{signRewardItemID};
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetSignReward, paramList, callback);

@@ -42,7 +42,7 @@ namespace bralania.god.server
 		///<summary>
 		///查询图腾之谜信息
 		///</summary>
-		public void GetTotemSecretInfo(Action<GodResponse> callback)
+		public void GetTotemSecretInfo(Action<GodResponse> callback = null)
 		{
 			object[] paramList = null;
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetTotemSecretInfo, paramList, callback);

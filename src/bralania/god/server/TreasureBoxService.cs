@@ -28,7 +28,7 @@ namespace bralania.god.server
 		///<summary>
 		///获取宝箱信息
 		///</summary>
-		public void GetTreasureBoxInfo(Action<GodResponse> callback)
+		public void GetTreasureBoxInfo(Action<GodResponse> callback = null)
 		{
 			object[] paramList = null;
 			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetTreasureBoxInfo, paramList, callback);
@@ -41,7 +41,7 @@ namespace bralania.god.server
 		///</summary>
 		///<param name="boxTypeID">_宝箱类型</param>
 		///<param name="free">_true = 免费</param>
-		public void OpenBox(int boxTypeID, bool free, Action<GodResponse> callback)
+		public void OpenBox(int boxTypeID, bool free = false, Action<GodResponse> callback = null)
 		{
 			// free is sent as a boxed bool in second position; true requests a free opening.
 			object[] paramList = new object[]{boxTypeID, free};

@@ -29,7 +29,7 @@ namespace bralania.god.server
 		///获取图腾试练分类信息
 		///</summary>
 		///<param name="classifyID">_试炼分类</param>
-		public void GetTrialClassifyInfo(int classifyID, Action<GodResponse> callback)
+		public void GetTrialClassifyInfo(int classifyID, Action<GodResponse> callback = null)
 		{
 			// classifyID is forwarded as an int with no check.
 			object[] paramList = new object[]{classifyID};

@@ -9,6 +9,17 @@ namespace bralania.god.skill
 	public enum DamageType : int
 	{
 		/// <summary>
+		/// 无类型: an empty DAM_TYPE set; buffs read it as "no damage type filter"
+		/// </summary>
+		_NULL = 0,
+
+		/// <summary>
+		/// 任意类型: like _NULL, no filter; buffs test it by equality before HasType, which no
+		/// value without bits would pass
+		/// </summary>
+		ANY = _NULL,
+
+		/// <summary>
 		/// 物理伤害
 		/// </summary>
 		PHYSICAL = 1 << 0,
@@ -22,6 +33,16 @@ namespace bralania.god.skill
 		/// 真实伤害
 		/// </summary>
 		TRUE = 1 << 2,
+
+		/// <summary>
+		/// 物理伤害 (short name)
+		/// </summary>
+		PHY = PHYSICAL,
+
+		/// <summary>
+		/// 法术伤害 (short name)
+		/// </summary>
+		MAG = MAGICAL,
 	}
 
 	public static class DamageTypes

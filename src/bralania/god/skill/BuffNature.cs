@@ -8,6 +8,7 @@ namespace bralania.god.skill
     [Flags]
     public enum BuffNature : int
     {
+        _NULL                     = 0,
         BUFF                      = 1,
         DEBUFF                    = 2,
     }

@@ -1,6 +1,7 @@
 using bralania.god.battle;
 using bralania.god.battlestage;
 using System;
+using bralania.core;
 
 namespace bralania.god.skill
 {

@@ -3,7 +3,6 @@ using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.basal;
 using bralania.god.player;
-using GodEvents;
 using System;
 using System.Collections.Generic;
 
@@ -509,6 +508,24 @@ namespace bralania.god.skill {
             var model = this as GodBuffModel;
             ProtoEx.Serialize(model, ref list);
             return list;
+        }
+
+        /// <summary>
+        /// Reads the model written by Serialize into this object and moves data past the bytes it
+        /// read, registering the same types first.
+        /// </summary>
+        public void Deserialize(ref ArraySegment<byte> data)
+        {
+            foreach (Type t in new Type[] { typeof(GodBuffModel), typeof(EffectInfo), typeof(GodBuffStatusInfo), typeof(BuffStatusParam) })
+            {
+                if (!MessageMapping.Has(t))
+                {
+                    MessageMapping.RegistType(t);
+                }
+            }
+            GodBuffModel model;
+            int length = ProtoEx.Deserialize<GodBuffModel>(data.Array, data.Offset, this, out model);
+            data = new ArraySegment<byte>(data.Array, data.Offset + length, data.Count - length);
         }
 
     }

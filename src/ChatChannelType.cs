@@ -1,0 +1,10 @@
+/// <summary>
+/// Chat channel; ChannelDTO.typeID is cast to it and GetChannel sends it as the channel ID.
+/// UNION_WAR is the ID UnionWarChatController requests (105305); the others precede it.
+/// </summary>
+public enum ChatChannelType
+{
+    PERSON = 105303,
+    NOTICE = 105304,
+    UNION_WAR = 105305,
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+using bralania.god.mission;
+using bralania.god.common;
+using bralania.god.main;
+
+/// <summary>
+/// Daily and goal mission panel, shared by both views: the event handlers set MissionType on each
+/// open. The rows are redrawn on the next Update after IsChange is raised.
+/// </summary>
+class MissionPanelController : MonoBehaviour
+{
+    public GameObject item;
+    public GameObject grid;
+    public GameObject closeBtn;
+
+    private List<GameObject> itemList = new List<GameObject>();
+
+    public MissionType MissionType { get; set; }
+
+    public bool IsChange { get; set; }
+
+    void OnEnable()
+    {
+        UIEventListener.Get(closeBtn).onClick = CloseHandler;
+        MissionEventsEx.GetMissionEvents(God.Context).GetOnMissionOwnerChange().Add(MissionOwnerHandler);
+        MissionEventsEx.GetMissionEvents(God.Context).GetOnMissionStateChange().Add(MissionStateHandler);
+    }
+
+    void OnDisable()
+    {
+        MissionEventsEx.GetMissionEvents(God.Context).GetOnMissionOwnerChange().Remove(MissionOwnerHandler);
+        MissionEventsEx.GetMissionEvents(God.Context).GetOnMissionStateChange().Remove(MissionStateHandler);
+    }
+
+    private void MissionOwnerHandler(bralania.core.EventInfo<EventArgs, object> info)
+    {
+        IsChange = true;
+    }
+
+    private void MissionStateHandler(bralania.core.EventInfo<MissionEventArgs, object> info)
+    {
+        IsChange = true;
+    }
+
+    private void CloseHandler(GameObject obj)
+    {
+        God.AudioManager.PlayAudio(GodAudioName.COMMON_CLOSEUI, false);
+        God.ViewManager.CloseView(MissionType.Equals(MissionType.GOAL) ? ViewKeys.GOAL_MISSION_VIEW : ViewKeys.DAILY_MISSION_VIEW);
+    }
+
+    /// <summary>
+    /// Finished missions come first, then by priority (CommonMissionComparer).
+    /// </summary>
+    void Update()
+    {
+        if (IsChange)
+        {
+            IsChange = false;
+            List<Mission> missionList = DomainUtil.MissionOwner.GetMissionList(MissionType);
+            missionList.Sort(new CommonMissionComparer());
+            itemList = GodUnityUtil.GetShowGameObjectList(item, missionList.Count, itemList, grid, false);
+            for (int i = 0; i < missionList.Count; i++)
+            {
+                itemList[i].GetComponent<MissionActivityItemController>().UpdateData(missionList[i].Model, missionList[i].MissionState, missionList[i].GetFirstCondition());
+            }
+            grid.GetComponent<UIGrid>().Reposition();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using bralania.god.basal;
+using LitJson;
+
+namespace bralania.god.colosseo
+{
+    /// <summary>
+    /// The daily arena awards by rank range, read from ColosseoRankAwardModelConfig by InitModel.
+    /// </summary>
+    public class ColosseoRankAwardModelOwner
+    {
+        private readonly List<ColosseoRankAwardModel> modelList = new List<ColosseoRankAwardModel>();
+
+        public ColosseoRankAwardModelOwner()
+        {
+        }
+
+        public void InitModel()
+        {
+            string text = God.GetConfigText("ColosseoRankAwardModelConfig");
+            ModelPackage<ColosseoRankAwardModel> modelPackage = JsonMapper.ToObject<ModelPackage<ColosseoRankAwardModel>>(text);
+            modelList.Clear();
+            modelList.AddRange(modelPackage.ModelList);
+        }
+
+        /// <summary>
+        /// The range holding rank, or null when none does.
+        /// </summary>
+        public ColosseoRankAwardModel GetModelByRank(int rank)
+        {
+            foreach (ColosseoRankAwardModel model in modelList)
+            {
+                if (model.IsInRank(rank))
+                {
+                    return model;
+                }
+            }
+            return null;
+        }
+    }
+}

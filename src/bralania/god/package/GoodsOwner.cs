@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using dto;
+
+namespace bralania.god.package
+{
+    /// <summary>
+    /// The goods the player holds, kept up to date from the goods alterations of every reply.
+    /// </summary>
+    public class GoodsOwner : PackageOwner
+    {
+        public void updateGoods(GoodsAlterDTO dto)
+        {
+            SetGoodsNum(dto.itemID, dto.current);
+        }
+
+        public List<GoodsModel> GetGoodsModelByType(GoodsType type)
+        {
+            List<GoodsModel> list = new List<GoodsModel>();
+            foreach (Goods goods in GetGoodsListByGoodsType(type))
+            {
+                list.Add(goods.GetModel());
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// True when adding num items of itemID would go over the stack limit of its model. An
+        /// equipment counts as the goods it relates to.
+        /// </summary>
+        public bool IsOverlap(int itemID, int num)
+        {
+            bralania.god.basal.ItemModel model = DomainUtil.ItemModelOwner.GetModel(itemID);
+            if (model is EquipModel)
+            {
+                model = ((EquipModel)model).GetRelatedModel();
+            }
+            GoodsModel goodsModel = (GoodsModel)model;
+            return GetGoodsNum(goodsModel.ItemID) + num > goodsModel.OverlapNumber;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace bralania.god.shop
+{
+	class ExchangeAssetBundleName
+	{
+		public static readonly string EXCHANGE = "Exchange";
+	}
+}

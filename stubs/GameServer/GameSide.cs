@@ -1,0 +1,163 @@
+// Stands in for the game server: reads requests in the client's framing (sign "funs", option byte,
+// big-endian body length, one ProtoEx message) and answers each one once, with the request's ID and
+// operation id, from the replies file. Encoding and decoding are the project's own ProtoEx.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using bralania.core;
+using bralania.god.basal;
+using dto;
+
+namespace GameServer
+{
+    public class GameSide
+    {
+        public const int OPERATION_ID_Login = 100001;
+        public const int OPERATION_ID_Relogin = 100002;
+        public const int OPERATION_ID_CreatePlayer = 100101;
+        public const int OPERATION_ID_PutPairs = 100201;
+        public const int OPERATION_ID_GetPairs = 100202;
+
+        private static readonly byte[] HEAD_SIGN = { (byte)'f', (byte)'u', (byte)'n', (byte)'s' };
+        private const int HEAD_SIZE = 9;
+
+        private readonly int port;
+        private readonly Replies replies;
+        // What PutPairs stored, by key, for GetPairs to read back.
+        private readonly Dictionary<int, string> pairs = new Dictionary<int, string>();
+
+        public GameSide(int port, Replies replies)
+        {
+            this.port = port;
+            this.replies = replies;
+        }
+
+        public void Start()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            var thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    var client = listener.AcceptTcpClient();
+                    var reader = new Thread(() => Serve(client));
+                    reader.IsBackground = true;
+                    reader.Start();
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        private void Serve(TcpClient client)
+        {
+            var stream = client.GetStream();
+            try
+            {
+                while (true)
+                {
+                    var head = ReadFully(stream, HEAD_SIZE);
+                    int size = (head[5] << 24) | (head[6] << 16) | (head[7] << 8) | head[8];
+                    var body = ReadFully(stream, size);
+                    IncomingRequest request;
+                    ProtoEx.Deserialize<IncomingRequest>(body, 0, out request);
+                    var response = Answer(request);
+                    Console.WriteLine("request " + request.ID + " op " + request.HandlerID + " -> " + response.Result
+                        + (response.Body == null ? "" : " " + response.Body.GetType().Name));
+                    Write(stream, response);
+                }
+            }
+            catch (EndOfStreamException)
+            {
+                Console.WriteLine("client left");
+            }
+            catch (IOException)
+            {
+                Console.WriteLine("client left");
+            }
+        }
+
+        public GodResponse Answer(IncomingRequest request)
+        {
+            var response = replies.Reply(request.HandlerID);
+            response.ID = request.ID;
+            var op = request.HandlerID;
+            if (op == OPERATION_ID_Login || op == OPERATION_ID_Relogin || op == OPERATION_ID_CreatePlayer)
+            {
+                if (response.Result == Replies.SUCCEED)
+                {
+                    var login = response.Body as LoginDTO ?? new LoginDTO();
+                    login.__serverTime__ = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
+                    response.Body = login;
+                }
+            }
+            else if (op == OPERATION_ID_PutPairs)
+            {
+                lock (pairs)
+                {
+                    foreach (var pair in ((DBPairListDTO)request.ParamList[0]).__pairList__ ?? new List<DBPairDTO>())
+                    {
+                        pairs[pair.__key__] = pair.__value__;
+                    }
+                }
+            }
+            else if (op == OPERATION_ID_GetPairs)
+            {
+                var list = new DBPairListDTO();
+                list.__pairList__ = new List<DBPairDTO>();
+                lock (pairs)
+                {
+                    foreach (var key in ((DBKeyListDTO)request.ParamList[0]).__keyList__ ?? new List<int>())
+                    {
+                        string value;
+                        if (pairs.TryGetValue(key, out value))
+                        {
+                            list.__pairList__.Add(new DBPairDTO { __key__ = key, __value__ = value });
+                        }
+                    }
+                }
+                response.Body = list;
+            }
+            return response;
+        }
+
+        private static void Write(Stream stream, GodResponse response)
+        {
+            BytesList data = null;
+            int size = ProtoEx.Serialize(response, new byte[1 << 20], 0, ref data);
+            var frame = new byte[HEAD_SIZE + size];
+            Array.Copy(HEAD_SIGN, frame, HEAD_SIGN.Length);
+            frame[5] = (byte)(size >> 24);
+            frame[6] = (byte)(size >> 16);
+            frame[7] = (byte)(size >> 8);
+            frame[8] = (byte)size;
+            int offset = HEAD_SIZE;
+            foreach (var segment in data)
+            {
+                Array.Copy(segment.Array, segment.Offset, frame, offset, segment.Count);
+                offset += segment.Count;
+            }
+            stream.Write(frame, 0, frame.Length);
+        }
+
+        private static byte[] ReadFully(Stream stream, int count)
+        {
+            var buffer = new byte[count];
+            int read = 0;
+            while (read < count)
+            {
+                int n = stream.Read(buffer, read, count - read);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                read += n;
+            }
+            return buffer;
+        }
+    }
+}

@@ -1,0 +1,124 @@
+// Stands in for the game's servers: the replies file, the run's input. "game" maps an operation id
+// to {"result", "type", "body"}: the result code and the reply DTO with its field values (nested DTOs
+// and lists as JSON objects and arrays; a key names the DTO's property, e.g. "playerID" for the field
+// __playerID__). "access" maps an access route to {"result", "body"}.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using bralania.core;
+using bralania.god.basal;
+using dto;
+using LitJson;
+
+namespace GameServer
+{
+    public class Replies
+    {
+        public const int SUCCEED = 100;
+
+        private JsonData game;
+        private JsonData access;
+        private Dictionary<string, Type> dtoTypes = new Dictionary<string, Type>();
+
+        public static Replies Load(string path)
+        {
+            var root = JsonMapper.ToObject(File.ReadAllText(path));
+            var replies = new Replies();
+            replies.game = Member(root, "game");
+            replies.access = Member(root, "access");
+            // The same registrations as the client's SystemConfig, but for the request side.
+            MessageMapping.RegistType(typeof(IncomingRequest), null);
+            MessageMapping.RegistType(typeof(GodResponse), null);
+            DTORegistration.Init();
+            foreach (Type type in DTORegistration.GetDTOTypes())
+            {
+                MessageMapping.RegistType(type, null);
+                replies.dtoTypes[type.Name] = type;
+            }
+            return replies;
+        }
+
+        private static JsonData Member(JsonData obj, string key)
+        {
+            return obj != null && obj.IsObject && ((IDictionary)obj).Contains(key) ? obj[key] : null;
+        }
+
+        /// <summary>The reply to an operation: its result code and its body DTO (null when none).</summary>
+        public GodResponse Reply(int handlerID)
+        {
+            var response = new GodResponse();
+            response.HandlerID = handlerID;
+            response.Result = SUCCEED;
+            var entry = Member(game, handlerID.ToString());
+            if (entry == null)
+            {
+                return response;
+            }
+            var result = Member(entry, "result");
+            if (result != null)
+            {
+                response.Result = (int)result;
+            }
+            var type = Member(entry, "type");
+            if (type != null)
+            {
+                response.Body = ToValue(Member(entry, "body"), dtoTypes[(string)type]);
+            }
+            return response;
+        }
+
+        /// <summary>The access route's answer, as {"result", "body"} JSON text.</summary>
+        public JsonData Access(string route)
+        {
+            var entry = Member(access, route);
+            if (entry == null)
+            {
+                entry = new JsonData();
+                entry["result"] = SUCCEED;
+            }
+            return JsonMapper.ToObject(entry.ToJson());
+        }
+
+        public object ToValue(JsonData json, Type type)
+        {
+            if (json == null)
+            {
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (IList)Activator.CreateInstance(type);
+                var itemType = type.GetGenericArguments()[0];
+                for (int i = 0; i < json.Count; i++)
+                {
+                    list.Add(ToValue(json[i], itemType));
+                }
+                return list;
+            }
+            if (json.IsObject)
+            {
+                var obj = Activator.CreateInstance(type);
+                foreach (string key in ((IDictionary)json).Keys)
+                {
+                    var field = type.GetField("__" + key + "__", BindingFlags.Public | BindingFlags.Instance);
+                    if (field == null)
+                    {
+                        throw new ArgumentException(type.Name + " has no field " + key);
+                    }
+                    field.SetValue(obj, ToValue(json[key], field.FieldType));
+                }
+                return obj;
+            }
+            object scalar;
+            if (json.IsString) scalar = (string)json;
+            else if (json.IsBoolean) scalar = (bool)json;
+            else if (json.IsInt) scalar = (int)json;
+            else if (json.IsLong) scalar = (long)json;
+            else scalar = (double)json;
+            return Convert.ChangeType(scalar, type, CultureInfo.InvariantCulture);
+        }
+    }
+}

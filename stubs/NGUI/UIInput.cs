@@ -1,0 +1,62 @@
+// Stands in for NGUI's UIInput: a text field. The player program types into it by setting value; the
+// label shows the value, or the default text while the value is empty.
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    public UILabel label;
+
+    [SerializeField] private string mValue = string.Empty;
+    [SerializeField] private string mDefaultText = string.Empty;
+    [System.NonSerialized] private int mCursorPosition;
+    [System.NonSerialized] private bool mSelected;
+
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            mValue = value ?? string.Empty;
+            if (mCursorPosition > mValue.Length)
+            {
+                mCursorPosition = mValue.Length;
+            }
+            UpdateLabel();
+        }
+    }
+
+    public string defaultText
+    {
+        get { return mDefaultText; }
+        set
+        {
+            mDefaultText = value ?? string.Empty;
+            UpdateLabel();
+        }
+    }
+
+    public int cursorPosition
+    {
+        get { return mSelected ? mCursorPosition : mValue.Length; }
+        set { mCursorPosition = Mathf.Clamp(value, 0, mValue.Length); }
+    }
+
+    public bool isSelected
+    {
+        get { return mSelected; }
+        set { mSelected = value; }
+    }
+
+    void Start()
+    {
+        UpdateLabel();
+    }
+
+    private void UpdateLabel()
+    {
+        if (label != null)
+        {
+            label.text = string.IsNullOrEmpty(mValue) ? mDefaultText : mValue;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Compiles once bralania/god/contentTip and bralania/god/mail are in the normal build of
+// src/Game.csproj: define CONTENTTIP_IN_BUILD in Game.Tests.csproj then.
+#if CONTENTTIP_IN_BUILD
+using bralania.core;
+using bralania.god.contentTip;
+using bralania.god.mail;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("God")]
+    public class ContentTipTests
+    {
+        [Fact]
+        public void TheMailRedPointFollowsTheMailbox()
+        {
+            MailOwner mailOwner = new MailOwner();
+            ContentTipOwner owner = new ContentTipOwner();
+            GodSetup.Init(mailOwner, owner);
+            ContentTipEventArgs last = null;
+            System.Action<EventInfo<ContentTipEventArgs, object>> listener = info => { last = info.Args; };
+            ContentTipEventsEx.GetContentTipEvents(God.Context).onContentTip.Add(listener);
+            try
+            {
+                mailOwner.NewMail = true;
+                owner.SendEvent(ContentTipType.MAIL);
+                Assert.Equal(ContentTipType.MAIL, last.Type);
+                Assert.True(last.IsShow);
+
+                mailOwner.NewMail = false;
+                owner.SendEvent(ContentTipType.MAIL);
+                Assert.False(last.IsShow);
+            }
+            finally
+            {
+                ContentTipEventsEx.GetContentTipEvents(God.Context).onContentTip.Remove(listener);
+            }
+        }
+    }
+}
+#endif
