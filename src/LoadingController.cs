@@ -118,7 +118,7 @@ class LoadingController : MonoBehaviour {
 
             God.DramaManager.Start();
             God.GuideManager.Start();
-            God.AudioManager.PlayMusic(GodAudioName.SILENCE, loop: true, async: true);
+            God.AudioManager.PlayMusic(GodAudioName.SILENCE, loop: true);
 
             // The estate loads in the background only after story 2223 ends, and play waits for
             // story 2293 before continuing.
@@ -134,7 +134,7 @@ class LoadingController : MonoBehaviour {
             // Makes sure the estate is ready if story 2293 finished before loading did.
             yield return loadManorResult2;
 
-            God.AudioManager.PlayMusic("ManorBGM1", loop: false, async: true);
+            God.AudioManager.PlayMusic("ManorBGM1", loop: false);
 
         }else{
             var loadManorResult = God.AS.Load<GameObject>(ManorAssetBundleName.BASIC, "Manor");
@@ -162,7 +162,7 @@ class LoadingController : MonoBehaviour {
 
             God.AS.Back(loadingBg);
 
-            God.AudioManager.PlayMusic("ManorBGM1", loop: false, async: true);
+            God.AudioManager.PlayMusic("ManorBGM1", loop: false);
         }
         
 

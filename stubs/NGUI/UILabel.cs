@@ -25,6 +25,7 @@ public class UILabel : UIWidget
     [SerializeField] private UnityEngine.Object mTrueTypeFont; // the font asset; kept, not read
     [SerializeField] private Effect mEffectStyle = Effect.None;
     [SerializeField] private Color mEffectColor = Color.black;
+    [SerializeField] private Vector2 mEffectDistance = new Vector2(1f, 1f);
     [SerializeField] private Overflow mOverflow = Overflow.ShrinkContent;
     [SerializeField] private bool mApplyGradient = false;
     [SerializeField] private int mMaxLineCount = 0;
@@ -66,6 +67,12 @@ public class UILabel : UIWidget
     {
         get { return mEffectColor; }
         set { mEffectColor = value; }
+    }
+
+    public Vector2 effectDistance
+    {
+        get { return mEffectDistance; }
+        set { mEffectDistance = value; }
     }
 
     public Overflow overflowMethod

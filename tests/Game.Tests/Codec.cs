@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using bralania.core;
 using dto;
+using Xunit;
+
+// The game keeps its state in statics (God, the owners, Lua), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
 {

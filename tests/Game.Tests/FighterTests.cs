@@ -1,6 +1,7 @@
-// Compiles once bralania/god/fighter and bralania/god/main are in the normal build of
+// Compiles once bralania/god/fighter and bralania/god/main (DTOHandler) are in the normal build of
 // src/Game.csproj: define FIGHTER_IN_BUILD in Game.Tests.csproj then.
 #if FIGHTER_IN_BUILD
+using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.fighter;
@@ -14,20 +15,17 @@ namespace Game.Tests
     /// A fighter gained through a reply's fighter list (DTOHandler), then levelled by the upgrade
     /// replies FighterSOHandler takes.
     /// </summary>
+    [Collection("God")]
     public class FighterTests
     {
         const long ID = 7;
-
-        public FighterTests()
-        {
-            ModuleReplies.EnsureGod();
-        }
+        const int GENERAL = 1013000001;
 
         static FighterDTO Fighter(int level, int power)
         {
             return new FighterDTO
             {
-                id = ID, itemID = 1013000001, level = level, exp = 0, maxExp = 100, star = 1,
+                id = ID, itemID = GENERAL, level = level, exp = 0, maxExp = 100, star = 1,
                 fighterType = (int)FighterType.GENERAL, qualityID = (int)FighterQuality.WHITE, power = power,
                 fightAbilitys = new FightAbilitysDTO(),
             };
@@ -36,24 +34,25 @@ namespace Game.Tests
         [Fact]
         public void UpgradeRepliesLevelTheFighterOnceAllRequestsAreAnswered()
         {
-            FighterOwner owner = ModuleReplies.Domain(new FighterOwner());
-            var handler = ModuleReplies.Handler("bralania.god.fighter.FighterSOHandler");
+            var owner = new FighterOwner();
+            GodSetup.Init(new ItemModelOwner(), owner);
+            var handler = (SOHandler)Activator.CreateInstance(typeof(FighterOwner).Assembly.GetType("bralania.god.fighter.FighterSOHandler"), true);
 
             var gained = new BaseDTO();
-            gained._fighterReceiveList = new List<FighterReceiveDTO> { new FighterReceiveDTO { itemID = 1013000001, star = 1, fighter = Fighter(10, 300) } };
-            ModuleReplies.Reply(null, FighterService.OPERATION_ID_Recruit, gained);
+            gained._fighterReceiveList = new List<FighterReceiveDTO> { new FighterReceiveDTO { itemID = GENERAL, star = 1, fighter = Fighter(10, 300) } };
+            GodSetup.Deliver(null, FighterService.OPERATION_ID_Recruit, gained);
             Assert.True(owner.HasFighter(ID));
+            Assert.Same(owner.GetFighter(ID), owner.GetFighter(GENERAL));
             Assert.Equal(10, owner.GetFighter(ID).Level);
-            Assert.Same(owner.GetFighter(ID), owner.GetFighter(1013000001));
 
             // Two exp-pill requests went out; the first reply does not update yet.
             var fighter = (FighterImpl)owner.GetFighter(ID);
             fighter.RequestNum = 2;
             var reply = new FighterReceiveExpDTO { id = ID, exp = 0, fighter = Fighter(12, 350) };
-            ModuleReplies.Reply(handler, FighterService.OPERATION_ID_Upgrade, reply);
+            GodSetup.Deliver(handler, FighterService.OPERATION_ID_Upgrade, reply);
             Assert.Equal(10, owner.GetFighter(ID).Level);
 
-            ModuleReplies.Reply(handler, FighterService.OPERATION_ID_Upgrade, reply);
+            GodSetup.Deliver(handler, FighterService.OPERATION_ID_Upgrade, reply);
             Assert.Equal(12, owner.GetFighter(ID).Level);
             Assert.Equal(10, owner.GetFighter(ID).OldLevel);
             Assert.Equal(0, fighter.RequestNum);

@@ -1,5 +1,5 @@
 // Compiles once a module that its tests name is in the normal build of src/Game.csproj.
-#if MAIL_IN_BUILD || MISSION_IN_BUILD || RANKING_IN_BUILD || UNION_IN_BUILD || COLOSSEO_IN_BUILD || CONTENTTIP_IN_BUILD
+#if MAIL_IN_BUILD || MISSION_IN_BUILD || RANKING_IN_BUILD || UNION_IN_BUILD || COLOSSEO_IN_BUILD || CONTENTTIP_IN_BUILD || PACKAGE_IN_BUILD || FIGHTER_IN_BUILD || CAMPAIGN_IN_BUILD || SHOP_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.main;

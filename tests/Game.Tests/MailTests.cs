@@ -2,6 +2,7 @@
 // MAIL_IN_BUILD in Game.Tests.csproj then.
 #if MAIL_IN_BUILD
 using System.Collections.Generic;
+using bralania.god.basal;
 using bralania.god.mail;
 using bralania.god.server;
 using dto;
@@ -19,14 +20,15 @@ namespace Game.Tests
             {
                 { "MailModelConfig", "{\"ModelList\":[{\"ContentType\":\"UNION_APPLYER\",\"Title\":\"t\",\"Content\":\"c\",\"DataFormatList\":[]}]}" }
             };
-            GodSetup.Init(texts, owner, new MailModelOwner());
+            GodSetup.Init(texts, owner, new ItemModelOwner());
+            God.RegisterDomain(typeof(MailModelOwner), new MailModelOwner());
             return owner;
         }
 
         private static MailBoxDTO Box(int mailState, bool gained)
         {
             var mail = new MailDTO { __mailID__ = 7, __mailState__ = mailState, __gained__ = gained, __contentType__ = 1, __existTime__ = long.MaxValue / 2 };
-            mail.__appendix__ = new AwardListDTO { __awardList__ = new List<AwardDTO> { new AwardDTO { __itemID__ = 30001, __itemType__ = 2, __number__ = 5 } } };
+            mail.__appendix__ = new AwardListDTO { __awardList__ = new List<AwardDTO> { new AwardDTO { __itemID__ = 1037000001, __number__ = 5 } } };
             return new MailBoxDTO { __mailList__ = new List<MailDTO> { mail } };
         }
 

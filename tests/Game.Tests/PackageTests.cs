@@ -1,7 +1,9 @@
-// Compiles once bralania/god/package and bralania/god/main are in the normal build of
+// Compiles once bralania/god/package and bralania/god/main (DTOHandler) are in the normal build of
 // src/Game.csproj: define PACKAGE_IN_BUILD in Game.Tests.csproj then.
 #if PACKAGE_IN_BUILD
+using System;
 using System.Collections.Generic;
+using bralania.god.basal;
 using bralania.god.package;
 using bralania.god.server;
 using dto;
@@ -13,17 +15,16 @@ namespace Game.Tests
     /// The package follows the goods alterations that replies carry (DTOHandler), and the awards of
     /// a used goods come from PackageSOHandler.
     /// </summary>
+    [Collection("God")]
     public class PackageTests
     {
         const int PILL = 1037000001;
 
-        public PackageTests()
+        static ItemModelOwner Models()
         {
-            ModuleReplies.EnsureGod();
-            if (!God.GetDomain<bralania.god.basal.ItemModelOwner>().HasModel(PILL))
-            {
-                ModuleReplies.AddModel(new GoodsModel { ItemID = PILL, Alias = "TEST_PILL", GoodsType = "EXP_PILL", Quality = "GREEN", OverlapNumber = 99 });
-            }
+            var models = new ItemModelOwner();
+            models.AddModel(new GoodsModel { ItemID = PILL, Alias = "TEST_PILL", GoodsType = "EXP_PILL", Quality = "GREEN", OverlapNumber = 99 });
+            return models;
         }
 
         static BaseDTO GoodsAlter(int current, int alter)
@@ -36,21 +37,22 @@ namespace Game.Tests
         [Fact]
         public void SellReplyLowersTheHeldAndShownCounts()
         {
-            GoodsOwner goods = ModuleReplies.Domain(new GoodsOwner());
-            SellGoodsOwner sell = ModuleReplies.Domain(new SellGoodsOwner());
+            var goods = new GoodsOwner();
+            var sell = new SellGoodsOwner();
+            GodSetup.Init(Models(), goods, sell);
 
-            ModuleReplies.Reply(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(10, 10));
+            GodSetup.Deliver(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(10, 10));
             Assert.Equal(10, goods.GetGoodsNum(PILL));
             Assert.Single(goods.GetGoodsListByGoodsType(GoodsType.EXP_PILL));
 
             // 4 are picked for sale; the sell view shows what is left beside them.
             sell.SetSellGoods(new Goods { ItemID = PILL, Number = 4 });
-            ModuleReplies.Reply(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(6, -4));
+            GodSetup.Deliver(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(6, -4));
             Assert.Equal(6, goods.GetGoodsNum(PILL));
             Assert.Equal(2, sell.GetGoodsNum(PILL));
 
             // The last ones gone: the stack leaves the package and the sale.
-            ModuleReplies.Reply(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(0, -6));
+            GodSetup.Deliver(null, PackagesService.OPERATION_ID_BulkSaleGoods, GoodsAlter(0, -6));
             Assert.False(goods.HasGoods(PILL));
             Assert.Empty(goods.GetGoodsListByGoodsType(GoodsType.EXP_PILL));
             Assert.False(sell.HasGoods(PILL));
@@ -59,14 +61,15 @@ namespace Game.Tests
         [Fact]
         public void UseGoodsAwardIsKeptOnlyFromASucceededReply()
         {
-            var handler = ModuleReplies.Handler("bralania.god.package.PackageSOHandler");
-            PackagesGoods package = ModuleReplies.Domain(new PackagesGoods());
+            var package = new PackagesGoods();
+            GodSetup.Init(new ItemModelOwner(), package);
+            var handler = (SOHandler)Activator.CreateInstance(typeof(GoodsOwner).Assembly.GetType("bralania.god.package.PackageSOHandler"), true);
             var body = new AwardListDTO { awardList = new List<AwardDTO>() };
 
-            ModuleReplies.Reply(handler, PackagesService.OPERATION_ID_UseGoods, body, 1200);
+            GodSetup.Deliver(handler, PackagesService.OPERATION_ID_UseGoods, body, 1200);
             Assert.Null(package.UsedGoodsAward);
 
-            ModuleReplies.Reply(handler, PackagesService.OPERATION_ID_UseGoods, body);
+            GodSetup.Deliver(handler, PackagesService.OPERATION_ID_UseGoods, body);
             Assert.NotNull(package.UsedGoodsAward);
         }
     }

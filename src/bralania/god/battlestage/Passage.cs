@@ -35,7 +35,6 @@ namespace bralania.god.battlestage
 
 		public void AddMotion (BattleMotion motion)
 		{
-			motion.Index = motionList.Count;
 			motionList.Add (motion);
 		}
 

@@ -10,7 +10,7 @@ namespace bralania.god.battlestage
 	/// Plays an effect between battlers: point 0 is the releaser, 1 the target, 2 and 3 its left
 	/// and right neighbours; a missing battler leaves its point empty. The effect is mounted by
 	/// the target (the releaser when there is none), mirrored for the defending side, and handed
-	/// back once it has played.
+	/// back once it has played; the command itself ends at the effect's end or its timeout.
 	/// </summary>
 	public class ShowBattlerEffectCmd : TimeoutCmd
 	{
@@ -67,11 +67,33 @@ namespace bralania.god.battlestage
 			}
 			effect.Show (battlefield.Root, model.MountPoint.ToStageLayer (mount));
 			CResult result = effect.Play (param);
-			while (result != null && !result.IsFinished) {
+			// The command waits for the effect, but no longer than its timeout when it has one;
+			// an effect still playing then is handed back once it ends.
+			float start = Time.time;
+			while (result != null && !result.IsFinished && (Timeout <= 0 || Time.time - start < Timeout / 1000f)) {
 				yield return null;
 			}
+			if (result != null && !result.IsFinished) {
+				God.RunFiber (BackWhenDone (effect, result));
+			} else {
+				Back (effect);
+			}
+		}
+
+		private static IEnumerator BackWhenDone (Effect effect, CResult result)
+		{
+			while (!result.IsFinished) {
+				yield return null;
+			}
+			Back (effect);
+		}
+
+		private static void Back (Effect effect)
+		{
 			effect.Stop ();
-			God.CurrBattleStage.ElementManager.Back (effect);
+			if (God.CurrBattleStage != null) {
+				God.CurrBattleStage.ElementManager.Back (effect);
+			}
 		}
 	}
 }

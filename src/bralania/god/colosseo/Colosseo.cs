@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using bralania.god.basal;
+using bralania.god.formation;
 
 namespace bralania.god.colosseo
 {
@@ -24,7 +25,13 @@ namespace bralania.god.colosseo
 
         public int HighRank { get; set; }
 
-        public long Power { get; set; }
+        /// <summary>
+        /// 战力 of the defence formation (COLOSSEO_DEF) as it stands now.
+        /// </summary>
+        public int Power
+        {
+            get { return ((Formation)DomainUtil.FormationOwner.GetFormation(FormationID.COLOSSEO_DEF)).Power; }
+        }
 
         /// <summary>
         /// Seconds left of the cooldown, rounded up; 0 when it is over.

@@ -181,7 +181,7 @@ namespace bralania.god.common
         /// <typeparam name="T">列表的类型</typeparam>
         /// <param name="collection">要判断的列表</param>
         /// <returns>如果<paramref name="collection"/>为null或没有条目则为true，否则为false</returns>
-        public static bool IsNullOrEmpty<T>(ICollection<T> collection)
+        public static bool IsNullOrEmpty<T>(this ICollection<T> collection)
         {
             if (collection == null)
                 return true;
@@ -302,7 +302,7 @@ namespace bralania.god.common
         /// Hours are dropped and only minutes and seconds are kept. Example: 3723000 ms gives
         /// "02:03".
         /// </summary>
-        public static string GetTimeTextByFormat_2(long time)
+        public static string GetTimeTextByFormat_2(this long time)
         {
             return GetTimeTextByFormat_2(time, "{0:D2}:{1:D2}");
         }
@@ -561,7 +561,7 @@ namespace bralania.god.common
         /// This returns at once. The result is marked succeeded on the worker thread after the
         /// action completes.
         /// </summary>
-        public static CResult InvokeAsync(Action d)
+        public static CResult InvokeAsync(this Action d)
         {
             var result = new SimpleCResult();
             var context = new ActionAsyncState() { d = d, result = result };

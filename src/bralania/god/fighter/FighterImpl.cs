@@ -56,7 +56,7 @@ namespace bralania.god.fighter
                 this.fightStatusMap.Clear();
                 foreach (FightStatusDTO statusDTO in dto.fightStatusList)
                 {
-                    SetFightStatus(statusDTO);
+                    SetFightStatus((FormationID)statusDTO.formationID, statusDTO);
                 }
             }
         }
@@ -64,10 +64,10 @@ namespace bralania.god.fighter
         /// <summary>
         /// Keeps the status the server gives for one formation.
         /// </summary>
-        public void SetFightStatus(FightStatusDTO statusDTO)
+        public void SetFightStatus(FormationID id, FightStatusDTO statusDTO)
         {
             FightStatus status = new FightStatus();
-            status.FormationID = (FormationID)statusDTO.formationID;
+            status.FormationID = id;
             status.CurrentHP = statusDTO.currentHP;
             status.CurrentMP = statusDTO.currentMP;
             status.Dead = statusDTO.dead;

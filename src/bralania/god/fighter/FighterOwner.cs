@@ -31,9 +31,23 @@ namespace bralania.god.fighter
             get { return God.GetPValue().GetInt("FIGHTER_MAX_STAR"); }
         }
 
+        /// <summary>
+        /// The highest quality there is.
+        /// </summary>
         public FighterQuality MaxQuality
         {
-            get { return Enums.ToEnum<FighterQuality>(God.GetPValue().GetText("FIGHTER_MAX_QUALITY", null)); }
+            get
+            {
+                FighterQuality max = FighterQuality.WHITE;
+                foreach (FighterQuality quality in Enums.GetValues<FighterQuality>())
+                {
+                    if (quality > max)
+                    {
+                        max = quality;
+                    }
+                }
+                return max;
+            }
         }
 
         /// <summary>
@@ -96,8 +110,7 @@ namespace bralania.god.fighter
             Fighter fighter = GetFighter(dto.itemID);
             if (fighter != null && dto.status != null)
             {
-                dto.status.formationID = dto.formationID;
-                ((FighterImpl)fighter).SetFightStatus(dto.status);
+                ((FighterImpl)fighter).SetFightStatus((bralania.god.formation.FormationID)dto.formationID, dto.status);
             }
         }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using bralania.god.main.lib.sdk.impl;
 
 namespace bralania.god.main {
 	

@@ -10,6 +10,7 @@ using bralania.god.trial;
 using bralania.god.shop;
 using bralania.god.module;
 using bralania.god.expedition;
+using bralania.god.player;
 using dto;
 using bralania.god.totemsecret;
 using bralania.god.union;
@@ -333,7 +334,7 @@ namespace bralania.god.main
 			}
 		}
 		
-		private static CampaignChapter SetCampaignChapter(CampaignChapterDTO dto){
+		public static CampaignChapter SetCampaignChapter(CampaignChapterDTO dto){
 			CampaignChapter campaignChapter = new CampaignChapter();
 			campaignChapter.ChapterNum = dto.chapterNum;
 			

@@ -18,13 +18,19 @@ namespace bralania.god.main
         private DefaultCheckKeyCreater checkKeyCreater = new DefaultCheckKeyCreater();
 
         /// <summary>
+        /// PlayerPrefs key that points the access server elsewhere; without it the host below is
+        /// used.
+        /// </summary>
+        public static readonly string ACCESS_SERVER_HOST_KEY = "ACCESS_SERVER_HOST_KEY";
+
+        /// <summary>
         /// Set-up order matters: the channel is read first, because the FPS counter and error tips
         /// depend on it; message types are registered before the client and server are built; audio
         /// loads last.
         /// </summary>
         protected override IEnumerator ConfigOtherAsync()
         {
-            God.AccessServerHost = "http://access.example";
+            God.AccessServerHost = PlayerPrefs.HasKey(ACCESS_SERVER_HOST_KEY) ? PlayerPrefs.GetString(ACCESS_SERVER_HOST_KEY) : "http://access.example";
             God.AccessServerName = "access";
 
 			var www = new WWW(God.Paths.AssetPlatformWWW + "/ChannelType.txt");

@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+using bralania.god.basal;
+using bralania.god.common;
+using bralania.god.main;
+
+namespace bralania.god.chat
+{
+    public static class ChatAssetBundleName
+    {
+        public static readonly string CHAT = "Chat";
+    }
+
+    /// <summary>
+    /// Wires the chat module: the channel and system notice domains, the chat server responses and
+    /// the chat view.
+    /// </summary>
+    class ChatConfig : Config
+    {
+        protected override IEnumerator ConfigDomainAsync()
+        {
+            // Registration runs through InvokeAsync. Failures are logged, then rethrown so setup
+            // does not continue silently.
+            Action action = () =>
+            {
+                try
+                {
+                    ChatChannelOwner channelOwner = new ChatChannelOwner();
+                    channelOwner.InitChannel();
+                    God.RegisterDomain(typeof(ChatChannelOwner), channelOwner);
+
+                    God.RegisterDomain(typeof(ChatSystemNoticeModelOwner), new ChatSystemNoticeModelOwner());
+                }
+                catch (Exception e)
+                {
+                    UnityEngine.Debug.LogException(e);
+                    throw;
+                }
+            };
+
+            yield return CommonUtil.InvokeAsync(action);
+        }
+
+        protected override void ConfigSOHandler()
+        {
+            base.ConfigSOHandler();
+
+            God.Server.AddSOHandler(new ChatSOHandler());
+        }
+
+        protected override void ConfigView()
+        {
+            base.ConfigView();
+
+            God.ViewManager.Register(new View(ViewKeys.CHAT_VIEW, new PrefabViewRootLoader(ChatAssetBundleName.CHAT, "ChatPanel"), ViewType.PANEL));
+        }
+    }
+}
