@@ -36,13 +36,21 @@ namespace GameServer
                 while (true)
                 {
                     var context = listener.GetContext();
-                    string answer = Answer(context.Request.Url.AbsolutePath).ToJson();
-                    Console.WriteLine("access " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + answer);
-                    var bytes = Encoding.UTF8.GetBytes(answer);
-                    context.Response.ContentType = "application/json";
-                    context.Response.ContentLength64 = bytes.Length;
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
+                    try
+                    {
+                        string answer = Answer(context.Request.Url.AbsolutePath).ToJson();
+                        Console.WriteLine("access " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + answer);
+                        var bytes = Encoding.UTF8.GetBytes(answer);
+                        context.Response.ContentType = "application/json";
+                        context.Response.ContentLength64 = bytes.Length;
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                    catch (Exception e)
+                    {
+                        // A request the listener has already answered itself (e.g. 411) ends here.
+                        Console.WriteLine("access " + context.Request.Url.AbsolutePath + " not answered: " + e.Message);
+                    }
                 }
             });
             thread.IsBackground = true;

@@ -25,19 +25,17 @@ namespace Game.Tests
     [Collection("God")]
     public class BattleTests
     {
-        const int STRIKE = 1015000001;
-        const int CURSE = 1015000002;
-        const int STRIKER = 1013000001;
-        const int CURSER = 1013000002;
+        const int STRIKE = 1015900001;
+        const int CURSE = 1015900002;
+        const int STRIKER = 1013900001;
+        const int CURSER = 1013900002;
 
         static readonly object gate = new object();
-        static bool ready;
 
         public BattleTests()
         {
             lock (gate)
             {
-                if (ready) return;
                 if (God.Context == null)
                 {
                     string dir = Path.Combine(Path.GetTempPath(), "BattleTests_" + Path.GetRandomFileName());
@@ -53,23 +51,23 @@ namespace Game.Tests
                 }
                 if (God.GetDomain<ItemModelOwner>() == null) God.RegisterDomain(typeof(ItemModelOwner), new ItemModelOwner());
                 if (God.GetDomain<FighterOwner>() == null) God.RegisterDomain(typeof(FighterOwner), new FighterOwner());
+                var owner = God.GetDomain<ItemModelOwner>();
+                if (owner.HasModel(STRIKE)) return;
 
-                LuaManager.Ins.AddLuaSrc("SkillModel", @"
-SkillModel = {}
+                LuaManager.Ins.AddLuaSrc("BattleTestsSkillModel", @"
+SkillModel = SkillModel or {}
 SkillModel.__index = SkillModel
 function SkillModel:New() local o = {} setmetatable(o, self) return o end
-function SkillModel:CountDamage_1015000001(firer, bout, hitType)
+function SkillModel:CountDamage_1015900001(firer, bout, hitType)
     local d = firer.releaser.attack - bout.target.phyDefend
     if hitType % 4 >= 2 then d = d * 2 end
     if hitType >= 4 then d = math.floor(d / 2) end
     return d
 end
-function SkillModel:CountTargetHarm_1015000001(firer, bout) return bout.damage end
-function SkillModel:CountDamageAdded_1015000002(skill) return 0 end
+function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage end
 ");
                 LuaManager.Ins.AppendSrcs();
 
-                var owner = God.GetDomain<ItemModelOwner>();
                 owner.AddModel(Skill(STRIKE, "TEST_STRIKE", "AVOID,CRIT,BLOCK"));
                 GodSkillModel curse = Skill(CURSE, "TEST_CURSE", "AVOID,CRIT,BLOCK");
                 var pack = new GodBuffPackModel { ReleasePoint = "AFTER_HIT", BuffList = new List<string> { "TEST_BURN" } };
@@ -78,14 +76,13 @@ function SkillModel:CountDamageAdded_1015000002(skill) return 0 end
                 // 100 HP at each of the holder's round ends, for 2 rounds.
                 var burn = new GodBuffModel
                 {
-                    ItemID = 1016000001, Alias = "TEST_BURN", BuffType = "DAMAGE", TargetType = "TARGET",
+                    ItemID = 1016900001, Alias = "TEST_BURN", BuffType = "DAMAGE", TargetType = "TARGET",
                     MaxRound = 2, UpdatePoint = "ROUND_END", IgnoreHitType = true,
-                    StatusInfoList = new List<GodBuffStatusInfo> { new GodBuffStatusInfo { Type = "HP_RED", Param = new BuffStatusParam { Mode = 2, C4 = 100 } } },
+                    StatusInfoList = new List<GodBuffStatusInfo> { new GodBuffStatusInfo { Type = "HP_RED", Param = new BuffStatusParam { C4 = 100 } } },
                 };
                 owner.AddModel(burn);
                 owner.AddModel(new GeneralModel { ItemID = STRIKER, Alias = "TEST_STRIKER", SkillAliasList = new List<string> { "TEST_STRIKE" } });
                 owner.AddModel(new GeneralModel { ItemID = CURSER, Alias = "TEST_CURSER", SkillAliasList = new List<string> { "TEST_CURSE" } });
-                ready = true;
             }
         }
 

@@ -375,7 +375,7 @@ namespace bralania.god.skill
 		/// <summary>
 		/// Mode picks the getter: 1 for percentage statuses (CommonGetValueFunc1), 2 for absolute
 		/// ones (CommonGetValueFunc2), and 3 is the third slot. An unknown mode, or a mode whose
-		/// getter is null, falls back to a new value built from defValue. That is why types such as
+		/// getter is null, falls back to defValue. That is why types such as
 		/// MAX_HP_INC_PCT, which have no getters, always report their default.
 		/// </summary>
 		public BuffStatusValue GetValue (BuffStatus status)
@@ -392,7 +392,7 @@ namespace bralania.god.skill
 			if (getValueFunc != null) {
 				return getValueFunc (status);
 			}
-			return new BuffStatusValue (defValue, this);
+			return defValue;
 		}
 
 		public string GetName ()
