@@ -47,6 +47,7 @@ public abstract class AuthController : MonoBehaviour {
             yield break;
         }
         God.PFToken = PFToken;
+        // God.OpenID is the ID the platform login gives.
         God.OpenID = PFToken.Account;
         SundryData.LoginStateContainer.SetActive(false);
 

@@ -180,6 +180,9 @@ class DevLoginController : MonoBehaviour {
         
         God.Server.Client.Host = God.Host;
         God.Server.Client.Port = God.Port;
+        // The dev login has no access server, so its token carries the typed address and no
+        // ticket or key.
+        God.GamesToken = GamesToken.ForValue(God.Host, God.Port, string.Empty, string.Empty);
 
         authorizeStart = true;
 

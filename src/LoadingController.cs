@@ -95,7 +95,6 @@ class LoadingController : MonoBehaviour {
 
         // 取得DRAMA管理器
         God.DramaManager = DramaManager.Create();
-        God.DramaBattleManager = DramaBattleManager.Create();
         God.GuideManager = GuideManager.Create();
 
         MainEventsEx.GetMainEvents(God.Context).onGameInitCompleted.Trigger(this, null);

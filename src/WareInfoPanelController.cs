@@ -33,6 +33,16 @@ class WareInfoPanelController : MonoBehaviour
 		wareIconController = wareIcon.GetComponent<WareIconController>();
 	}
 	
+	void OnEnable ()
+	{
+		WareEventsEX.GetWareEvents(God.Context).onUpdate.Add(OnUpdateHandler);
+	}
+	
+	void OnDisable ()
+	{
+		WareEventsEX.GetWareEvents(God.Context).onUpdate.Remove(OnUpdateHandler);
+	}
+	
 	private void AddHandler()
 	{
 		UIEventListener.Get(sureBtn).onClick = OnClickSureBtnHandler;

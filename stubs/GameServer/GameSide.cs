@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using bralania.core;
-using bralania.god.basal;
 using dto;
 
 namespace GameServer
@@ -81,7 +80,7 @@ namespace GameServer
             }
         }
 
-        public GodResponse Answer(IncomingRequest request)
+        public OutgoingResponse Answer(IncomingRequest request)
         {
             var response = replies.Reply(request.HandlerID);
             response.ID = request.ID;
@@ -125,22 +124,16 @@ namespace GameServer
             return response;
         }
 
-        private static void Write(Stream stream, GodResponse response)
+        private static void Write(Stream stream, OutgoingResponse response)
         {
-            BytesList data = null;
-            int size = ProtoEx.Serialize(response, new byte[1 << 20], 0, ref data);
-            var frame = new byte[HEAD_SIZE + size];
+            var body = response.Encode();
+            var frame = new byte[HEAD_SIZE + body.Length];
             Array.Copy(HEAD_SIGN, frame, HEAD_SIGN.Length);
-            frame[5] = (byte)(size >> 24);
-            frame[6] = (byte)(size >> 16);
-            frame[7] = (byte)(size >> 8);
-            frame[8] = (byte)size;
-            int offset = HEAD_SIZE;
-            foreach (var segment in data)
-            {
-                Array.Copy(segment.Array, segment.Offset, frame, offset, segment.Count);
-                offset += segment.Count;
-            }
+            frame[5] = (byte)(body.Length >> 24);
+            frame[6] = (byte)(body.Length >> 16);
+            frame[7] = (byte)(body.Length >> 8);
+            frame[8] = (byte)body.Length;
+            Array.Copy(body, 0, frame, HEAD_SIZE, body.Length);
             stream.Write(frame, 0, frame.Length);
         }
 

@@ -9,7 +9,6 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using bralania.core;
-using bralania.god.basal;
 using dto;
 using LitJson;
 
@@ -31,7 +30,6 @@ namespace GameServer
             replies.access = Member(root, "access");
             // The same registrations as the client's SystemConfig, but for the request side.
             MessageMapping.RegistType(typeof(IncomingRequest), null);
-            MessageMapping.RegistType(typeof(GodResponse), null);
             DTORegistration.Init();
             foreach (Type type in DTORegistration.GetDTOTypes())
             {
@@ -47,9 +45,9 @@ namespace GameServer
         }
 
         /// <summary>The reply to an operation: its result code and its body DTO (null when none).</summary>
-        public GodResponse Reply(int handlerID)
+        public OutgoingResponse Reply(int handlerID)
         {
-            var response = new GodResponse();
+            var response = new OutgoingResponse();
             response.HandlerID = handlerID;
             response.Result = SUCCEED;
             var entry = Member(game, handlerID.ToString());

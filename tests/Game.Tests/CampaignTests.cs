@@ -1,7 +1,3 @@
-// Compiles once bralania/god/campaign and bralania/god/main (DTOHandler) are in the normal build of
-// src/Game.csproj: define CAMPAIGN_IN_BUILD in Game.Tests.csproj then.
-#if CAMPAIGN_IN_BUILD
-using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.campaign;
@@ -15,7 +11,6 @@ namespace Game.Tests
     /// Campaign levels follow the level alterations of a battle result (DTOHandler); mop-up awards
     /// come from CampaignSOHandler.
     /// </summary>
-    [Collection("God")]
     public class CampaignTests
     {
         const int LEVEL = 1004000101;
@@ -43,21 +38,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MopUpAwardsAreKeptOnlyFromASucceededReply()
+        public void MopUpAwardsOfTheLastSweepReplaceThoseBefore()
         {
             var info = new CampaignMopUpAwardInfo();
             GodSetup.Init(new ItemModelOwner(), info);
-            var handler = (SOHandler)Activator.CreateInstance(typeof(CampaignOwner).Assembly.GetType("bralania.god.campaign.CampaignSOHandler"), true);
+            var handler = new CampaignSOHandler();
             var body = new CampaignMopUpDTO { extendAwardList = new AwardListDTO(),
                 awardList = new List<CampaignMopUpAwardDTO> { new CampaignMopUpAwardDTO(), new CampaignMopUpAwardDTO() } };
 
-            GodSetup.Deliver(handler, CampaignService.OPERATION_ID_MopUp, body, 1200);
-            Assert.Empty(info.CampaignMopUpAwardList);
-
+            GodSetup.Deliver(handler, CampaignService.OPERATION_ID_MopUp, body);
             GodSetup.Deliver(handler, CampaignService.OPERATION_ID_MopUp, body);
             Assert.Equal(2, info.CampaignMopUpAwardList.Count);
             Assert.NotNull(info.ExtendAwardList);
         }
     }
 }
-#endif

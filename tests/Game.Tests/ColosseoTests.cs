@@ -1,6 +1,3 @@
-// Compiles once bralania/god/colosseo is in the normal build of src/Game.csproj: define
-// COLOSSEO_IN_BUILD in Game.Tests.csproj then.
-#if COLOSSEO_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.colosseo;
 using bralania.god.server;
@@ -9,7 +6,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class ColosseoTests
     {
         private static ColosseoDynamicLogDTO Log(long time, string name, bool win)
@@ -66,4 +62,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// Compiles once bralania/god/contentTip and bralania/god/mail are in the normal build of
-// src/Game.csproj: define CONTENTTIP_IN_BUILD in Game.Tests.csproj then.
-#if CONTENTTIP_IN_BUILD
 using bralania.core;
 using bralania.god.contentTip;
 using bralania.god.mail;
@@ -8,7 +5,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class ContentTipTests
     {
         [Fact]
@@ -38,4 +34,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

@@ -1,7 +1,3 @@
-// Compiles once bralania/god/fighter and bralania/god/main (DTOHandler) are in the normal build of
-// src/Game.csproj: define FIGHTER_IN_BUILD in Game.Tests.csproj then.
-#if FIGHTER_IN_BUILD
-using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.fighter;
@@ -15,20 +11,27 @@ namespace Game.Tests
     /// A fighter gained through a reply's fighter list (DTOHandler), then levelled by the upgrade
     /// replies FighterSOHandler takes.
     /// </summary>
-    [Collection("God")]
     public class FighterTests
     {
-        const long ID = 7;
+        internal const long ID = 7;
         const int GENERAL = 1013000001;
 
-        static FighterDTO Fighter(int level, int power)
+        internal static FighterDTO Fighter(int level, int power, int maxHP = 0)
         {
             return new FighterDTO
             {
                 id = ID, itemID = GENERAL, level = level, exp = 0, maxExp = 100, star = 1,
                 fighterType = (int)FighterType.GENERAL, qualityID = (int)FighterQuality.WHITE, power = power,
-                fightAbilitys = new FightAbilitysDTO(),
+                fightAbilitys = new FightAbilitysDTO { maxHP = maxHP },
             };
+        }
+
+        /// <summary>A fighter gained as a recruit reply's fighter list brings it.</summary>
+        internal static void Receive(FighterDTO fighter)
+        {
+            var gained = new BaseDTO();
+            gained._fighterReceiveList = new List<FighterReceiveDTO> { new FighterReceiveDTO { itemID = GENERAL, star = 1, fighter = fighter } };
+            GodSetup.Deliver(null, FighterService.OPERATION_ID_Recruit, gained);
         }
 
         [Fact]
@@ -36,11 +39,9 @@ namespace Game.Tests
         {
             var owner = new FighterOwner();
             GodSetup.Init(new ItemModelOwner(), owner);
-            var handler = (SOHandler)Activator.CreateInstance(typeof(FighterOwner).Assembly.GetType("bralania.god.fighter.FighterSOHandler"), true);
+            var handler = new FighterSOHandler();
 
-            var gained = new BaseDTO();
-            gained._fighterReceiveList = new List<FighterReceiveDTO> { new FighterReceiveDTO { itemID = GENERAL, star = 1, fighter = Fighter(10, 300) } };
-            GodSetup.Deliver(null, FighterService.OPERATION_ID_Recruit, gained);
+            Receive(Fighter(10, 300));
             Assert.True(owner.HasFighter(ID));
             Assert.Same(owner.GetFighter(ID), owner.GetFighter(GENERAL));
             Assert.Equal(10, owner.GetFighter(ID).Level);
@@ -61,4 +62,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

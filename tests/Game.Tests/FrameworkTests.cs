@@ -10,10 +10,6 @@ namespace Game.Tests
 {
     public class FrameworkTests
     {
-        class Driver : MonoBehaviour
-        {
-        }
-
         class CountingElement : AbstractElement
         {
             public int Added, Removed, Updates;
@@ -25,34 +21,12 @@ namespace Game.Tests
             public override void Update() { Updates++; }
         }
 
-        static MonoBehaviour NewDriver()
-        {
-            return new GameObject("FiberDriver").AddComponent<Driver>();
-        }
-
         static void Frames(int count)
         {
             for (int i = 0; i < count; i++)
             {
                 EngineLoop.Tick(0.02f);
             }
-        }
-
-        // God.Init as the game's entry runs it, with the asset folders under dir.
-        static void InitGod(string dir)
-        {
-            Application.SetPlatform(RuntimePlatform.WindowsPlayer);
-            Application.SetPaths(dir, dir, dir + "/StreamingAssets");
-            Application.SetVersion("1.0.0");
-            God.Init();
-            God.SetupUnityRoot(NewDriver());
-        }
-
-        static string NewDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "FrameworkTests_" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            return dir;
         }
 
         [Fact]
@@ -76,7 +50,7 @@ namespace Game.Tests
         [Fact]
         public void FiberWaitsOnResultsUntilTheyFinish()
         {
-            var fm = FiberManager.Create(NewDriver());
+            var fm = FiberManager.Create(GodSetup.NewDriver());
             var load = new SimpleCResult<string>();
             var send = new SimpleCResult();
             var log = new List<string>();
@@ -107,7 +81,7 @@ namespace Game.Tests
         [Fact]
         public void JoinRunsBesideItsFiberWhichEndsAfterItAndReturnsAreTaken()
         {
-            var fm = FiberManager.Create(NewDriver());
+            var fm = FiberManager.Create(GodSetup.NewDriver());
             var gate = new SimpleCResult();
             var log = new List<string>();
             uint id = fm.RunFiber(Parent(gate, log));
@@ -150,7 +124,7 @@ namespace Game.Tests
         [Fact]
         public void ContextAddsUpdatesAndRemovesElementsForGod()
         {
-            InitGod(NewDir());
+            GodSetup.Start(GodSetup.NewDir());
             var element = new CountingElement();
 
             God.AddElement(typeof(CountingElement), element);
@@ -175,12 +149,12 @@ namespace Game.Tests
         [Fact]
         public void AssetStorageLoadsViewsFromBundleFoldersAndFailsOnMissingOnes()
         {
-            string dir = NewDir();
+            string dir = GodSetup.NewDir();
             string bundle = dir + "/StreamingAssets/StandaloneWindows/TestPanel";
             Directory.CreateDirectory(bundle);
             File.WriteAllText(bundle + "/TestPanel.json",
                 "{\"name\":\"TestPanel\",\"active\":true,\"children\":[{\"name\":\"Title\"}]}");
-            InitGod(dir);
+            GodSetup.Start(dir);
 
             CResult<GameObject> result = God.AS.Load<GameObject>("TestPanel", "TestPanel");
             Assert.True(result.IsSucceed);

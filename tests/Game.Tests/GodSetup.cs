@@ -1,28 +1,46 @@
-// Compiles once a module that its tests name is in the normal build of src/Game.csproj.
-#if MAIL_IN_BUILD || MISSION_IN_BUILD || RANKING_IN_BUILD || UNION_IN_BUILD || COLOSSEO_IN_BUILD || CONTENTTIP_IN_BUILD || PACKAGE_IN_BUILD || FIGHTER_IN_BUILD || CAMPAIGN_IN_BUILD || SHOP_IN_BUILD
 using System.Collections.Generic;
+using System.IO;
 using bralania.god.basal;
 using bralania.god.main;
 using dto;
-using Xunit;
+using UnityEngine;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// Tests that use God's static context run one at a time in this collection.
-    /// </summary>
-    [CollectionDefinition("God")]
-    public class GodCollection
-    {
-    }
-
-    /// <summary>
-    /// A fresh game context with the domain manager, as God.Init and the start leave it, and the
-    /// config texts served from memory; the owners a test needs are registered under their type,
-    /// as the module configs register them.
+    /// God started as the game's entry starts it, and a fresh game context with the domain manager
+    /// as the start leaves it; the config texts are served from memory and the owners a test needs
+    /// are registered under their type, as the module configs register them.
     /// </summary>
     internal static class GodSetup
     {
+        private class Driver : MonoBehaviour
+        {
+        }
+
+        /// <summary>A MonoBehaviour whose fibers run on each EngineLoop.Tick.</summary>
+        public static MonoBehaviour NewDriver()
+        {
+            return new GameObject("FiberDriver").AddComponent<Driver>();
+        }
+
+        public static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "GameTests_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>God.Init and SetupUnityRoot as the game's entry runs them, with the asset folders under dir.</summary>
+        public static void Start(string dir)
+        {
+            Application.SetPlatform(RuntimePlatform.WindowsPlayer);
+            Application.SetPaths(dir, dir, dir + "/StreamingAssets");
+            Application.SetVersion("1.0.0");
+            God.Init();
+            God.SetupUnityRoot(NewDriver());
+        }
+
         public static void Init(params object[] domains)
         {
             Init(new Dictionary<string, string>(), domains);
@@ -30,7 +48,7 @@ namespace Game.Tests
 
         public static void Init(Dictionary<string, string> configTexts, params object[] domains)
         {
-            God.Init();
+            Start(Path.GetTempPath());
             God.Context.AddElement(typeof(DomainManager), new DomainManager());
             God.ConfigManager = new TextConfigManager(configTexts);
             foreach (object domain in domains)
@@ -85,4 +103,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

@@ -1,5 +1,6 @@
 using System;
 using bralania.core;
+using bralania.god.battle;
 using LuaInterface;
 using Xunit;
 
@@ -53,6 +54,19 @@ function TestNoNew:New() end
 
             LuaManager.Ins.AddLuaSrc("TestBroken", "TestBroken = = {}");
             Assert.Throws<LuaScriptException>(() => LuaManager.Ins.AppendSrcs());
+        }
+
+        [Fact]
+        public void ScriptsReadGameObjectsThroughTheirRegisteredWraps()
+        {
+            LuaManager.Ins.AddLuaSrc("TestBoutModel", @"
+TestBoutModel = {}
+function TestBoutModel:New() return self end
+function TestBoutModel:TimesLeft(bout) return bout.maxAttackTimes - bout.currAttackTimes end
+");
+            LuaManager.Ins.AppendSrcs();
+            LuaObject model = LuaManager.Ins.LoadLuaClass("TestBoutModel").NewObject();
+            Assert.Equal(3, model.CallFunc<int>("TimesLeft", FireBout.Create(null, null, 3)));
         }
     }
 }

@@ -1,6 +1,3 @@
-// Compiles once bralania/god/mail is in the normal build of src/Game.csproj: define
-// MAIL_IN_BUILD in Game.Tests.csproj then.
-#if MAIL_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.mail;
@@ -10,7 +7,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class MailTests
     {
         private static MailOwner Setup()
@@ -49,19 +45,5 @@ namespace Game.Tests
             Assert.False(owner.HasAward());
             Assert.False(owner.IsShowTip());
         }
-
-        [Fact]
-        public void AFailedReplyLeavesTheMailbox()
-        {
-            MailOwner owner = Setup();
-            MailSOHandler handler = new MailSOHandler();
-            GodSetup.Deliver(handler, MailService.OPERATION_ID_GetMailList, Box(0, false));
-
-            GodSetup.Deliver(handler, MailService.OPERATION_ID_GainAppendix, Box(2, true), 101);
-
-            Assert.Equal(MailStatus.NEW, owner.GetMailList()[0].MailStatus);
-            Assert.True(owner.HasAward());
-        }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// Compiles once bralania/god/mission and bralania/god/main (DTOHandler) are in the normal build
-// of src/Game.csproj: define MISSION_IN_BUILD in Game.Tests.csproj then.
-#if MISSION_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.mission;
@@ -10,7 +7,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class MissionTests
     {
         private const int DAILY_ID = 1031000001;
@@ -66,4 +62,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

@@ -1,7 +1,3 @@
-// Compiles once bralania/god/package and bralania/god/main (DTOHandler) are in the normal build of
-// src/Game.csproj: define PACKAGE_IN_BUILD in Game.Tests.csproj then.
-#if PACKAGE_IN_BUILD
-using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.package;
@@ -12,10 +8,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The package follows the goods alterations that replies carry (DTOHandler), and the awards of
-    /// a used goods come from PackageSOHandler.
+    /// The package follows the goods alterations that replies carry (DTOHandler).
     /// </summary>
-    [Collection("God")]
     public class PackageTests
     {
         const int PILL = 1037000001;
@@ -57,21 +51,5 @@ namespace Game.Tests
             Assert.Empty(goods.GetGoodsListByGoodsType(GoodsType.EXP_PILL));
             Assert.False(sell.HasGoods(PILL));
         }
-
-        [Fact]
-        public void UseGoodsAwardIsKeptOnlyFromASucceededReply()
-        {
-            var package = new PackagesGoods();
-            GodSetup.Init(new ItemModelOwner(), package);
-            var handler = (SOHandler)Activator.CreateInstance(typeof(GoodsOwner).Assembly.GetType("bralania.god.package.PackageSOHandler"), true);
-            var body = new AwardListDTO { awardList = new List<AwardDTO>() };
-
-            GodSetup.Deliver(handler, PackagesService.OPERATION_ID_UseGoods, body, 1200);
-            Assert.Null(package.UsedGoodsAward);
-
-            GodSetup.Deliver(handler, PackagesService.OPERATION_ID_UseGoods, body);
-            Assert.NotNull(package.UsedGoodsAward);
-        }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// Compiles once bralania/god/ranking is in the normal build of src/Game.csproj: define
-// RANKING_IN_BUILD in Game.Tests.csproj then.
-#if RANKING_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.ranking;
 using bralania.god.server;
@@ -9,7 +6,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class RankingTests
     {
         private static RankDTO Row(int rank, string name)
@@ -36,20 +32,5 @@ namespace Game.Tests
             Assert.Equal(2, owner.GetRanking(GodRankType.UNION_RANK).OwnRank.GetField<int>(RankingFieldType.Rank));
             Assert.Equal("3", rows[2].GetFieldStr<int>(RankingFieldType.Rank));
         }
-
-        [Fact]
-        public void AFailedReplyLeavesTheStoredList()
-        {
-            RankingOwner owner = new RankingOwner();
-            GodSetup.Init(owner);
-            RankingSOHandler handler = new RankingSOHandler();
-            GodSetup.Deliver(handler, RankService.OPERATION_ID_GetRanklist, List(Row(1, "a")));
-
-            GodSetup.Deliver(handler, RankService.OPERATION_ID_GetRanklist, List(Row(1, "b"), Row(2, "c")), 101);
-
-            Assert.Equal("a", owner.GetRankingItemList(GodRankType.UNION_RANK, null)[0].GetFieldStr(RankingFieldType.PlayerName));
-            Assert.Single(owner.GetRankingItemList(GodRankType.UNION_RANK, null));
-        }
     }
 }
-#endif

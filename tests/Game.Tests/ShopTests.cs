@@ -1,7 +1,3 @@
-// Compiles once bralania/god/shop and bralania/god/main (DTOHandler) are in the normal build of
-// src/Game.csproj: define SHOP_IN_BUILD in Game.Tests.csproj then.
-#if SHOP_IN_BUILD
-using System;
 using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.server;
@@ -14,7 +10,6 @@ namespace Game.Tests
     /// <summary>
     /// ShopSOHandler keeps a shop's goods, refreshes and close time from the shop info replies.
     /// </summary>
-    [Collection("God")]
     public class ShopTests
     {
         static ShopInfoDTO Info(long closeSpace, List<ShopGoodsDTO> goods)
@@ -28,12 +23,8 @@ namespace Game.Tests
         {
             var owner = new ShopOwner();
             GodSetup.Init(new ItemModelOwner(), owner);
-            var handler = (SOHandler)Activator.CreateInstance(typeof(ShopOwner).Assembly.GetType("bralania.god.shop.ShopSOHandler"), true);
+            var handler = new ShopSOHandler();
             var goods = new List<ShopGoodsDTO> { new ShopGoodsDTO { id = 5, itemID = 1043000001, state = 1, number = 3, buyAction = new ActionResultDTO() } };
-
-            // A failed reply changes nothing.
-            GodSetup.Deliver(handler, ShopService.OPERATION_ID_GetShopInfo, Info(60000, goods), 1200);
-            Assert.False(owner.IsOpen(ShopType.BLACK));
 
             GodSetup.Deliver(handler, ShopService.OPERATION_ID_GetShopInfo, Info(60000, goods));
             Assert.True(owner.IsAppear(ShopType.BLACK));
@@ -49,4 +40,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

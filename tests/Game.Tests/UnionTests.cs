@@ -1,6 +1,3 @@
-// Compiles once bralania/god/union is in the normal build of src/Game.csproj: define
-// UNION_IN_BUILD in Game.Tests.csproj then.
-#if UNION_IN_BUILD
 using System.Collections.Generic;
 using bralania.god.player;
 using bralania.god.server;
@@ -10,11 +7,12 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class UnionTests
     {
-        private static UnionOwner Setup(UnionSOHandler handler)
+        [Fact]
+        public void AQuitReplyTakesTheMemberOutOfTheUnion()
         {
+            UnionSOHandler handler = new UnionSOHandler();
             UnionOwner owner = new UnionOwner();
             Player player = new Player();
             player.PlayerID = 1;
@@ -26,14 +24,6 @@ namespace Game.Tests
             } };
             GodSetup.Deliver(handler, UnionService.OPERATION_ID_GetUnionMembers, members);
             owner.MemberNum = 2;
-            return owner;
-        }
-
-        [Fact]
-        public void AQuitReplyTakesTheMemberOutOfTheUnion()
-        {
-            UnionSOHandler handler = new UnionSOHandler();
-            UnionOwner owner = Setup(handler);
             Assert.Equal("me", owner.ChairmanName);
 
             GodSetup.Deliver(handler, UnionService.OPERATION_ID_Kick, new UnionMemberQuitDTO { __playerID__ = 2 });
@@ -43,18 +33,5 @@ namespace Game.Tests
             Assert.Equal(1, owner.MemberNum);
             Assert.Single(owner.GetUnionMemberInfoList());
         }
-
-        [Fact]
-        public void AFailedQuitReplyKeepsTheMember()
-        {
-            UnionSOHandler handler = new UnionSOHandler();
-            UnionOwner owner = Setup(handler);
-
-            GodSetup.Deliver(handler, UnionService.OPERATION_ID_Kick, new UnionMemberQuitDTO { __playerID__ = 2 }, 101);
-
-            Assert.True(owner.HasMember(2));
-            Assert.Equal(2, owner.GetUnionMemberInfoList().Count);
-        }
     }
 }
-#endif

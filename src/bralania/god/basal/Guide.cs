@@ -41,7 +41,8 @@ namespace bralania.god.basal
 
         public void InitProgress(int value)
         {
-            // A stored value equal to END restores that state; any other value is a step index.
+            // Stored values equal to a terminal state restore that state; any other value is a
+            // step index.
             if (value == (int)GuideState.END)
             {
                 this.state = (GuideState)value;

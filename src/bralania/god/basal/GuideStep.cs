@@ -73,7 +73,7 @@ namespace bralania.god.basal
 
         public void DoStep(){
 			GodOperationType op = Enums.ToEnum<GodOperationType>(this.OperationType);
-			// The NULL operation type means the step only points and performs nothing.
+			// The NONE operation type means the step only points and performs nothing.
 			if(op != GodOperationType.NONE){
 				GodOperation.DoGuideOpertion(op, OperationParam);
 

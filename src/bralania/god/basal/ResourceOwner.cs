@@ -43,16 +43,19 @@ namespace bralania.god.basal
 			Resource resource = GetResourceByType(type);
 			if (resource != null)
 				resource.Number += num;
+			Changed(type);
 		}
 
 		public void UpdateResource(ResourcesDTO dto)
 		{
 			GetOrAdd((ResourcesType)dto.resType).Update(dto);
+			Changed((ResourcesType)dto.resType);
 		}
 
 		public void UpdateResource(ResourcesAlterDTO dto)
 		{
 			GetOrAdd((ResourcesType)dto.resType).Update(dto);
+			Changed((ResourcesType)dto.resType);
 		}
 
 		public void UpdateResource(ResourcesBuyDTO dto)
@@ -60,6 +63,15 @@ namespace bralania.god.basal
 			Resource resource = GetResourceByType((ResourcesType)dto.resType);
 			if (resource != null)
 				resource.Update(dto);
+			Changed((ResourcesType)dto.resType);
+		}
+
+		/// <summary>
+		/// Every change above is announced with MainEvents.onResourceChanged, which the views listen to.
+		/// </summary>
+		private void Changed(ResourcesType type)
+		{
+			MainEventsEx.GetMainEvents(God.Context).onResourceChanged.Trigger(this, ResourceChangedArgs.Create(type));
 		}
 
 		private Resource GetOrAdd(ResourcesType type)

@@ -1,6 +1,6 @@
+using bralania.god.main.lib.sdk.impl;
 using UnityEngine;
 using System.Collections.Generic;
-using bralania.god.main.lib.sdk.impl;
 
 namespace bralania.god.main {
 	

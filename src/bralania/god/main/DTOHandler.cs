@@ -142,10 +142,14 @@ namespace bralania.god.main
 		{
 			if(list!=null){
 				FighterOwner owner = DomainUtil.FighterOwner;
+				// The player's level is the lord's, so a lord levelled here is the player upgraded.
+				int oldLevel = DomainUtil.Player.Level;
 				foreach(FighterReceiveExpDTO vo in list){
 					owner.UpdateFighter(vo);
 				}
 				FighterEventsEX.GetFighterEvents(God.Context).onFighterOwnerChanged.Trigger (owner, new System.EventArgs ());
+				if(DomainUtil.Player.Level > oldLevel)
+					PlayerEventsEX.GetPlayerEvents(God.Context).onPlayerUpgraded.Trigger(owner, PlayerUpgradedArgs.Create(oldLevel, DomainUtil.Player.Level));
 			}
 		}
 		

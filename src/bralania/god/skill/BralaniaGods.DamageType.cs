@@ -14,12 +14,6 @@ namespace bralania.god.skill
 		_NULL = 0,
 
 		/// <summary>
-		/// 任意类型: like _NULL, no filter; buffs test it by equality before HasType, which no
-		/// value without bits would pass
-		/// </summary>
-		ANY = _NULL,
-
-		/// <summary>
 		/// 物理伤害
 		/// </summary>
 		PHYSICAL = 1 << 0,
@@ -33,6 +27,11 @@ namespace bralania.god.skill
 		/// 真实伤害
 		/// </summary>
 		TRUE = 1 << 2,
+
+		/// <summary>
+		/// 任意类型: every kind, so buffs that test it need no damage type filter
+		/// </summary>
+		ANY = PHYSICAL | MAGICAL | TRUE,
 
 		/// <summary>
 		/// 物理伤害 (short name)
