@@ -1,10 +1,14 @@
 // Stands in for NGUI's UIButton: a button that can be switched off (its collider then takes no taps,
-// see UICamera.Click) and that shows its normal sprite on its own sprite in the normal state.
+// see UICamera.Click) and that shows its normal sprite on its own sprite in the normal state. A tap on
+// an enabled button runs the handlers of onClick.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButton : UIButtonColor
 {
     [SerializeField] private string mNormalSprite;
+
+    public List<EventDelegate> onClick = new List<EventDelegate>();
 
     /// <summary>
     /// Whether the button takes taps: the component is enabled and its collider, if it has one, too.
@@ -49,6 +53,14 @@ public class UIButton : UIButtonColor
             {
                 ShowNormalSprite();
             }
+        }
+    }
+
+    void OnClick()
+    {
+        if (isEnabled)
+        {
+            EventDelegate.Execute(onClick);
         }
     }
 

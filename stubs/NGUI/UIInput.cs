@@ -1,10 +1,14 @@
 // Stands in for NGUI's UIInput: a text field. The player program types into it by setting value; the
-// label shows the value, or the default text while the value is empty.
+// label shows the value, or the default text while the value is empty. A change of the value runs the
+// handlers of onChange; Submit (the keyboard's enter or done) runs those of onSubmit.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
     public UILabel label;
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField] private string mValue = string.Empty;
     [SerializeField] private string mDefaultText = string.Empty;
@@ -16,12 +20,17 @@ public class UIInput : MonoBehaviour
         get { return mValue; }
         set
         {
+            string before = mValue;
             mValue = value ?? string.Empty;
             if (mCursorPosition > mValue.Length)
             {
                 mCursorPosition = mValue.Length;
             }
             UpdateLabel();
+            if (mValue != before)
+            {
+                EventDelegate.Execute(onChange);
+            }
         }
     }
 
@@ -45,6 +54,11 @@ public class UIInput : MonoBehaviour
     {
         get { return mSelected; }
         set { mSelected = value; }
+    }
+
+    public void Submit()
+    {
+        EventDelegate.Execute(onSubmit);
     }
 
     void Start()

@@ -1,6 +1,6 @@
 // Stands in for NGUI's UIToggle: a check box or tab. A tap (OnClick) flips it; toggles sharing a group
 // number other than 0 are exclusive, and one of the group stays on. UIToggledObjects on the same object
-// follow its value.
+// follow its value, and each change of the value (the starting one too) runs the handlers of onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,6 +11,7 @@ public class UIToggle : UIWidgetContainer
     public int group = 0;
     public bool startsActive = false;
     public bool optionCanBeNone = false;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [System.NonSerialized] private bool mIsActive = true;
     [System.NonSerialized] private bool mStarted = false;
@@ -95,6 +96,7 @@ public class UIToggle : UIWidgetContainer
         {
             toggled.Toggle(state);
         }
+        EventDelegate.Execute(onChange);
     }
 
     private bool OtherActiveInGroup()

@@ -1,6 +1,5 @@
 // Compiles once bralania/god/battle, skill, battlestage and fighter are in the normal build of
 // src/Game.csproj: define BATTLE_IN_BUILD in Game.Tests.csproj then.
-#if BATTLE_IN_BUILD
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,7 +21,6 @@ namespace Game.Tests
     /// skills' numbers come from the Lua class SkillModel: damage is the releaser's attack less
     /// the target's physical defence, doubled on a crit and halved on a block.
     /// </summary>
-    [Collection("God")]
     public class BattleTests
     {
         const int STRIKE = 1015900001;
@@ -38,12 +36,7 @@ namespace Game.Tests
             {
                 if (God.Context == null)
                 {
-                    string dir = Path.Combine(Path.GetTempPath(), "BattleTests_" + Path.GetRandomFileName());
-                    Directory.CreateDirectory(dir);
-                    Application.SetPlatform(RuntimePlatform.WindowsPlayer);
-                    Application.SetPaths(dir, dir, dir + "/StreamingAssets");
-                    Application.SetVersion("1.0.0");
-                    God.Init();
+                    GodSetup.Start(GodSetup.NewDir());
                 }
                 if (God.Context.GetElement<DomainManager>(typeof(DomainManager)) == null)
                 {
@@ -252,4 +245,3 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
         }
     }
 }
-#endif

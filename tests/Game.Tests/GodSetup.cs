@@ -58,15 +58,19 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A server reply to operation op (100 is the result code of success), handed on as
-        /// GodServer does on receipt: a succeeded reply's DTO to DTOHandler, then the SO handler.
+        /// A server reply to operation op (100 is the result code of success) to a request that
+        /// sent the values sent, handed on as GodServer does on receipt: a succeeded reply's DTO to
+        /// DTOHandler, then the SO handler.
         /// </summary>
-        public static void Deliver(SOHandler handler, int op, DTO body, int result = 100)
+        public static void Deliver(SOHandler handler, int op, DTO body, int result = 100, params object[] sent)
         {
             GodResponse response = new GodResponse();
             response.HandlerID = op;
             response.Result = result;
             response.Body = body;
+            response.Request = new GodRequest(null, null);
+            response.Request.HandlerID = op;
+            response.Request.ParamList.AddRange(sent);
             if (response.Succeed && body != null)
             {
                 DTOHandler.HandleDTO(body);

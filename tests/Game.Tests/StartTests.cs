@@ -16,7 +16,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("God")]
     public class StartTests
     {
         /// <summary>

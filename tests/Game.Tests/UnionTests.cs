@@ -33,5 +33,31 @@ namespace Game.Tests
             Assert.Equal(1, owner.MemberNum);
             Assert.Single(owner.GetUnionMemberInfoList());
         }
+
+        [Fact]
+        public void EnteringTheWarPutsThePlayersUnionOnItsOwnSideAndABattlesWarInfoKeepsTheNames()
+        {
+            var war = new UnionWar();
+            Player player = new Player();
+            player.UnionID = 20;
+            GodSetup.Init(war, player);
+            var camp = new UnionWarCampDTO { unionID = 20, castleList = new List<UnionCastleInfoDTO> { new UnionCastleInfoDTO { __index__ = 0, __star__ = 3 } } };
+
+            GodSetup.Deliver(new UnionWarSOHandler(), UnionWarService.OPERATION_ID_EnterUnionWar, new UnionWarDTO { id = 5,
+                attackUnionID = 10, attackUnionName = "them", defUnionID = 20, defendUnionName = "us", defendStar = 9, warCamp = camp });
+            UnionWarCamp own = war.GetCamp(UnionWarCampType.OWN_SIDE);
+            Assert.Equal("us", own.UnionName);
+            Assert.Equal(9, own.Star);
+            Assert.Equal(3, own.GetCastle(0).Star);
+            Assert.Equal("them", war.GetCamp(UnionWarCampType.OPPONENT).UnionName);
+
+            var result = new BattleResultDTO();
+            result._unionWarInfo = new UnionWarInfoDTO { __id__ = 5, __attackUnionID__ = 10, __attackStar__ = 2, __defUnionID__ = 20, __defendStar__ = 7 };
+            GodSetup.Deliver(null, BattleService.OPERATION_ID_Settle, result);
+
+            Assert.Equal(7, own.Star);
+            Assert.Equal("us", own.UnionName);
+            Assert.Equal(2, war.GetCamp(UnionWarCampType.OPPONENT).Star);
+        }
     }
 }
