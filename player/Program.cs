@@ -3,7 +3,8 @@
 // MainScene.json), fills the scene's GodConfigManager from data/Config and data/Lua as the editor tool
 // would (SetConfigAssets, SetLuaAssets), runs the frame loop, and reads the player's commands from
 // standard input:
-//   click <path>          taps the object (NGUI click), or the OnGUI button of that text when no object has the path
+//   click <path>          taps the object (NGUI click, or the mouse messages of a world object with a
+//                         collider), or the OnGUI button of that text when no object has the path
 //   type <path> <text>    sets the text of the UIInput on the object
 //   wait <seconds>        lets the frames run that long before the next command
 //   show [path]           prints the active hierarchy (or the object's) with label texts and sprite names
@@ -216,7 +217,14 @@ namespace Player
                 case "click":
                 {
                     GameObject go = GameObject.Find(rest);
-                    if (go != null)
+                    if (go != null && go.GetComponentInChildren<UIWidget>() == null && go.GetComponent<Collider>() != null)
+                    {
+                        // A world object, not a widget: Unity's own mouse messages, as a tap on
+                        // its collider sends them.
+                        go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+                        go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+                    }
+                    else if (go != null)
                     {
                         if (!UICamera.Click(go))
                         {

@@ -205,6 +205,10 @@ class DevLoginController : MonoBehaviour {
         PlayerPrefs.SetString(HOST_KEY, God.Host);
         PlayerPrefs.SetInt(PORT_KEY, God.Port);
 
+        // Nor has it a platform account: local data is keyed by the OpenID alone.
+        God.PFToken = PFToken.ForValues(0, string.Empty, string.Empty, 0, string.Empty, string.Empty, string.Empty);
+        MainEventsEx.GetMainEvents(God.Context).onLoginSuccessd.Trigger(this, null);
+
         // Automatic creation always uses a male role and waits for the callback; a failed creation
         // leaves this loop waiting.
         if (!God.HasRole && God.AutoCreateRole) {
