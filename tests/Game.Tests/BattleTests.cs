@@ -1,13 +1,17 @@
-// Compiles once bralania/god/battle, skill, battlestage and fighter are in the normal build of
-// src/Game.csproj: define BATTLE_IN_BUILD in Game.Tests.csproj then.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using bralania.core;
+using bralania.god;
 using bralania.god.basal;
+using bralania.god.basal.netx;
 using bralania.god.battle;
+using bralania.god.battlestage;
 using bralania.god.fighter;
 using bralania.god.main;
+using bralania.god.player;
+using bralania.god.server;
 using bralania.god.skill;
 using dto;
 using UnityEngine;
@@ -16,8 +20,10 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Battles built from a BattlefieldDTO by the first commit's BattlefieldBuilder and driven as
-    /// DefaultBattleFlow drives them (Create, NextBattle, Start, Fight to the end, Finish). The
+    /// A battle as the server's BattlefieldDTO starts it (LocalBattleService.CreateBattle, as
+    /// BattleSOHandler calls it), played by DefaultBattleFlow and the BattleStage on the frame loop
+    /// with the views of data/; and the rules under it, on battlefields built by BattlefieldBuilder
+    /// and driven as DefaultBattleFlow drives them (Create, NextBattle, Start, Fight, Finish). The
     /// skills' numbers come from the Lua class SkillModel: damage is the releaser's attack less
     /// the target's physical defence, doubled on a crit and halved on a block.
     /// </summary>
@@ -38,16 +44,23 @@ namespace Game.Tests
                 {
                     GodSetup.Start(GodSetup.NewDir());
                 }
-                if (God.Context.GetElement<DomainManager>(typeof(DomainManager)) == null)
-                {
-                    God.Context.AddElement(typeof(DomainManager), new DomainManager());
-                }
-                if (God.GetDomain<ItemModelOwner>() == null) God.RegisterDomain(typeof(ItemModelOwner), new ItemModelOwner());
-                if (God.GetDomain<FighterOwner>() == null) God.RegisterDomain(typeof(FighterOwner), new FighterOwner());
-                var owner = God.GetDomain<ItemModelOwner>();
-                if (owner.HasModel(STRIKE)) return;
+                Register();
+            }
+        }
 
-                LuaManager.Ins.AddLuaSrc("BattleTestsSkillModel", @"
+        /// <summary>The test skills, buff and generals in the game context, and their Lua numbers.</summary>
+        static void Register()
+        {
+            if (God.Context.GetElement<DomainManager>(typeof(DomainManager)) == null)
+            {
+                God.Context.AddElement(typeof(DomainManager), new DomainManager());
+            }
+            if (God.GetDomain<ItemModelOwner>() == null) God.RegisterDomain(typeof(ItemModelOwner), new ItemModelOwner());
+            if (God.GetDomain<FighterOwner>() == null) God.RegisterDomain(typeof(FighterOwner), new FighterOwner());
+            var owner = God.GetDomain<ItemModelOwner>();
+            if (owner.HasModel(STRIKE)) return;
+
+            LuaManager.Ins.AddLuaSrc("BattleTestsSkillModel", @"
 SkillModel = SkillModel or {}
 SkillModel.__index = SkillModel
 function SkillModel:New() local o = {} setmetatable(o, self) return o end
@@ -59,24 +72,23 @@ function SkillModel:CountDamage_1015900001(firer, bout, hitType)
 end
 function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage end
 ");
-                LuaManager.Ins.AppendSrcs();
+            LuaManager.Ins.AppendSrcs();
 
-                owner.AddModel(Skill(STRIKE, "TEST_STRIKE", "AVOID,CRIT,BLOCK"));
-                GodSkillModel curse = Skill(CURSE, "TEST_CURSE", "AVOID,CRIT,BLOCK");
-                var pack = new GodBuffPackModel { ReleasePoint = "AFTER_HIT", BuffList = new List<string> { "TEST_BURN" } };
-                curse.BuffPacks = new List<GodBuffPackModel> { pack };
-                owner.AddModel(curse);
-                // 100 HP at each of the holder's round ends, for 2 rounds.
-                var burn = new GodBuffModel
-                {
-                    ItemID = 1016900001, Alias = "TEST_BURN", BuffType = "DAMAGE", TargetType = "TARGET",
-                    MaxRound = 2, UpdatePoint = "ROUND_END", IgnoreHitType = true,
-                    StatusInfoList = new List<GodBuffStatusInfo> { new GodBuffStatusInfo { Type = "HP_RED", Param = new BuffStatusParam { C4 = 100 } } },
-                };
-                owner.AddModel(burn);
-                owner.AddModel(new GeneralModel { ItemID = STRIKER, Alias = "TEST_STRIKER", SkillAliasList = new List<string> { "TEST_STRIKE" } });
-                owner.AddModel(new GeneralModel { ItemID = CURSER, Alias = "TEST_CURSER", SkillAliasList = new List<string> { "TEST_CURSE" } });
-            }
+            owner.AddModel(Skill(STRIKE, "TEST_STRIKE", "AVOID,CRIT,BLOCK"));
+            GodSkillModel curse = Skill(CURSE, "TEST_CURSE", "AVOID,CRIT,BLOCK");
+            var pack = new GodBuffPackModel { ReleasePoint = "AFTER_HIT", BuffList = new List<string> { "TEST_BURN" } };
+            curse.BuffPacks = new List<GodBuffPackModel> { pack };
+            owner.AddModel(curse);
+            // 100 HP at each of the holder's round ends, for 2 rounds.
+            var burn = new GodBuffModel
+            {
+                ItemID = 1016900001, Alias = "TEST_BURN", BuffType = "DAMAGE", TargetType = "TARGET",
+                MaxRound = 2, UpdatePoint = "ROUND_END", IgnoreHitType = true,
+                StatusInfoList = new List<GodBuffStatusInfo> { new GodBuffStatusInfo { Type = "HP_RED", Param = new BuffStatusParam { C4 = 100 } } },
+            };
+            owner.AddModel(burn);
+            owner.AddModel(new GeneralModel { ItemID = STRIKER, Alias = "TEST_STRIKER", SkillAliasList = new List<string> { "TEST_STRIKE" }, AvatarList = new List<string> { "WHITE", "1001" } });
+            owner.AddModel(new GeneralModel { ItemID = CURSER, Alias = "TEST_CURSER", SkillAliasList = new List<string> { "TEST_CURSE" } });
         }
 
         static GodSkillModel Skill(int id, string alias, string unjudged)
@@ -93,7 +105,7 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             return new BattlerDTO
             {
                 fighterType = (int)FighterType.GENERAL, itemID = itemID, index = 0, level = 1,
-                hp = hp, maxHP = hp, attack = attack, phyDefend = phyDefend, attackSpeed = speed,
+                hp = hp, maxHP = hp, attack = attack, phyDefend = phyDefend, attackSpeed = speed, bloods = new List<int>(),
                 skillList = new List<BattleSkillDTO> { new BattleSkillDTO
                 {
                     itemID = skillID, level = 1,
@@ -102,13 +114,18 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             };
         }
 
-        static Battlefield Build(BattlerDTO attacker, BattlerDTO defender)
+        static BattlefieldDTO Field(BattlerDTO attacker, BattlerDTO defender)
         {
             var dto = new BattlefieldDTO { battlefieldID = 1, battleType = (int)BattleType.NORMAL_CAMP, battleTeamList = new List<BattleTeamDTO>() };
             dto.battleTeamList.Add(Team(Camp.ATTACK, attacker));
             dto.battleTeamList.Add(Team(Camp.DEFEND, defender));
             BattleUtil.SetRandomSeed(7);
-            Battlefield battlefield = BattlefieldBuilder.Create().SetBattlefieldDTO(dto).Build();
+            return dto;
+        }
+
+        static Battlefield Build(BattlerDTO attacker, BattlerDTO defender)
+        {
+            Battlefield battlefield = BattlefieldBuilder.Create().SetBattlefieldDTO(Field(attacker, defender)).Build();
             battlefield.Create();
             Assert.True(battlefield.NextBattle());
             Assert.True(battlefield.Start());
@@ -141,18 +158,114 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             return battlefield.GetCurrFormation(camp).TotalBattlerList[0];
         }
 
-        [Fact]
-        public void ABattleRunsToTheAttackersWinAndItsSettlement()
+        /// <summary>
+        /// data/ of the checkout, found upwards from the test's folder.
+        /// </summary>
+        static string DataPath()
         {
-            Battlefield battlefield = Build(Battler(STRIKER, STRIKE, 1000, 300, 100, 200), Battler(STRIKER, STRIKE, 500, 100, 50, 100));
-            FightToEnd(battlefield);
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
+            {
+                dir = dir.Parent;
+            }
+            return Path.Combine(dir.FullName, "data");
+        }
 
-            Assert.Equal(BattleMark.A, battlefield.Grade());
-            Assert.False(battlefield.IsTimeout());
-            BattleFinishDTO finish = BattleUtil.CreateBattleFinishDTO(battlefield);
-            Assert.Equal((int)BattleMark.A, finish.mark);
-            Assert.Contains(finish.battlerSettlements, s => !s.live && s.HP == 0);
-            Assert.Contains(finish.battlerSettlements, s => s.live && s.HP == 1000);
+        /// <summary>
+        /// God over data/ (views from its StreamingAssets, ValueConfig from its Config) with what the
+        /// start leaves for a battle: the audio manager, the battle setting, the player, the server
+        /// and the battle services, and the scene's UI camera and BattlePanel.
+        /// </summary>
+        static void StartOnData()
+        {
+            string data = DataPath();
+            if (God.Context != null)
+            {
+                God.Dispose();
+            }
+            Application.SetPlatform(RuntimePlatform.WindowsPlayer);
+            Application.SetPaths(data, GodSetup.NewDir(), Path.Combine(data, "StreamingAssets"));
+            Application.SetVersion("1.0.0");
+            God.Init();
+            God.SetupUnityRoot(GodSetup.NewDriver());
+            God.Context.AddElement(typeof(DomainManager), new DomainManager());
+            Register();
+
+            GodConfigManager configs = new GameObject("GodConfigManager").AddComponent<GodConfigManager>();
+            configs.SetConfigAssets(AssetBundle.LoadFromFile(Path.Combine(data, "Config")).LoadAllAssets<TextAsset>());
+            configs.SetLuaAssets(new TextAsset[0]);
+            God.ConfigManager = configs;
+            CResult init = God.ConfigManager.Init();
+            while (!init.IsFinished)
+            {
+                EngineLoop.Tick(0.1f);
+            }
+            string platform = Path.Combine(Path.Combine(data, "StreamingAssets"), "StandaloneWindows");
+            God.AudioManager = UnityEngine.Object.Instantiate(AssetBundle.LoadFromFile(Path.Combine(platform, "AudioManager")).LoadAsset<GameObject>("AudioManager")).GetComponent<GodAudioManager>();
+            God.LocalData = LocalData.Create("BattleTests");
+            God.BattleSetting = BattleSetting.Create();
+            GameObject uiCamera = new GameObject("UICamera");
+            uiCamera.AddComponent<Camera>();
+            uiCamera.AddComponent<UICamera>();
+            new GameObject("BattlePanel");
+
+            God.RegisterDomain(typeof(Player), new Player());
+            God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, itemID = 1012000001, level = 10, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
+            // The hurt effect every strike shows, and the full-MP effect a fallen battler drops.
+            God.RegisterDomain(typeof(EffectModelOwner), EffectModelOwner.Create(new ModelPackage<GodEffectModel> { ModelList = new List<GodEffectModel>
+            {
+                new GodEffectModel { ID = "500211", Timeout = 500 }, new GodEffectModel { ID = "500311" },
+            } }));
+            God.RegisterDomain(typeof(BattlefieldModelOwner), new BattlefieldModelOwner(new List<BattlefieldModel> { new GodBattlefieldModel
+            {
+                ID = 1, BgID = "1", Width = 1280, Height = 720, BGMNameList = new List<string> { "BattleBGM1" },
+                WaveList = new List<GodWaveModel> { new GodWaveModel() },
+            } }));
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
+            God.Context.AddElement(typeof(BattleService), new BattleService());
+            God.AddService(new LocalBattleService());
+        }
+
+        /// <summary>The requests queued for the wire.</summary>
+        static IList<GodRequest> Queued()
+        {
+            return ((SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server)).Values;
+        }
+
+        [Fact]
+        public void ABattleFromTheServersBattlefieldPlaysOnTheStageToItsSettleRequest()
+        {
+            StartOnData();
+            try
+            {
+                BattleUtil.GetLocalService().CreateBattle(Field(Battler(STRIKER, STRIKE, 1000, 300, 100, 200), Battler(STRIKER, STRIKE, 500, 100, 50, 100)));
+                for (int frame = 0; frame < 1000 && Queued().Count == 0; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+
+                GodRequest settle = Assert.Single(Queued());
+                Assert.Equal(BattleService.OPERATION_ID_Settle, settle.HandlerID);
+                BattleFinishDTO finish = Assert.IsType<BattleFinishDTO>(settle.ParamList[0]);
+                Assert.Equal((int)BattleMark.A, finish.mark);
+                Assert.Contains(finish.battlerSettlements, s => !s.live && s.HP == 0);
+                Assert.Contains(finish.battlerSettlements, s => s.live && s.HP == 1000);
+                // The stage played the battle out: its winner, and the fallen defender's avatar.
+                StageBattlefield stage = God.CurrBattleStage.Battlefield;
+                Assert.Equal(Camp.ATTACK, stage.Winner);
+                StageBattler fallen = stage.GetCurrFormation(Camp.DEFEND).GetBattlerList()[0];
+                Assert.Equal(0, fallen.HP);
+                Assert.False(fallen.Avatar.View.activeSelf);
+                BattleUtil.GetLocalService().Close();
+            }
+            finally
+            {
+                Application.LevelLoader = null;
+                Application.LoadLevel("MainScene");
+                EngineLoop.Tick(0.1f);
+                God.Dispose();
+            }
         }
 
         [Fact]

@@ -6,7 +6,8 @@ using UnityEngine;
 namespace bralania.god.battlestage
 {
 	/// <summary>
-	/// Brings on the next formation of a camp.
+	/// Brings on the next formation of a camp: it becomes current and its avatars are loaded onto
+	/// the stage.
 	/// </summary>
 	public class NextFormationCmd : StageCmd
 	{
@@ -25,7 +26,9 @@ namespace bralania.god.battlestage
 		public override IEnumerator Execute (StageBattlefield battlefield)
 		{
 			battlefield.NextFormation (camp);
-			yield break;
+			foreach (StageBattler battler in battlefield.GetCurrFormation (camp).GetBattlerList ()) {
+				yield return battler.LoadAvatar ();
+			}
 		}
 	}
 }
