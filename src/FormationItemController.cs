@@ -56,6 +56,7 @@ public class FormationItemController : MonoBehaviour {
 		}
 		this.avatar = obj;
 		Transform transform = this.avatar.transform;
+		// Scale, position and render queue as TotemItemController places its formation avatar.
 		Vector3 localScale = transform.localScale * 100f;
 		GodUnityUtil.AddChild(this.gameObject, this.avatar);
 		transform.localScale = localScale;

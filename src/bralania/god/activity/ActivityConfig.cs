@@ -62,6 +62,8 @@ namespace bralania.god.activity
             base.ConfigView();
 
             string ab = ActivityAssetBundleName.ACTIVITY;
+            // ActivityPanel and TimeLimitRankPanel are not in the tree: they are named, as the
+            // other panels are, after their controllers (ActivityController, TimeLimitRankController).
             God.ViewManager.Register(new View(ViewKeys.ACTIVITY_VIEW, new PrefabViewRootLoader(ab, "ActivityPanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.FIRST_CHARGE_VIEW, new PrefabViewRootLoader(ab, "FirstChargePanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.PREFERENTIAL_PAY_PLAN_VIEW, new PrefabViewRootLoader(ab, "PreferentialPayPlanPanel"), ViewType.PANEL));

@@ -7,8 +7,6 @@ namespace bralania.god.basal
 	/// </summary>
 	public interface IconManager
 	{
-		GameObject GetIcon(int itemID);
-
 		GameObject GetIcon(ItemModel model);
 
 		UISprite GetStageSkillIcon(UISprite sprite, int itemID);
@@ -18,8 +16,6 @@ namespace bralania.god.basal
 		UISprite GetUIIcon(UISprite sprite, ItemModel model);
 
 		GameObject GetUIIcon(int itemID, int width, int height, int depth);
-
-		GameObject GetUIIcon(ItemModel model, int width, int height, int depth);
 
 		void ChangeIconColor(GameObject icon, Color color);
 	}

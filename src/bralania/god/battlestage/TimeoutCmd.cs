@@ -24,12 +24,6 @@ namespace bralania.god.battlestage
 			return new TimeoutCmd (delay, timeout);
 		}
 
-		public int Delay {
-			get {
-				return delay;
-			}
-		}
-
 		public int Timeout {
 			get {
 				return timeout;

@@ -52,6 +52,8 @@ namespace bralania.god.chat
         {
             base.ConfigView();
 
+            // ChatPanel is not in the tree: it is named, as the other panels are, after its
+            // controller (ChatController).
             God.ViewManager.Register(new View(ViewKeys.CHAT_VIEW, new PrefabViewRootLoader(ChatAssetBundleName.CHAT, "ChatPanel"), ViewType.PANEL));
         }
     }

@@ -330,6 +330,10 @@ namespace bralania.god.fighter
             return ToColor(this.LightEffectColor);
         }
 
+        /// <summary>
+        /// The config gives 0-255 components (FighterCallTipsUIController divides by 255); a
+        /// missing alpha is opaque.
+        /// </summary>
         private static Color ToColor(List<float> rgba)
         {
             return new Color(rgba[0], rgba[1], rgba[2], rgba.Count > 3 ? rgba[3] : 255f);

@@ -25,11 +25,6 @@ namespace bralania.god.package
             return goods;
         }
 
-        public Goods GetGoodsByID(long itemID)
-        {
-            return GetGoodsByID((int)itemID);
-        }
-
         public int GetGoodsNum(int itemID)
         {
             Goods goods = GetGoodsByID(itemID);

@@ -84,6 +84,8 @@ namespace bralania.god.player
             God.ViewManager.Register(new View(ViewKeys.PLAYER_SYE_SET_VIEW, new PrefabViewRootLoader(ab, "PlayerSysSetPanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.PLAYER_GILF_EXCHANGE_VIEW, new PrefabViewRootLoader(ab, "PlayerGilfExchangePanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.PLAYER_CREATE_NAME_VIEW, new PrefabViewRootLoader(ab, "PlayerCreateNamePanel"), ViewType.PANEL));
+            // PlayerFightersPowerPanel is not in the tree: it is named, as the other panels are,
+            // after its controller (PlayerFightersPowerController).
             God.ViewManager.Register(new View(ViewKeys.PLAYER_FIGHTERS_POWER_VIEW, new PrefabViewRootLoader(ab, "PlayerFightersPowerPanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.VIP_VIEW, new PrefabViewRootLoader(ab, "VIPUI"), ViewType.PANEL));
         }

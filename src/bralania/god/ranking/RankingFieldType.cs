@@ -2,7 +2,8 @@ namespace bralania.god.ranking
 {
     /// <summary>
     /// A column of a ranking row. RankingTypeUIModel parses its column lists by these names, and
-    /// RankingUtil fills each from the matching RanklistRankFieldDTO field.
+    /// RankingUtil fills each from the matching RanklistRankFieldDTO field; the numbers are only
+    /// an order, nothing reads them.
     /// </summary>
     public enum RankingFieldType
     {

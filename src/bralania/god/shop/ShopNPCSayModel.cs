@@ -18,15 +18,5 @@ namespace bralania.god.shop
         public string SayType { get; set; }
 
         public List<string> SayList { get; set; }
-
-        public ShopType GetShopType()
-        {
-            return Enums.ToEnum<ShopType>(this.ShopType);
-        }
-
-        public ShopNPCSayType GetSayType()
-        {
-            return Enums.ToEnum<ShopNPCSayType>(this.SayType);
-        }
     }
 }

@@ -108,12 +108,6 @@ namespace bralania.god.skill
 			return type;
 		}
 
-		public int ID {
-			get {
-				return id;
-			}
-		}
-
 		public BuffNature Nature {
 			get {
 				return nature;

@@ -10,7 +10,6 @@ namespace bralania.god.skill
     /// </summary>
     public class SimpleSkill
     {
-        private long id;
         private int itemID;
         private SkillModel model;
 
@@ -21,15 +20,9 @@ namespace bralania.god.skill
         public static SimpleSkill Create(SkillDTO dto)
         {
             var skill = new SimpleSkill();
-            skill.id = dto.id;
             skill.itemID = dto.itemID;
             skill.Level = dto.level;
             return skill;
-        }
-
-        public long ID
-        {
-            get { return id; }
         }
 
         public int ItemID
