@@ -206,10 +206,11 @@ namespace bralania.god.common
 
         /// <summary>
         /// 复用列表中的对象显示count个：不足时由prefab复制到parent下补齐，多出的隐藏。
-        /// reposition为真时随后重排parent上的UIGrid或UITable。
+        /// list为null时新建。reposition为真时随后重排parent上的UIGrid或UITable。
         /// </summary>
         public static List<GameObject> GetShowGameObjectList(this GameObject prefab, int count, List<GameObject> list, GameObject parent, bool reposition = false)
         {
+            if (list == null) list = new List<GameObject>();
             for (int i = 0; i < count; i++)
             {
                 if (i >= list.Count)
