@@ -19,8 +19,8 @@ function MonsterModel:GetModel_1028000001()
         Gender = "MALE",
         FightAdept = "OUTPUT",
         AvatarHeight = 200,
-        ShowBloods = "1",
-        AvatarList = { "1001" },
+        ShowBloods = "false",
+        AvatarList = { "WHITE", "1001" },
         SkillInfoList = { { Alias = "SKILL_ATTACK", Priority = 1 } },
     }
 end
