@@ -3,5 +3,9 @@
 /// </summary>
 public enum GodTabItemType {
     NULL,
+    // 装备界面 (WareRightPanelController) 的四个标签
     WEAR,
+    STRENGTHEN,
+    ENCHANTING,
+    UPGRADE_STAR,
 }
