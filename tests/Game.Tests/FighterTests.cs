@@ -60,5 +60,25 @@ namespace Game.Tests
             Assert.Equal(350, owner.Powers);
             Assert.Equal(300, owner.OldPowers);
         }
+
+        [Fact]
+        public void SelectingAFighterTellsTheViewsWhichFighterIsSelected()
+        {
+            var owner = new FighterOwner();
+            GodSetup.Init(new ItemModelOwner(), owner);
+            Receive(Fighter(10, 300));
+            Fighter seen = null;
+            System.Action<bralania.core.EventInfo<System.EventArgs, object>> listener = info => { seen = DomainUtil.FighterOwner.SelectedFighter; };
+            FighterEventsEX.GetFighterEvents(God.Context).onFighterOwnerChanged.Add(listener);
+            try
+            {
+                owner.SelectedFighter = owner.GetFighter(ID);
+            }
+            finally
+            {
+                FighterEventsEX.GetFighterEvents(God.Context).onFighterOwnerChanged.Remove(listener);
+            }
+            Assert.Same(owner.GetFighter(ID), seen);
+        }
     }
 }

@@ -14,7 +14,21 @@ namespace bralania.god.fighter
         private Dictionary<long, Fighter> fighterMap = new Dictionary<long, Fighter>();
         private int powers;
 
-        public Fighter SelectedFighter { get; set; }
+        private Fighter selectedFighter;
+
+        /// <summary>
+        /// Each selection raises onFighterOwnerChanged, which the views refresh the selected
+        /// fighter on.
+        /// </summary>
+        public Fighter SelectedFighter
+        {
+            get { return this.selectedFighter; }
+            set
+            {
+                this.selectedFighter = value;
+                FighterEventsEX.GetFighterEvents(God.Context).onFighterOwnerChanged.Trigger(this, new System.EventArgs());
+            }
+        }
 
         /// <summary>
         /// The total power of all fighters, and that total before the last change.
