@@ -85,6 +85,20 @@ namespace bralania.god.main
                 God.BattleSetting = BattleSetting.Create();               
             });
 
+            // A change in an owner that a tip reads sends that tip again.
+            God.Context.GetMailEvents().GetOnMailOwnerChange().Add(e => DomainUtil.ContentTipOwner.SendEvent(ContentTipType.MAIL));
+            God.Context.GetMissionEvents().GetOnMissionOwnerChange().Add(e =>
+            {
+                DomainUtil.ContentTipOwner.SendEvent(ContentTipType.DAILY_MISSION);
+                DomainUtil.ContentTipOwner.SendEvent(ContentTipType.GOAL_MISSION);
+            });
+            God.Context.GetChatEvents().GetOnChannelChange().Add(e =>
+            {
+                DomainUtil.ContentTipOwner.SendEvent(ContentTipType.CHAT);
+                DomainUtil.ContentTipOwner.SendEvent(ContentTipType.UNION_WAR_CHAT);
+            });
+            God.Context.GetColosseoEvents().GetOnColosseoRecordChange().Add(e => DomainUtil.ContentTipOwner.SendEvent(ContentTipType.COLOSSEO));
+
 			God.Events.View.onViewRootLoaded.Add(e =>
 			{
 				View view = e.Sender;
@@ -282,6 +296,15 @@ namespace bralania.god.main
             // On success one event is sent for every ContentTipType, so each tip source refreshes.
             if (response.Succeed)
             {
+                // The remind's flags go to the owners that the tips below read; a record newer than
+                // the record panel's last opening asks for the records.
+                RemindDTO remind = response.GetDTO<RemindDTO>();
+                DomainUtil.MailOwner.NewMail = remind.newMail;
+                DomainUtil.ChatChannelOwner.UpdateChannelNewMessageTime(ChatChannelType.PERSON, remind.chatNewRecordTime);
+                if (remind.colosseoNewRecordTime > DomainUtil.ColosseoRecordOwner.LastOpenTime)
+                {
+                    ColosseoEventsEx.GetOnColosseoNewRecord(ColosseoEventsEx.GetColosseoEvents(God.Context)).Trigger(this, null);
+                }
                 foreach (var item in Enums.GetValues<ContentTipType>())
                 {
                     DomainUtil.ContentTipOwner.SendEvent(item);
