@@ -184,7 +184,7 @@ namespace bralania.god.main
         /// <summary>
         /// Retries Connect once a second until it succeeds; once ConnectTime reaches
         /// RECONNECT_WAIT_TIME it opens the reconnect view on each failed try and waits for
-        /// onRequestReconnect.
+        /// onRequestReconnect, then closes the view and tries again.
         /// </summary>
         IEnumerator DoReconnect()
         {
@@ -206,6 +206,7 @@ namespace bralania.god.main
                         God.ViewManager.OpenView(ViewKeys.RECONNECT_VIEW, null);
 
                         yield return Catcher.ForEvent(MainEventsEx.GetMainEvents(God.Context).onRequestReconnect);
+                        God.ViewManager.CloseView(ViewKeys.RECONNECT_VIEW);
                     }
 
                     yield return new WaitForSeconds(1.0f);
