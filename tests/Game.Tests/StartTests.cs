@@ -21,7 +21,7 @@ namespace Game.Tests
         /// <summary>
         /// data/ of the checkout, found upwards from the test's folder.
         /// </summary>
-        private static string DataPath()
+        internal static string DataPath()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
@@ -35,7 +35,7 @@ namespace Game.Tests
         /// MainScene as the player sets it up: its objects from the view file, the GodConfigManager
         /// filled from data/Config and data/Lua, and no login entry.
         /// </summary>
-        private static void LoadScene(string data)
+        internal static void LoadScene(string data)
         {
             string streaming = Path.Combine(data, "StreamingAssets");
             string folder = Path.Combine(Path.Combine(streaming, "StandaloneWindows"), "MainScene");
