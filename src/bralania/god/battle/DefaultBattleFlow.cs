@@ -219,8 +219,8 @@ namespace bralania.god.battle
 					}
 				}
 
-				// Leaving auto mode during an auto wait ends it at once; entering auto mode during
-				// a manual wait keeps waiting.
+				// Entering auto mode during a manual wait ends it at once; leaving auto mode during
+				// an auto wait keeps waiting.
 				if (autoBattle != this.IsAutoBattle) {
 					if (!autoBattle)
 						break;
@@ -231,10 +231,10 @@ namespace bralania.god.battle
 			this.bse.onSkillSelected.Remove (HandleOnSkillSelected);
 
 			// On timeout, auto mode passes null to SelectSkill and manual mode falls back to the
-			// normal skill.
+			// normal skill; neither cancels auto battle.
 			if (!skillSelected) {
 				if (this.IsAutoBattle) {
-					selfLord.SelectSkill (null);
+					selfLord.SelectSkill (null, false);
 				} else {
 					selfLord.SelectNormalSkill (false);
 				}
