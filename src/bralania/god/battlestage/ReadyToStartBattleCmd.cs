@@ -6,7 +6,8 @@ using UnityEngine;
 namespace bralania.god.battlestage
 {
 	/// <summary>
-	/// Everyone stands ready: the operation UI opens and listeners are told.
+	/// Everyone stands ready: the HP/MP bars of the battlers still on the field come on, the
+	/// operation UI opens and listeners are told.
 	/// </summary>
 	public class ReadyToStartBattleCmd : StageCmd
 	{
@@ -22,6 +23,11 @@ namespace bralania.god.battlestage
 
 		public override IEnumerator Execute (StageBattlefield battlefield)
 		{
+			foreach (StageBattler battler in battlefield.GetCurrBattlerList (null)) {
+				if (battler.Avatar != null && !battler.Vanished) {
+					battler.Avatar.ShowUI ();
+				}
+			}
 			battlefield.OnReadyToStartBattle ();
 			yield break;
 		}
