@@ -7,7 +7,8 @@
 //                         collider), or the OnGUI button of that text when no object has the path
 //   type <path> <text>    sets the text of the UIInput on the object
 //   wait <seconds>        lets the frames run that long before the next command
-//   show [path]           prints the active hierarchy (or the object's) with label texts and sprite names
+//   show [path]           prints the active hierarchy (or the object's) with label texts, sprite names
+//                         and the values of progress bars and sliders
 //   quit                  stops (so does the end of the input)
 // Options: --dev starts the scene with DevLoginController instead of AuthEntry; --data DIR (default
 // ./data); --persistent DIR (Application.persistentDataPath, where PlayerPrefs are kept; default
@@ -298,6 +299,11 @@ namespace Player
             if (sprite != null)
             {
                 text.Append(" [").Append(sprite.spriteName).Append(']');
+            }
+            UIProgressBar bar = go.GetComponent<UIProgressBar>();
+            if (bar != null)
+            {
+                text.Append(" <").Append(bar.value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).Append('>');
             }
             text.Append('\n');
             foreach (Transform child in go.transform)
