@@ -210,6 +210,7 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             new GameObject("BattlePanel");
 
             God.RegisterDomain(typeof(Player), new Player());
+            God.RegisterDomain(typeof(VIPOwner), new VIPOwner());
             God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, itemID = 1012000001, level = 10, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
             // The hurt effect every strike shows, and the full-MP effect a fallen battler drops.
             God.RegisterDomain(typeof(EffectModelOwner), EffectModelOwner.Create(new ModelPackage<GodEffectModel> { ModelList = new List<GodEffectModel>
@@ -257,6 +258,63 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
                 StageBattler fallen = stage.GetCurrFormation(Camp.DEFEND).GetBattlerList()[0];
                 Assert.Equal(0, fallen.HP);
                 Assert.False(fallen.Avatar.View.activeSelf);
+                BattleUtil.GetLocalService().Close();
+            }
+            finally
+            {
+                Application.LevelLoader = null;
+                Application.LoadLevel("MainScene");
+                EngineLoop.Tick(0.1f);
+                God.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// DefaultBattleFlow waits for the own lord's skill each round: a manual wait shows its
+        /// countdown (ValueConfig's waiting times, in seconds) until auto is switched on, and the
+        /// auto waits then run out by themselves, each picking the lord's skill without leaving auto.
+        /// </summary>
+        [Fact]
+        public void EnteringAutoEndsTheLordsManualWaitAndTheAutoWaitsRunOutToTheSettle()
+        {
+            StartOnData();
+            try
+            {
+                // Auto off, as the widget's auto button leaves it; the lord's waits are then manual.
+                Assert.True(God.BattleSetting.SwitchAutoBattle(BattleType.NORMAL_CAMP));
+                BattlerDTO lord = Battler(STRIKER, STRIKE, 1000, 300, 100, 200);
+                lord.fighterType = (int)FighterType.LORD;
+                BattleUtil.GetLocalService().CreateBattle(Field(lord, Battler(STRIKER, STRIKE, 500, 100, 50, 100)));
+                GameObject coldDown = null;
+                for (int frame = 0; frame < 200 && (coldDown == null || !coldDown.activeSelf); frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                    StageBattlefield field = God.CurrBattleStage == null ? null : God.CurrBattleStage.Battlefield;
+                    if (field != null && field.Root != null && field.Root.GetBattleWidgetUIController() != null)
+                    {
+                        coldDown = field.Root.GetBattleWidgetUIController().coldDownContainer;
+                    }
+                }
+                for (int frame = 0; frame < 30; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+                StageBattlefield stage = God.CurrBattleStage.Battlefield;
+                Assert.True(coldDown.activeSelf);
+                Assert.True(stage.SelfLord.Avatar.AvatarUI.activeSelf);
+
+                Assert.True(God.BattleSetting.SwitchAutoBattle(BattleType.NORMAL_CAMP));
+                EngineLoop.Tick(0.1f);
+                EngineLoop.Tick(0.1f);
+                Assert.False(coldDown.activeSelf);
+                for (int frame = 0; frame < 300 && Queued().Count == 0; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+
+                Assert.Equal(BattleService.OPERATION_ID_Settle, Assert.Single(Queued()).HandlerID);
+                // The auto waits ran out on their own and left auto on.
+                Assert.True(God.BattleSetting.IsAutoBattle(BattleType.NORMAL_CAMP));
                 BattleUtil.GetLocalService().Close();
             }
             finally
