@@ -3,6 +3,7 @@
 // MainScene.json), fills the scene's GodConfigManager from data/Config and data/Lua as the editor tool
 // would (SetConfigAssets, SetLuaAssets), runs the frame loop, and reads the player's commands from
 // standard input:
+// A path's part may end in [N] for the N-th (from 0) active child of that name, e.g. Grid/Item(Clone)[1].
 //   click <path>          taps the object (NGUI click, or the mouse messages of a world object with a
 //                         collider), or the OnGUI button of that text when no object has the path
 //   type <path> <text>    sets the text of the UIInput on the object
@@ -217,7 +218,7 @@ namespace Player
                     return 0;
                 case "click":
                 {
-                    GameObject go = GameObject.Find(rest);
+                    GameObject go = Lookup(rest);
                     if (go != null && go.GetComponentInChildren<UIWidget>() == null && go.GetComponent<Collider>() != null)
                     {
                         // A world object, not a widget: Unity's own mouse messages, as a tap on
@@ -275,10 +276,47 @@ namespace Player
 
         private static GameObject Find(string path)
         {
-            GameObject go = GameObject.Find(path);
+            GameObject go = Lookup(path);
             if (go == null)
             {
                 throw new ArgumentException("no active object " + path);
+            }
+            return go;
+        }
+
+        /// <summary>GameObject.Find, or the walk of a path whose parts may carry an index [N].</summary>
+        private static GameObject Lookup(string path)
+        {
+            if (path.IndexOf('[') < 0)
+            {
+                return GameObject.Find(path);
+            }
+            string[] parts = path.Trim('/').Split('/');
+            List<GameObject> level = SceneRoots();
+            GameObject go = null;
+            foreach (string part in parts)
+            {
+                int open = part.LastIndexOf('[');
+                string name = open < 0 || !part.EndsWith("]") ? part : part.Substring(0, open);
+                int index = name == part ? 0 : int.Parse(part.Substring(open + 1, part.Length - open - 2));
+                go = null;
+                foreach (GameObject candidate in level)
+                {
+                    if (candidate.name == name && candidate.activeInHierarchy && index-- == 0)
+                    {
+                        go = candidate;
+                        break;
+                    }
+                }
+                if (go == null)
+                {
+                    return null;
+                }
+                level = new List<GameObject>();
+                foreach (Transform child in go.transform)
+                {
+                    level.Add(child.gameObject);
+                }
             }
             return go;
         }
