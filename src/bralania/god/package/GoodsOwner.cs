@@ -13,12 +13,19 @@ namespace bralania.god.package
             SetGoodsNum(dto.itemID, dto.current);
         }
 
+        /// <summary>
+        /// Every goods model of the type, held or not: the handbook lists them all, locking those
+        /// above the player's level.
+        /// </summary>
         public List<GoodsModel> GetGoodsModelByType(GoodsType type)
         {
             List<GoodsModel> list = new List<GoodsModel>();
-            foreach (Goods goods in GetGoodsListByGoodsType(type))
+            foreach (GoodsModel model in DomainUtil.ItemModelOwner.getModelList<GoodsModel>(basal.GodItemType.GOODS))
             {
-                list.Add(goods.GetModel());
+                if (model.GetGoodsType() == type)
+                {
+                    list.Add(model);
+                }
             }
             return list;
         }

@@ -67,6 +67,13 @@ namespace bralania.god.player
             yield return CommonUtil.InvokeAsync(action);
         }
 
+        protected override void ConfigEventHandler()
+        {
+            base.ConfigEventHandler();
+
+            God.AddEventHandler(new PlayerEventHandler());
+        }
+
         protected override void ConfigSOHandler()
         {
             base.ConfigSOHandler();
@@ -80,13 +87,16 @@ namespace bralania.god.player
 
             string ab = PlayerAssetBundleName.PLAYER_CHANGE_NALE_PANEL;
             God.ViewManager.Register(new View(ViewKeys.PLAYER_VIEW, new PrefabViewRootLoader(ab, "PlayerPanel"), ViewType.PANEL));
-            God.ViewManager.Register(new View(ViewKeys.PLAYER_SELECT_HEAD_VIEW, new PrefabViewRootLoader(ab, "PlayerSelectHeadPanel"), ViewType.PANEL));
+            // A box over the player panel, which stays enabled and so hears the head change
+            // (PlayerInfoContainerController listens to onChangedRoleDomain only while enabled).
+            God.ViewManager.Register(new View(ViewKeys.PLAYER_SELECT_HEAD_VIEW, new PrefabViewRootLoader(ab, "PlayerSelectHeadPanel"), ViewType.BOX));
             God.ViewManager.Register(new View(ViewKeys.PLAYER_SYE_SET_VIEW, new PrefabViewRootLoader(ab, "PlayerSysSetPanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.PLAYER_GILF_EXCHANGE_VIEW, new PrefabViewRootLoader(ab, "PlayerGilfExchangePanel"), ViewType.PANEL));
             God.ViewManager.Register(new View(ViewKeys.PLAYER_CREATE_NAME_VIEW, new PrefabViewRootLoader(ab, "PlayerCreateNamePanel"), ViewType.PANEL));
             // PlayerFightersPowerPanel is not in the tree: it is named, as the other panels are,
-            // after its controller (PlayerFightersPowerController).
-            God.ViewManager.Register(new View(ViewKeys.PLAYER_FIGHTERS_POWER_VIEW, new PrefabViewRootLoader(ab, "PlayerFightersPowerPanel"), ViewType.PANEL));
+            // after its controller (PlayerFightersPowerController). It closes itself over whatever
+            // is open, so it is a tooltip rather than a panel of the panel stack.
+            God.ViewManager.Register(new View(ViewKeys.PLAYER_FIGHTERS_POWER_VIEW, new PrefabViewRootLoader(ab, "PlayerFightersPowerPanel"), ViewType.TOOLTIP));
             God.ViewManager.Register(new View(ViewKeys.VIP_VIEW, new PrefabViewRootLoader(ab, "VIPUI"), ViewType.PANEL));
         }
     }
