@@ -82,9 +82,19 @@ namespace GameServer
 
         public OutgoingResponse Answer(IncomingRequest request)
         {
-            var response = replies.Reply(request.HandlerID);
-            response.ID = request.ID;
+            var response = replies.Reply(request);
             var op = request.HandlerID;
+            if (response == null)
+            {
+                // The key-value store below needs no entry; any other operation does.
+                if (op != OPERATION_ID_PutPairs && op != OPERATION_ID_GetPairs)
+                {
+                    Console.Error.WriteLine("op " + request.HandlerID + " (request " + request.ID + ") is missing from the replies file: answered "
+                        + Replies.SUCCEED + " with no body");
+                }
+                response = new OutgoingResponse { HandlerID = op, Result = Replies.SUCCEED };
+            }
+            response.ID = request.ID;
             if (op == OPERATION_ID_Login || op == OPERATION_ID_Relogin || op == OPERATION_ID_CreatePlayer)
             {
                 if (response.Result == Replies.SUCCEED)

@@ -1,7 +1,11 @@
 // Stands in for the game's servers: the replies file, the run's input. "game" maps an operation id
 // to {"result", "type", "body"}: the result code and the reply DTO with its field values (nested DTOs
 // and lists as JSON objects and arrays; a key names the DTO's property, e.g. "playerID" for the field
-// __playerID__). "access" maps an access route to {"result", "body"}.
+// __playerID__). Where one operation serves several kinds, an entry may also be keyed
+// "<op> <param>=<value>": it answers the requests whose parameter holds that value. <param> is the
+// parameter's index in the request's parameter list, followed by ".<name>" for a property of a DTO
+// parameter, e.g. "104201 0=2" (shop type 2) or "102308 0.battlefieldID=2"; a request that no such
+// entry matches gets the plain "<op>" entry. "access" maps an access route to {"result", "body"}.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,16 +48,19 @@ namespace GameServer
             return obj != null && obj.IsObject && ((IDictionary)obj).Contains(key) ? obj[key] : null;
         }
 
-        /// <summary>The reply to an operation: its result code and its body DTO (null when none).</summary>
-        public OutgoingResponse Reply(int handlerID)
+        /// <summary>
+        /// The reply to a request: its result code and its body DTO (null when none); null when the
+        /// file holds no entry for the request.
+        /// </summary>
+        public OutgoingResponse Reply(IncomingRequest request)
         {
             var response = new OutgoingResponse();
-            response.HandlerID = handlerID;
+            response.HandlerID = request.HandlerID;
             response.Result = SUCCEED;
-            var entry = Member(game, handlerID.ToString());
+            var entry = ByParam(request) ?? Member(game, request.HandlerID.ToString());
             if (entry == null)
             {
-                return response;
+                return null;
             }
             var result = Member(entry, "result");
             if (result != null)
@@ -66,6 +73,33 @@ namespace GameServer
                 response.Body = ToValue(Member(entry, "body"), dtoTypes[(string)type]);
             }
             return response;
+        }
+
+        /// <summary>The entry keyed by the request's operation and the value one of its parameters holds.</summary>
+        private JsonData ByParam(IncomingRequest request)
+        {
+            string prefix = request.HandlerID + " ";
+            foreach (string key in ((IDictionary)game).Keys)
+            {
+                int equals = key.IndexOf('=');
+                if (!key.StartsWith(prefix) || equals < 0)
+                {
+                    continue;
+                }
+                string[] path = key.Substring(prefix.Length, equals - prefix.Length).Split('.');
+                int index = int.Parse(path[0]);
+                object value = request.ParamList != null && index < request.ParamList.Count ? request.ParamList[index] : null;
+                for (int i = 1; i < path.Length && value != null; i++)
+                {
+                    var field = value.GetType().GetField("__" + path[i] + "__", BindingFlags.Public | BindingFlags.Instance);
+                    value = field == null ? null : field.GetValue(value);
+                }
+                if (value != null && string.Equals(Convert.ToString(value, CultureInfo.InvariantCulture), key.Substring(equals + 1), StringComparison.OrdinalIgnoreCase))
+                {
+                    return game[key];
+                }
+            }
+            return null;
         }
 
         /// <summary>The access route's answer, as {"result", "body"} JSON text.</summary>
