@@ -9,6 +9,8 @@
 //   wait <seconds>        lets the frames run that long before the next command
 //   show [path]           prints the active hierarchy (or the object's) with label texts and sprite names
 //   quit                  stops (so does the end of the input)
+// In a path, "name[n]" is the n-th (from 0) active object of that name there, for list items that
+// share a name.
 // Options: --dev starts the scene with DevLoginController instead of AuthEntry; --data DIR (default
 // ./data); --persistent DIR (Application.persistentDataPath, where PlayerPrefs are kept; default
 // DATA/persistent); --host HOST and --port PORT store the dev login's address in PlayerPrefs
@@ -216,7 +218,7 @@ namespace Player
                     return 0;
                 case "click":
                 {
-                    GameObject go = GameObject.Find(rest);
+                    GameObject go = Lookup(rest);
                     if (go != null && go.GetComponentInChildren<UIWidget>() == null && go.GetComponent<Collider>() != null)
                     {
                         // A world object, not a widget: Unity's own mouse messages, as a tap on
@@ -274,7 +276,7 @@ namespace Player
 
         private static GameObject Find(string path)
         {
-            GameObject go = GameObject.Find(path);
+            GameObject go = Lookup(path);
             if (go == null)
             {
                 throw new ArgumentException("no active object " + path);
@@ -310,6 +312,34 @@ namespace Player
         /// The scene's root objects, as Unity's hierarchy window lists them. The engine stand-in keeps
         /// its scene list to itself, so it is read here by reflection.
         /// </summary>
+        /// <summary>GameObject.Find, with "name[n]" parts walked by hand; null when nothing is there.</summary>
+        private static GameObject Lookup(string path)
+        {
+            if (path.IndexOf('[') < 0)
+            {
+                return GameObject.Find(path);
+            }
+            List<Transform> level = SceneRoots().ConvertAll(go => go.transform);
+            Transform found = null;
+            foreach (string part in path.Trim('/').Split('/'))
+            {
+                int open = part.LastIndexOf('[');
+                string name = open < 0 ? part : part.Substring(0, open);
+                int index = open < 0 ? 0 : int.Parse(part.Substring(open + 1).TrimEnd(']'));
+                found = level.FindAll(t => t.name == name && t.gameObject.activeInHierarchy).Find(t => index-- == 0);
+                if (found == null)
+                {
+                    return null;
+                }
+                level = new List<Transform>();
+                foreach (Transform child in found)
+                {
+                    level.Add(child);
+                }
+            }
+            return found.gameObject;
+        }
+
         private static List<GameObject> SceneRoots()
         {
             FieldInfo field = typeof(GameObject).Assembly.GetType("UnityEngine.Scene")
