@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using bralania.god.basal;
@@ -31,11 +32,25 @@ namespace Game.Tests
             return dir;
         }
 
-        /// <summary>God.Init and SetupUnityRoot as the game's entry runs them, with the asset folders under dir.</summary>
-        public static void Start(string dir)
+        /// <summary>data/ of the checkout, found upwards from the test's folder.</summary>
+        public static string DataPath()
+        {
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
+            {
+                dir = dir.Parent;
+            }
+            return Path.Combine(dir.FullName, "data");
+        }
+
+        /// <summary>
+        /// God.Init and SetupUnityRoot as the game's entry runs them, with the asset folders under dir
+        /// (or the streaming assets given).
+        /// </summary>
+        public static void Start(string dir, string streaming = null)
         {
             Application.SetPlatform(RuntimePlatform.WindowsPlayer);
-            Application.SetPaths(dir, dir, dir + "/StreamingAssets");
+            Application.SetPaths(dir, dir, streaming ?? dir + "/StreamingAssets");
             Application.SetVersion("1.0.0");
             God.Init();
             God.SetupUnityRoot(NewDriver());
@@ -48,7 +63,19 @@ namespace Game.Tests
 
         public static void Init(Dictionary<string, string> configTexts, params object[] domains)
         {
-            Start(Path.GetTempPath());
+            Init(null, configTexts, domains);
+        }
+
+        /// <summary>Init with the assets of data/: God.AS loads its views and the game's audio manager plays.</summary>
+        public static void InitOnData(Dictionary<string, string> configTexts, params object[] domains)
+        {
+            Init(Path.Combine(DataPath(), "StreamingAssets"), configTexts, domains);
+            God.AudioManager = God.AS.Load<GameObject>("AudioManager", "AudioManager").Result.GetComponent<GodAudioManager>();
+        }
+
+        private static void Init(string streaming, Dictionary<string, string> configTexts, object[] domains)
+        {
+            Start(Path.GetTempPath(), streaming);
             God.Context.AddElement(typeof(DomainManager), new DomainManager());
             God.ConfigManager = new TextConfigManager(configTexts);
             foreach (object domain in domains)
