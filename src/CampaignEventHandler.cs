@@ -33,6 +33,29 @@ class CampaignEventHandler : GodEventHandler {
         God.Events.BattleStage.onStageClosed.Add(OnBattleStageClosedHandler);
         CampaignEventsEx.GetCampaignEvents(God.Context).onOpenCampaignGodAwardPanel.Add(OnOpenCampaignGodAwardPanelHanler);
         CampaignEventsEx.GetCampaignEvents(God.Context).onOpenCampaignByShortcut.Add(OnOpenCampaignByShortcutHandler);
+        CampaignEventsEx.GetCampaignEvents(God.Context).onMovePage.Add(OnMovePageHandler);
+        CampaignEventsEx.GetCampaignEvents(God.Context).onOpenCampaignDetailsPanel.Add(OnOpenCampaignDetailsPanelHandler);
+    }
+
+    /// <summary>
+    /// A swipe or a page button turns to the chapter before or after the current one; map taps are
+    /// locked until the map has moved.
+    /// </summary>
+    private void OnMovePageHandler(EventInfo<CampaginPageEventArgs, object> info) {
+        CampaignOwner campaignOwner = DomainUtil.CampaignOwner;
+        int page = info.Args.Type == PageType.PREV ? campaignOwner.GetPrevChapter() : campaignOwner.GetNextChapter();
+        CampaignEventsEx.GetCampaignEvents(God.Context).onLockMapClick.Trigger(this, LockMapClickArgs.Create(true));
+        CampaignEventsEx.GetCampaignEvents(God.Context).onChangedCampaignPage.Trigger(this, CampaginPageEventArgs.Create(page, info.Args.Type));
+    }
+
+    /// <summary>
+    /// The details panel inside the challenge view shows or hides the enemies of its level.
+    /// </summary>
+    private void OnOpenCampaignDetailsPanelHandler(EventInfo<EventArgs, object> info) {
+        ChallengePanelController challenge = (ChallengePanelController)info.Sender;
+        CampaignDetailsPanelController details = challenge.gameObject.GetComponentsInChildren<CampaignDetailsPanelController>(true)[0];
+        details.gameObject.SetActive(!details.gameObject.activeSelf);
+        details.Model = challenge.Model;
     }
 
     /// <summary>
