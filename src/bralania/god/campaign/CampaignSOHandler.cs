@@ -51,6 +51,7 @@ namespace bralania.god.campaign
 			campaignLevelInfo.State = (LevelsState)dto.state;
 			campaignLevelInfo.BuyTimeCost = ActionResult.Create (dto.buyTimesCost);
 			campaignLevelInfo.BuyTimes = dto.buyTimes;
+			campaignLevelInfo.BuyLimitTimes = dto.buyLimitTimes;
 
 			return campaignLevelInfo;
 		}
