@@ -82,7 +82,7 @@ namespace GameServer
 
         public OutgoingResponse Answer(IncomingRequest request)
         {
-            var response = replies.Reply(request.HandlerID);
+            var response = replies.Reply(request.HandlerID, request.ParamList);
             response.ID = request.ID;
             var op = request.HandlerID;
             if (op == OPERATION_ID_Login || op == OPERATION_ID_Relogin || op == OPERATION_ID_CreatePlayer)

@@ -1,7 +1,8 @@
 // Stands in for the game's servers: the replies file, the run's input. "game" maps an operation id
 // to {"result", "type", "body"}: the result code and the reply DTO with its field values (nested DTOs
 // and lists as JSON objects and arrays; a key names the DTO's property, e.g. "playerID" for the field
-// __playerID__). "access" maps an access route to {"result", "body"}.
+// __playerID__); "operation/parameter" answers a request holding that parameter. "access" maps an
+// access route to {"result", "body"}.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,13 +45,22 @@ namespace GameServer
             return obj != null && obj.IsObject && ((IDictionary)obj).Contains(key) ? obj[key] : null;
         }
 
-        /// <summary>The reply to an operation: its result code and its body DTO (null when none).</summary>
-        public OutgoingResponse Reply(int handlerID)
+        /// <summary>
+        /// The reply to an operation: its result code and its body DTO (null when none). An entry
+        /// keyed "operation/parameter" (e.g. "103501/1035000005") answers a request holding that
+        /// parameter before the operation's own entry.
+        /// </summary>
+        public OutgoingResponse Reply(int handlerID, List<object> paramList = null)
         {
             var response = new OutgoingResponse();
             response.HandlerID = handlerID;
             response.Result = SUCCEED;
-            var entry = Member(game, handlerID.ToString());
+            JsonData entry = null;
+            foreach (object param in paramList ?? new List<object>())
+            {
+                entry = entry ?? Member(game, handlerID + "/" + param);
+            }
+            entry = entry ?? Member(game, handlerID.ToString());
             if (entry == null)
             {
                 return response;
