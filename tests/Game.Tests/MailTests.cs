@@ -45,5 +45,20 @@ namespace Game.Tests
             Assert.False(owner.HasAward());
             Assert.False(owner.IsShowTip());
         }
+
+        [Fact]
+        public void CollectingAllLeavesTheMailboxOfTheReply()
+        {
+            MailOwner owner = Setup();
+            MailSOHandler handler = new MailSOHandler();
+            GodSetup.Deliver(handler, MailService.OPERATION_ID_GetMailList, Box(0, false));
+
+            GodSetup.Deliver(handler, MailService.OPERATION_ID_GainAllAppendix, new GainAllMailResultDTO {
+                __mailBox__ = new MailBoxDTO { __mailList__ = new List<MailDTO>() }, __awardList__ = Box(0, false).__mailList__[0].__appendix__ });
+
+            Assert.Empty(owner.GetMailList());
+            Assert.False(owner.HasAward());
+            Assert.False(owner.IsShowTip());
+        }
     }
 }
