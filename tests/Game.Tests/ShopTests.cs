@@ -1,8 +1,14 @@
 using System.Collections.Generic;
+using System.Reflection;
 using bralania.god.basal;
+using bralania.god.basal.netx;
+using bralania.god.fighter;
+using bralania.god.manor;
+using bralania.god.player;
 using bralania.god.server;
 using bralania.god.shop;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -37,6 +43,53 @@ namespace Game.Tests
             Assert.False(owner.IsAppear(ShopType.BLACK));
             Assert.False(owner.IsOpen(ShopType.BLACK));
             Assert.Empty(owner.GetGoodsList(ShopType.BLACK));
+        }
+
+        [Fact]
+        public void AnExchangeTabAsksForItsShopAndShowsTheCurrencyOfThatShop()
+        {
+            var resources = new ResourceOwner();
+            GodSetup.InitOnData(new Dictionary<string, string> { { "ShopModelConfig",
+                "{\"ModelList\":[{\"ShopType\": \"EXPEDITION\", \"RefreshCostAlias\": \"DIAMOND\", \"RefreshTimePointList\": [9, 21]}]}" } },
+                resources, new ShopOwner(), new ShopModelOwner(), new ItemModelOwner());
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
+            God.AddService(new ShopService());
+            resources.UpdateResource(new ResourcesDTO { resType = (int)ResourcesType.EXPEDITION_INTEGRAL, number = 800 });
+            GameObject view = God.AS.Load<GameObject>("Exchange", "ExchangePanel").Result;
+            EngineLoop.Tick(0.1f);
+
+            Assert.True(UICamera.Click(view.transform.Find("Tabs/ExpeditionBtn").gameObject));
+            var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
+            GodRequest sent = queue.Values[queue.Count - 1];
+            Assert.Equal(new object[] { (int)ShopType.EXPEDITION }, sent.ParamList.ToArray());
+            GodSetup.Deliver(new ShopSOHandler(), sent.HandlerID, new ShopInfoDTO { shopType = (int)ShopType.EXPEDITION, refreshCost = new ActionResultDTO() });
+            Assert.Equal("800", view.transform.Find("Res/Label").GetComponent<UILabel>().text);
+            Assert.Equal("ResourceIcon1010000025", view.transform.Find("Res/Icon").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
+        public void TheBlackMarketBuildingOpensItsShopOnlyFromItsOpenLevel()
+        {
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "BLACK_MARKET_OPEN_LEVEL=20" } }, new Player(), new FighterOwner());
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.ViewManager.Register(new View(ViewKeys.SHOP_VIEW, null));
+            God.AddEventHandler(new ShopEventHandler());
+            var opened = new List<object>();
+            God.Events.View.onOpen.Add(info => opened.Add(info.Args.Param));
+            var tips = new List<string>();
+            God.Context.GetMainEvents().onRequestTipBoxOpen.Add(info => tips.Add(info.Args.Tip));
+            BuildingClickArgs click = BuildingClickArgs.Create(new BuildingInfo((int)BuildingType.BLACK_MARKET));
+
+            God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 19, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
+            God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
+            Assert.Equal(new[] { "此系统20级开放" }, tips.ToArray());
+            Assert.Empty(opened);
+
+            God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 20, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
+            God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
+            EngineLoop.Tick(0.1f);
+            Assert.Equal(new object[] { ShopType.BLACK }, opened.ToArray());
         }
     }
 }
