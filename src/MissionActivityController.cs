@@ -178,6 +178,20 @@ class MissionActivityItemController : MonoBehaviour
 	}
 
 
+	// 任务前往: 任务面板打开其他界面时先隐藏, 该界面关闭时由 MissionOperationManager 重新显示
+	void OnClick ()
+	{
+		View panel = God.ViewManager.CurrPanel;
+		if (MissionModel != null && MissionModel.HasOperation () && panel.ViewRoot.GetComponent<MissionPanelController> () != null) {
+			if (MissionModel.GetMissionOperationType ().Equals (MissionOperationType.OPEN_VIEW)) {
+				MissionOperationManager.Get ().OpenMissionViewKey = panel.Key;
+				MissionOperationManager.Get ().OpenViewKey = MissionModel.OperationParam [0];
+				panel.ViewRoot.SetActive (false);
+			}
+			MissionModel.GetMissionOperationType ().DoOperation (MissionModel.OperationParam);
+		}
+	}
+
 	// 更新数据
 	public void UpdateData(MissionModel model,MissionState state,MissionCondition condition)
 	{

@@ -52,14 +52,20 @@ class MissionPanelController : MonoBehaviour
     }
 
     /// <summary>
-    /// Finished missions come first, then by priority (CommonMissionComparer).
+    /// The missions of MissionType and of the types MissionTypes relates to it (DAILY lists the
+    /// card and meal missions too) whose models CanShow. Finished missions come first, then by
+    /// priority (CommonMissionComparer).
     /// </summary>
     void Update()
     {
         if (IsChange)
         {
             IsChange = false;
-            List<Mission> missionList = DomainUtil.MissionOwner.GetMissionList(MissionType);
+            List<Mission> missionList = new List<Mission>();
+            foreach (MissionType type in MissionType.GetRelateTypeList())
+            {
+                missionList.AddRange(DomainUtil.MissionOwner.GetMissionList(type).FindAll(mission => mission.Model.CanShow()));
+            }
             missionList.Sort(new CommonMissionComparer());
             itemList = GodUnityUtil.GetShowGameObjectList(item, missionList.Count, itemList, grid, false);
             for (int i = 0; i < missionList.Count; i++)

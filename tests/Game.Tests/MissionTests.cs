@@ -3,6 +3,7 @@ using bralania.god.basal;
 using bralania.god.mission;
 using bralania.god.server;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -18,7 +19,7 @@ namespace Game.Tests
             models.AddModel(new MissionModelImpl { ItemID = DAILY_ID, Alias = "daily", Type = "DAILY", Priority = 1 });
             models.AddModel(new MissionModelImpl { ItemID = GOAL_ID, Alias = "goal", Type = "GOAL", Priority = 1 });
             MissionOwner owner = new MissionOwner();
-            GodSetup.Init(models, owner);
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "" } }, models, owner);
             return owner;
         }
 
@@ -59,6 +60,55 @@ namespace Game.Tests
 
             Assert.False(owner.HasMission(GOAL_ID));
             Assert.Empty(owner.GetMissionList(MissionType.GOAL));
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void AMissionsGoToHidesItsPanelUntilTheViewItOpenedCloses()
+        {
+            Setup();
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            GameObject panelRoot = new GameObject("DailyMissionPanel");
+            panelRoot.SetActive(false);
+            MissionPanelController panel = panelRoot.AddComponent<MissionPanelController>();
+            panel.closeBtn = Child(panelRoot, "CloseBtn");
+            panel.grid = Child(panelRoot, "Grid");
+            panel.grid.AddComponent<UIGrid>();
+            panel.MissionType = MissionType.DAILY;
+            MissionActivityItemController row = Child(panel.grid, "Item").AddComponent<MissionActivityItemController>();
+            row.title = Child(row.gameObject, "Title");
+            row.title.AddComponent<UILabel>();
+            row.conditionLabel = Child(row.gameObject, "ConditionLabel");
+            row.conditionLabel.AddComponent<UILabel>();
+            row.getAwardBtn = Child(row.gameObject, "GetAwardBtn");
+            row.getAwardBtn.AddComponent<UIButton>();
+            row.finishIcon = Child(row.gameObject, "FinishIcon");
+            row.grid = Child(row.gameObject, "AwardGrid");
+            row.grid.AddComponent<UIGrid>();
+            GameObject mailRoot = new GameObject("MailPanel");
+            God.ViewManager.Register(new View(ViewKeys.DAILY_MISSION_VIEW, new GameObjectViewRootLoader(panelRoot), ViewType.PANEL).SetAttr("NO_BG", true));
+            God.ViewManager.Register(new View(ViewKeys.MAIL_VIEW, new GameObjectViewRootLoader(mailRoot), ViewType.BOX));
+            God.ViewManager.OpenView(ViewKeys.DAILY_MISSION_VIEW);
+            EngineLoop.Tick(0.1f);
+            EngineLoop.Tick(0.1f);
+            MissionModelImpl model = new MissionModelImpl { ItemID = 1031000003, Name = "mail", Type = "DAILY", OperationType = "OPEN_VIEW", OperationParam = new List<string> { ViewKeys.MAIL_VIEW } };
+            row.UpdateData(model, MissionState.ACCEPTED, null);
+
+            Assert.True(UICamera.Click(row.gameObject));
+            EngineLoop.Tick(0.1f);
+            EngineLoop.Tick(0.1f);
+            Assert.True(God.ViewManager.IsOpened(ViewKeys.MAIL_VIEW));
+            Assert.False(panelRoot.activeSelf);
+
+            God.ViewManager.CloseView(ViewKeys.MAIL_VIEW);
+            EngineLoop.Tick(0.1f);
+            Assert.True(panelRoot.activeSelf);
         }
     }
 }
