@@ -3,6 +3,7 @@ using bralania.god.basal;
 using bralania.god.server;
 using bralania.god.shop;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -37,6 +38,27 @@ namespace Game.Tests
             Assert.False(owner.IsAppear(ShopType.BLACK));
             Assert.False(owner.IsOpen(ShopType.BLACK));
             Assert.Empty(owner.GetGoodsList(ShopType.BLACK));
+        }
+
+        [Fact]
+        public void TheBlackMarketHidesItsBuildingWhenItsTimeEnds()
+        {
+            var owner = new ShopOwner();
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "BLACK_MARKET_BUILDING_ID=5" } }, owner);
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.ViewManager.Register(new View(ViewKeys.SHOP_VIEW, null));
+            God.AddEventHandler(new ShopEventHandler());
+            var hidden = new List<int>();
+            God.Context.GetManorEvents().onUnShowBuilding.Add(info => hidden.Add(info.Args.ID));
+
+            owner.SetCloseSpaceTime(ShopType.BLACK, 2500);
+            EngineLoop.Tick(1f);
+            EngineLoop.Tick(1f);
+            Assert.Empty(hidden);
+            EngineLoop.Tick(1f);
+            EngineLoop.Tick(1f);
+            Assert.Equal(new[] { 5 }, hidden.ToArray());
+            Assert.False(owner.IsOpen(ShopType.BLACK));
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using bralania.god.basal;
+using UnityEngine;
 
 namespace bralania.god.shop
 {
@@ -18,6 +20,7 @@ namespace bralania.god.shop
         private Dictionary<ShopType, ActionResult> refreshCostMap = new Dictionary<ShopType, ActionResult>();
         private Dictionary<ShopType, DateTime> lastRefreshTimeMap = new Dictionary<ShopType, DateTime>();
         private List<ShopNPCSayModel> npcSayModelList = new List<ShopNPCSayModel>();
+        private Dictionary<ShopType, uint> countDownMap = new Dictionary<ShopType, uint>();
 
         public void AddShopNPCSayModel(ShopNPCSayModel model)
         {
@@ -51,6 +54,29 @@ namespace bralania.god.shop
         public void SetCloseSpaceTime(ShopType type, long closeSpace)
         {
             this.closeTimeMap[type] = GodClock.GetServerDateTime().AddMilliseconds(closeSpace);
+            uint fiberID;
+            if (this.countDownMap.TryGetValue(type, out fiberID))
+            {
+                God.StopFiber(fiberID);
+                this.countDownMap.Remove(type);
+            }
+            if (closeSpace > 0)
+            {
+                this.countDownMap[type] = God.RunFiber(CountDown(type), 0);
+            }
+        }
+
+        /// <summary>
+        /// Raises onFinishCountDown once the shop's close time has passed.
+        /// </summary>
+        private IEnumerator CountDown(ShopType type)
+        {
+            while (IsAppear(type))
+            {
+                yield return new WaitForSeconds(1f);
+            }
+            this.countDownMap.Remove(type);
+            ShopEventsEx.GetShopEvents(God.Context).onFinishCountDown.Trigger(this, FinishCountDownEventArgs.Create(type));
         }
 
         public void SetEverOpen(ShopType type, bool everOpen)
