@@ -62,6 +62,23 @@ namespace Game.Tests
             Assert.Empty(owner.GetMissionList(MissionType.GOAL));
         }
 
+        [Fact]
+        public void AClaimedDailyMissionOpensTheRewardViewAndLeavesTheList()
+        {
+            MissionOwner owner = Setup();
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.ViewManager.Register(new View(ViewKeys.MISSION_REWARD_VIEW, null, ViewType.BOX));
+            List<string> opened = new List<string>();
+            God.Events.View.onOpen.Add(info => opened.Add(info.Sender.Key));
+            GodSetup.Deliver(null, MissionService.OPERATION_ID_AccpetMission, Alter(DAILY_ID, MissionState.FINISHED, Mission(DAILY_ID, MissionState.FINISHED, 10)));
+
+            GodSetup.Deliver(null, MissionService.OPERATION_ID_ReceiveMissionReward, Alter(DAILY_ID, MissionState.REWARDED, null));
+            EngineLoop.Tick(0.1f);
+
+            Assert.Equal(new[] { ViewKeys.MISSION_REWARD_VIEW }, opened.ToArray());
+            Assert.Empty(owner.GetMissionList(MissionType.DAILY));
+        }
+
         static GameObject Child(GameObject parent, string name)
         {
             GameObject go = new GameObject(name);
