@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using bralania.god.basal;
 using bralania.god.main;
 using dto;
@@ -78,6 +79,8 @@ namespace Game.Tests
             Start(Path.GetTempPath(), streaming);
             God.Context.AddElement(typeof(DomainManager), new DomainManager());
             God.ConfigManager = new TextConfigManager(configTexts);
+            // God keeps the values it parsed from ValueConfig until God.Dispose: each test reads its own.
+            typeof(God).GetField("valueProperties", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             foreach (object domain in domains)
             {
                 God.RegisterDomain(domain.GetType(), domain);
