@@ -4,12 +4,12 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        private bool isEnabled = true;
+        [SerializeField] private bool m_Enabled = true;
 
         public bool enabled
         {
-            get { return isEnabled; }
-            set { isEnabled = value; }
+            get { return m_Enabled; }
+            set { m_Enabled = value; }
         }
     }
 

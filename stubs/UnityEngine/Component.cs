@@ -42,18 +42,18 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        private bool isEnabled = true;
+        [SerializeField] private bool m_Enabled = true;
 
         public bool enabled
         {
-            get { return isEnabled; }
+            get { return m_Enabled; }
             set
             {
-                if (isEnabled == value)
+                if (m_Enabled == value)
                 {
                     return;
                 }
-                isEnabled = value;
+                m_Enabled = value;
                 MonoBehaviour mb = this as MonoBehaviour;
                 if (mb != null)
                 {
@@ -64,12 +64,12 @@ namespace UnityEngine
 
         public bool isActiveAndEnabled
         {
-            get { return isEnabled && !destroyed && gameObject.activeInHierarchy; }
+            get { return m_Enabled && !destroyed && gameObject.activeInHierarchy; }
         }
 
         internal void SetEnabledQuietly(bool value)
         {
-            isEnabled = value;
+            m_Enabled = value;
         }
     }
 }

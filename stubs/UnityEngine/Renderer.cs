@@ -5,13 +5,13 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        private bool isEnabled = true;
+        [SerializeField] private bool m_Enabled = true;
         private Material mMaterial;
 
         public bool enabled
         {
-            get { return isEnabled; }
-            set { isEnabled = value; }
+            get { return m_Enabled; }
+            set { m_Enabled = value; }
         }
 
         public Material sharedMaterial

@@ -16,9 +16,9 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform mParent;
-        private Vector3 mLocalPosition = Vector3.zero;
-        private Quaternion mLocalRotation = Quaternion.identity;
-        private Vector3 mLocalScale = Vector3.one;
+        [SerializeField] private Vector3 mLocalPosition = Vector3.zero;
+        [SerializeField] private Quaternion mLocalRotation = Quaternion.identity;
+        [SerializeField] private Vector3 mLocalScale = Vector3.one;
 
         public Vector3 localPosition
         {
