@@ -21,7 +21,7 @@ namespace Game.Tests
         /// <summary>
         /// data/ of the checkout, found upwards from the test's folder.
         /// </summary>
-        private static string DataPath()
+        internal static string DataPath()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
