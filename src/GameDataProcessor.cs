@@ -118,6 +118,9 @@ public class GameDataProcessor {
 
         DomainUtil.ManorActivityOwner.SetOpen(ManorMenuType.UNION_FEAST, dto.unionFeast);
         DomainUtil.ManorActivityOwner.SetOpen(ManorMenuType.UNION_WAR, dto.unionWar);
+        // First charge stays open while the login's missions hold its PAY_PLAN_ACTIVITY mission;
+        // FirstChargePanelController closes it once that reward is taken.
+        DomainUtil.ManorActivityOwner.SetOpen(ManorMenuType.FIRST_CHARGE, DomainUtil.MissionOwner.HasMissionOfType(MissionType.PAY_PLAN_ACTIVITY));
 
         if (dto.payPlanList != null && dto.payPlanList.payPlanList != null) {
             PayPlanOwner payPlanOwner = DomainUtil.PayPlanOwner;

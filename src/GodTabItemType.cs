@@ -8,4 +8,11 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
+    // 活动界面 (ActivityController) 的标签, 与 ActivityType 同名
+    ANNOUNCEMENT,
+    SIGN,
+    OPEN_GIFT,
+    FUND,
+    OS_ACCUMULATE_PAY_PLAN,
+    SWITCH_ACTIVITY,
 }

@@ -13,6 +13,13 @@ namespace bralania.god.activity
     /// </summary>
     class ActivityConfig : Config
     {
+        protected override void ConfigEventHandler()
+        {
+            base.ConfigEventHandler();
+
+            God.AddEventHandler(new ActivityEventHandler());
+        }
+
         protected override IEnumerator ConfigDomainAsync()
         {
             // Registration runs through InvokeAsync. Failures are logged, then rethrown so setup
