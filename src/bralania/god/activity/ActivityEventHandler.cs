@@ -65,7 +65,7 @@ namespace bralania.god.activity
         private void ViewLoadedHandler(EventInfo<ViewEventArgs, View> info)
         {
             string key = info.Sender.Key;
-            if (key.Equals(ViewKeys.ACTIVITY_VIEW) || key.Equals(ViewKeys.FIRST_CHARGE_VIEW) || key.Equals(ViewKeys.VIP_VIEW)
+            if (key.Equals(ViewKeys.ACTIVITY_VIEW) || key.Equals(ViewKeys.FIRST_CHARGE_VIEW)
                 || key.Equals(ViewKeys.PREFERENTIAL_PAY_PLAN_VIEW) || key.Equals(ViewKeys.TIME_LIMIT_RANK))
             {
                 info.Sender.ViewRoot.AddChildAndReset();

@@ -28,7 +28,8 @@ namespace bralania.god.player
         private void ViewLoadedHandler(EventInfo<ViewEventArgs, View> info)
         {
             string key = info.Sender.Key;
-            if (key.Equals(ViewKeys.PLAYER_VIEW) || key.Equals(ViewKeys.PLAYER_SYE_SET_VIEW) || key.Equals(ViewKeys.PLAYER_GILF_EXCHANGE_VIEW))
+            if (key.Equals(ViewKeys.PLAYER_VIEW) || key.Equals(ViewKeys.PLAYER_SYE_SET_VIEW) || key.Equals(ViewKeys.PLAYER_GILF_EXCHANGE_VIEW)
+                || key.Equals(ViewKeys.VIP_VIEW))
             {
                 info.Sender.ViewRoot.AddChildAndReset();
             }
