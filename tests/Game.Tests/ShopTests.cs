@@ -91,5 +91,26 @@ namespace Game.Tests
             EngineLoop.Tick(0.1f);
             Assert.Equal(new object[] { ShopType.BLACK }, opened.ToArray());
         }
+
+        [Fact]
+        public void TheBlackMarketHidesItsBuildingWhenItsTimeEnds()
+        {
+            var owner = new ShopOwner();
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "BLACK_MARKET_BUILDING_ID=5" } }, owner);
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.ViewManager.Register(new View(ViewKeys.SHOP_VIEW, null));
+            God.AddEventHandler(new ShopEventHandler());
+            var hidden = new List<int>();
+            God.Context.GetManorEvents().onUnShowBuilding.Add(info => hidden.Add(info.Args.ID));
+
+            owner.SetCloseSpaceTime(ShopType.BLACK, 2500);
+            EngineLoop.Tick(1f);
+            EngineLoop.Tick(1f);
+            Assert.Empty(hidden);
+            EngineLoop.Tick(1f);
+            EngineLoop.Tick(1f);
+            Assert.Equal(new[] { 5 }, hidden.ToArray());
+            Assert.False(owner.IsOpen(ShopType.BLACK));
+        }
     }
 }
