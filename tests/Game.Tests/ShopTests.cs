@@ -58,14 +58,21 @@ namespace Game.Tests
             resources.UpdateResource(new ResourcesDTO { resType = (int)ResourcesType.EXPEDITION_INTEGRAL, number = 800 });
             GameObject view = God.AS.Load<GameObject>("Exchange", "ExchangePanel").Result;
             EngineLoop.Tick(0.1f);
-
-            Assert.True(UICamera.Click(view.transform.Find("Tabs/ExpeditionBtn").gameObject));
-            var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
-            GodRequest sent = queue.Values[queue.Count - 1];
-            Assert.Equal(new object[] { (int)ShopType.EXPEDITION }, sent.ParamList.ToArray());
-            GodSetup.Deliver(new ShopSOHandler(), sent.HandlerID, new ShopInfoDTO { shopType = (int)ShopType.EXPEDITION, refreshCost = new ActionResultDTO() });
-            Assert.Equal("800", view.transform.Find("Res/Label").GetComponent<UILabel>().text);
-            Assert.Equal("ResourceIcon1010000025", view.transform.Find("Res/Icon").GetComponent<UISprite>().spriteName);
+            try
+            {
+                Assert.True(UICamera.Click(view.transform.Find("Tabs/ExpeditionBtn").gameObject));
+                var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
+                GodRequest sent = queue.Values[queue.Count - 1];
+                Assert.Equal(new object[] { (int)ShopType.EXPEDITION }, sent.ParamList.ToArray());
+                GodSetup.Deliver(new ShopSOHandler(), sent.HandlerID, new ShopInfoDTO { shopType = (int)ShopType.EXPEDITION, refreshCost = new ActionResultDTO() });
+                Assert.Equal("800", view.transform.Find("Res/Label").GetComponent<UILabel>().text);
+                Assert.Equal("ResourceIcon1010000025", view.transform.Find("Res/Icon").GetComponent<UISprite>().spriteName);
+            }
+            finally
+            {
+                // The view leaves the shared events it listens to.
+                view.SetActive(false);
+            }
         }
 
         [Fact]
@@ -81,15 +88,23 @@ namespace Game.Tests
             God.Context.GetMainEvents().onRequestTipBoxOpen.Add(info => tips.Add(info.Args.Tip));
             BuildingClickArgs click = BuildingClickArgs.Create(new BuildingInfo((int)BuildingType.BLACK_MARKET));
 
-            God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 19, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
-            God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
-            Assert.Equal(new[] { "此系统20级开放" }, tips.ToArray());
-            Assert.Empty(opened);
+            try
+            {
+                God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 19, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
+                God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
+                Assert.Equal(new[] { "此系统20级开放" }, tips.ToArray());
+                Assert.Empty(opened);
 
-            God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 20, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
-            God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
-            EngineLoop.Tick(0.1f);
-            Assert.Equal(new object[] { ShopType.BLACK }, opened.ToArray());
+                God.GetDomain<FighterOwner>().UpdateFighter(new FighterDTO { id = 1, level = 20, fighterType = (int)FighterType.LORD, fightAbilitys = new FightAbilitysDTO() });
+                God.Context.GetManorEvents().onBuildingClick.Trigger(null, click);
+                EngineLoop.Tick(0.1f);
+                Assert.Equal(new object[] { ShopType.BLACK }, opened.ToArray());
+            }
+            finally
+            {
+                // The shop events are shared statics: the game's teardown clears their handlers.
+                God.Dispose();
+            }
         }
 
         [Fact]

@@ -67,19 +67,27 @@ namespace Game.Tests
             }
             GameObject view = God.AS.Load<GameObject>("TreasureBoxUI", "TreasureBoxUI").Result;
             EngineLoop.Tick(0.1f);
-            Transform gold = view.transform.Find("BoxContainer/BoxItem");
-            Assert.Equal("免费使用(2/5)", gold.Find("TimeLabel").GetComponent<UILabel>().text);
+            try
+            {
+                Transform gold = view.transform.Find("BoxContainer/BoxItem");
+                Assert.Equal("免费使用(2/5)", gold.Find("TimeLabel").GetComponent<UILabel>().text);
 
-            Assert.True(UICamera.Click(gold.Find("BoxIcon").gameObject));
-            Assert.Equal(new object[] { (int)TreasureBoxType.GOLD, true }, Sent().ParamList.ToArray());
-            GodSetup.Deliver(new TreasureBoxSOHandler(), TreasureBoxService.OPERATION_ID_OpenBox, new BoxAwardDTO { boxInfo = Box(TreasureBoxType.GOLD, 1, 600000, 0),
-                awardList = new List<AwardDTO>(), _resourcesAlterList = new List<ResourcesAlterDTO> { new ResourcesAlterDTO { resType = (int)ResourcesType.GOLD_BOX_FREE_TIMES, current = 1, maxNum = 5 } } });
-            EngineLoop.Tick(0.1f);
-            Assert.EndsWith("后免费", gold.Find("TimeLabel").GetComponent<UILabel>().text);
+                Assert.True(UICamera.Click(gold.Find("BoxIcon").gameObject));
+                Assert.Equal(new object[] { (int)TreasureBoxType.GOLD, true }, Sent().ParamList.ToArray());
+                GodSetup.Deliver(new TreasureBoxSOHandler(), TreasureBoxService.OPERATION_ID_OpenBox, new BoxAwardDTO { boxInfo = Box(TreasureBoxType.GOLD, 1, 600000, 0),
+                    awardList = new List<AwardDTO>(), _resourcesAlterList = new List<ResourcesAlterDTO> { new ResourcesAlterDTO { resType = (int)ResourcesType.GOLD_BOX_FREE_TIMES, current = 1, maxNum = 5 } } });
+                EngineLoop.Tick(0.1f);
+                Assert.EndsWith("后免费", gold.Find("TimeLabel").GetComponent<UILabel>().text);
 
-            // Free draws are left, but the countdown runs: the next open is paid.
-            Assert.True(UICamera.Click(gold.Find("BoxIcon").gameObject));
-            Assert.Equal(new object[] { (int)TreasureBoxType.GOLD, false }, Sent().ParamList.ToArray());
+                // Free draws are left, but the countdown runs: the next open is paid.
+                Assert.True(UICamera.Click(gold.Find("BoxIcon").gameObject));
+                Assert.Equal(new object[] { (int)TreasureBoxType.GOLD, false }, Sent().ParamList.ToArray());
+            }
+            finally
+            {
+                // The view leaves the shared events it listens to.
+                view.SetActive(false);
+            }
         }
     }
 }
