@@ -25,13 +25,30 @@ namespace GameServer
 
         private readonly int port;
         private readonly Replies replies;
-        // What PutPairs stored, by key, for GetPairs to read back.
+        // What PutPairs stored, by key, for GetPairs to read back: at first the pairs of the replies
+        // file's GetPairs body, then those of the pairs file (one "key<TAB>value" a line), which
+        // PutPairs rewrites when the run names one, so that a later run of the same player reads them.
         private readonly Dictionary<int, string> pairs = new Dictionary<int, string>();
+        private readonly string pairsFile;
 
-        public GameSide(int port, Replies replies)
+        public GameSide(int port, Replies replies, string pairsFile)
         {
             this.port = port;
             this.replies = replies;
+            this.pairsFile = pairsFile;
+            var seed = replies.Reply(OPERATION_ID_GetPairs).Body as DBPairListDTO;
+            foreach (var pair in seed == null ? new List<DBPairDTO>() : seed.__pairList__ ?? new List<DBPairDTO>())
+            {
+                pairs[pair.__key__] = pair.__value__;
+            }
+            if (pairsFile != null && File.Exists(pairsFile))
+            {
+                foreach (var line in File.ReadAllLines(pairsFile))
+                {
+                    int tab = line.IndexOf('\t');
+                    pairs[int.Parse(line.Substring(0, tab))] = line.Substring(tab + 1);
+                }
+            }
         }
 
         public void Start()
@@ -101,6 +118,15 @@ namespace GameServer
                     foreach (var pair in ((DBPairListDTO)request.ParamList[0]).__pairList__ ?? new List<DBPairDTO>())
                     {
                         pairs[pair.__key__] = pair.__value__;
+                    }
+                    if (pairsFile != null)
+                    {
+                        var lines = new List<string>();
+                        foreach (var pair in pairs)
+                        {
+                            lines.Add(pair.Key + "\t" + pair.Value);
+                        }
+                        File.WriteAllLines(pairsFile, lines.ToArray());
                     }
                 }
             }

@@ -8,18 +8,18 @@ namespace GameServer
 {
     public static class Program
     {
-        /// <summary>Arguments: game port, access port, replies file.</summary>
+        /// <summary>Arguments: game port, access port, replies file, and optionally the pairs file.</summary>
         public static int Main(string[] args)
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: GameServer <gamePort> <accessPort> <repliesFile>");
+                Console.Error.WriteLine("usage: GameServer <gamePort> <accessPort> <repliesFile> [pairsFile]");
                 return 2;
             }
             int gamePort = int.Parse(args[0]);
             int accessPort = int.Parse(args[1]);
             var replies = Replies.Load(args[2]);
-            var game = new GameSide(gamePort, replies);
+            var game = new GameSide(gamePort, replies, args.Length > 3 ? args[3] : null);
             var access = new AccessSide(accessPort, gamePort, replies);
             game.Start();
             access.Start();
