@@ -13,11 +13,18 @@ namespace bralania.god.drama
     }
 
     /// <summary>
-    /// Wires the drama and guide boxes: the drama and drama group domains, the drama battle manager
-    /// and the dialog, skip and introduce boxes.
+    /// Wires the drama and guide boxes: the event handler that places them, the drama and drama group
+    /// domains, the drama battle manager and the dialog, skip and introduce boxes.
     /// </summary>
     class DramaConfig : Config
     {
+        protected override void ConfigEventHandler()
+        {
+            base.ConfigEventHandler();
+
+            God.AddEventHandler(new DramaEventHandler());
+        }
+
         protected override IEnumerator ConfigDomainAsync()
         {
             // Registration runs through InvokeAsync. Failures are logged, then rethrown so setup

@@ -8,12 +8,19 @@ using LitJson;
 namespace bralania.god.player
 {
     /// <summary>
-    /// Wires the player module: the player, VIP, level right, pay plan and head domains, the player
-    /// server responses and the player and VIP views. RoleHeadOwner reads the lord, general and
-    /// totem models, so this config runs after FighterConfig.
+    /// Wires the player module: the event handler, the player, VIP, level right, pay plan and head
+    /// domains, the player server responses and the player and VIP views. RoleHeadOwner reads the
+    /// lord, general and totem models, so this config runs after FighterConfig.
     /// </summary>
     class PlayerConfig : Config
     {
+        protected override void ConfigEventHandler()
+        {
+            base.ConfigEventHandler();
+
+            God.AddEventHandler(new PlayerEventHandler());
+        }
+
         protected override IEnumerator ConfigDomainAsync()
         {
             // Registration runs through InvokeAsync. Failures are logged, then rethrown so setup
