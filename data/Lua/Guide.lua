@@ -9,6 +9,7 @@ function Guide:New()
     return o
 end
 
+-- 开场剧情(含取名后的剧情组 2)结束, 玩家回到庄园时开始
 function Guide:Satisfy_1(param)
-    return false
+    return param:JudgeDramaFinished(2) and param:JudgeInManor()
 end
