@@ -1,6 +1,11 @@
+using System.Collections.Generic;
+using System.Reflection;
+using bralania.god.basal;
+using bralania.god.basal.netx;
 using bralania.god.player;
 using bralania.god.server;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -31,6 +36,34 @@ namespace Game.Tests
 
             Assert.Equal(2, vip.Level);
             Assert.Equal(30, vip.Exp);
+        }
+
+        [Fact]
+        public void TheCreateRolePanelSendsTheChosenGenderAndTheLoaderGoesOnOnlyOnASucceededReply()
+        {
+            GodSetup.Init(new Player());
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
+            God.Context.AddElement(typeof(PlayerService), new PlayerService());
+            string views = DramaTests.DataPath("StreamingAssets/StandaloneWindows/");
+            God.AudioManager = Object.Instantiate(AssetBundle.LoadFromFile(views + "AudioManager").LoadAsset<GameObject>("AudioManager")).GetComponent<GodAudioManager>();
+            GameObject panel = Object.Instantiate(AssetBundle.LoadFromFile(views + "Login").LoadAsset<GameObject>("CreateRolePanel"));
+            // Start, then the first Update picks a gender at random.
+            EngineLoop.Tick(0.1f);
+            EngineLoop.Tick(0.1f);
+
+            UICamera.Click(panel.transform.Find("FemaleBtn").gameObject);
+            UICamera.Click(panel.transform.Find("CreateBtn").gameObject);
+            var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
+            GodRequest request = queue.Values[queue.Count - 1];
+            Assert.Equal(PlayerService.OPERATION_ID_CreatePlayer, request.HandlerID);
+            Assert.Equal("FEMALE", request.ParamList[1]);
+
+            request.Callback(new GodResponse { Result = 1101 });
+            Assert.False(panel.GetComponent<CreateRoleController>().CreateSucceed);
+            request.Callback(new GodResponse { Result = 100, Body = new LoginDTO { serverTime = 1000 } });
+            Assert.True(panel.GetComponent<CreateRoleController>().CreateSucceed);
+            Assert.True(God.HasRole);
         }
     }
 }
