@@ -36,7 +36,8 @@ namespace GameServer
             this.port = port;
             this.replies = replies;
             this.pairsFile = pairsFile;
-            var seed = replies.Reply(OPERATION_ID_GetPairs).Body as DBPairListDTO;
+            var reply = replies.Reply(new IncomingRequest { HandlerID = OPERATION_ID_GetPairs });
+            var seed = reply == null ? null : reply.Body as DBPairListDTO;
             foreach (var pair in seed == null ? new List<DBPairDTO>() : seed.__pairList__ ?? new List<DBPairDTO>())
             {
                 pairs[pair.__key__] = pair.__value__;
