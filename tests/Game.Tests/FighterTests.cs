@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using bralania.god.basal;
 using bralania.god.fighter;
 using bralania.god.server;
+using bralania.god.skill;
 using dto;
 using Xunit;
 
@@ -27,11 +28,72 @@ namespace Game.Tests
         }
 
         /// <summary>A fighter gained as a recruit reply's fighter list brings it.</summary>
-        internal static void Receive(FighterDTO fighter)
+        internal static void Receive(FighterDTO fighter, SOHandler handler = null)
         {
             var gained = new BaseDTO();
             gained._fighterReceiveList = new List<FighterReceiveDTO> { new FighterReceiveDTO { itemID = GENERAL, star = 1, fighter = fighter } };
-            GodSetup.Deliver(null, FighterService.OPERATION_ID_Recruit, gained);
+            GodSetup.Deliver(handler, FighterService.OPERATION_ID_Recruit, gained);
+        }
+
+        /// <summary>The keys of the views asked to open, each registered without a loader.</summary>
+        static List<string> Views(params string[] keys)
+        {
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            foreach (string key in keys)
+            {
+                God.ViewManager.Register(new View(key, null));
+            }
+            var opened = new List<string>();
+            God.Events.View.onOpen.Add(info => opened.Add(info.Sender.Key));
+            return opened;
+        }
+
+        [Fact]
+        public void ARecruitReplyOpensTheReceiveViewOnTheRecruitedFighter()
+        {
+            var owner = new FighterOwner();
+            GodSetup.Init(new ItemModelOwner(), owner);
+            List<string> opened = Views(ViewKeys.FIGHTER_RECEIVE_VIEW);
+
+            Receive(Fighter(1, 90), new FighterSOHandler());
+            Assert.Equal(new[] { ViewKeys.FIGHTER_RECEIVE_VIEW }, opened.ToArray());
+            Assert.Same(owner.GetFighter(ID), FighterReceiveManager.Create().CurFighterReceiveInfo.Fighter);
+        }
+
+        [Fact]
+        public void AQualityUpReplyOpensTheUnlockTipOfTheSkillOfTheNewQuality()
+        {
+            var models = new ItemModelOwner();
+            models.AddModel(new GodSkillModel { ItemID = 1015000001, Alias = "TEST_ATTACK" });
+            models.AddModel(new GodSkillModel { ItemID = 1015000002, Alias = "TEST_STAB", Quality = "GREEN" });
+            var owner = new FighterOwner();
+            GodSetup.Init(models, owner);
+            List<string> opened = Views(ViewKeys.UNLOCK_SKILL_TIPS_VIEW);
+            FighterDTO fighter = Fighter(10, 300);
+            fighter.skillList = new List<SkillDTO> { new SkillDTO { itemID = 1015000001, level = 1 }, new SkillDTO { itemID = 1015000002 } };
+            Receive(fighter);
+            owner.SelectedFighter = owner.GetFighter(ID);
+
+            FighterDTO green = Fighter(10, 350);
+            green.qualityID = (int)FighterQuality.GREEN;
+            green.skillList = new List<SkillDTO> { new SkillDTO { itemID = 1015000001, level = 1 }, new SkillDTO { itemID = 1015000002, level = 1 } };
+            GodSetup.Deliver(new FighterSOHandler(), FighterService.OPERATION_ID_UpgradeQuality, green);
+            Assert.Equal(FighterQuality.GREEN, owner.GetFighter(ID).Quality);
+            Assert.Equal(new[] { ViewKeys.UNLOCK_SKILL_TIPS_VIEW }, opened.ToArray());
+        }
+
+        /// <summary>
+        /// The totem's quality rules: the highest quality from ValueConfig, and the level a step up
+        /// needs kept under the quality it rises to.
+        /// </summary>
+        [Fact]
+        public void QualityRulesComeFromValueConfig()
+        {
+            var owner = new FighterOwner();
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "FIGHTER_MAX_QUALITY=ORANGE\nFIGHTER_UPGRADE_QUALITY_LEVEL_GREEN=10" } }, owner);
+            Assert.Equal(FighterQuality.ORANGE, owner.MaxQuality);
+            Assert.Equal(10, owner.GetUpgradeQualityLevel(FighterQuality.WHITE));
+            Assert.Equal(0, owner.GetUpgradeQualityLevel(FighterQuality.GREEN));
         }
 
         [Fact]

@@ -46,30 +46,20 @@ namespace bralania.god.fighter
         }
 
         /// <summary>
-        /// The highest quality there is.
+        /// The highest quality a fighter can reach (ValueConfig FIGHTER_MAX_QUALITY).
         /// </summary>
         public FighterQuality MaxQuality
         {
-            get
-            {
-                FighterQuality max = FighterQuality.WHITE;
-                foreach (FighterQuality quality in Enums.GetValues<FighterQuality>())
-                {
-                    if (quality > max)
-                    {
-                        max = quality;
-                    }
-                }
-                return max;
-            }
+            get { return God.GetPValue().GetText("FIGHTER_MAX_QUALITY", null).ToEnum<FighterQuality>(); }
         }
 
         /// <summary>
-        /// The fighter level needed to raise a fighter from this quality.
+        /// The fighter level needed to raise a fighter from this quality, kept under the quality it
+        /// rises to (FIGHTER_UPGRADE_QUALITY_LEVEL_GREEN for WHITE).
         /// </summary>
         public int GetUpgradeQualityLevel(FighterQuality quality)
         {
-            return God.GetPValue().GetInt("FIGHTER_UPGRADE_QUALITY_LEVEL_" + quality.GetName());
+            return God.GetPValue().GetInt("FIGHTER_UPGRADE_QUALITY_LEVEL_" + (quality + 1).GetName());
         }
 
         /// <summary>

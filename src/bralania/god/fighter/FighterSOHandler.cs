@@ -39,6 +39,19 @@ namespace bralania.god.fighter
 			AddListen(EquipService.OPERATION_ID_PutOn
 			         , new Action<GodResponse>(this.PutOnHandler)
 			         , SOListenType.SUCCEED);
+
+			AddListen(FighterService.OPERATION_ID_Recruit
+			         , new Action<GodResponse>(this.RecruitHandler)
+			         , SOListenType.SUCCEED);
+		}
+
+		/// <summary>
+		/// The reply's fighter list has already made the recruit the current receive info
+		/// (DTOHandler), which the receive view shows.
+		/// </summary>
+		private void RecruitHandler(GodResponse response)
+		{
+			God.ViewManager.OpenView(ViewKeys.FIGHTER_RECEIVE_VIEW);
 		}
 
 		private void UpgradeHandler(GodResponse response)
