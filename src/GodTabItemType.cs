@@ -8,4 +8,9 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
+    // 武将与图腾界面 (GeneralUIController, TotemUIController) 的四个标签
+    PROMOTE,
+    SKILL,
+    EXP,
+    ABILITY,
 }

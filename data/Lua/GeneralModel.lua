@@ -12,3 +12,31 @@ end
 function GeneralModel:GetUpStarCostNum_1013000001_0(star)
     return star * 1000
 end
+
+function GeneralModel:GetUpStarCostNum_1013000001_1(star)
+    return star * 10
+end
+
+function GeneralModel:GetUpStarCostNum_1013000002_0(star)
+    return star * 1000
+end
+
+function GeneralModel:GetUpStarCostNum_1013000002_1(star)
+    return star * 10
+end
+
+function GeneralModel:GetUpStarCostNum_1013000003_0(star)
+    return star * 1000
+end
+
+function GeneralModel:GetUpStarCostNum_1013000003_1(star)
+    return star * 10
+end
+
+function GeneralModel:GetUpStarCostNum_1013000004_0(star)
+    return star * 1000
+end
+
+function GeneralModel:GetUpStarCostNum_1013000004_1(star)
+    return star * 10
+end

@@ -12,3 +12,7 @@ end
 function LordModel:GetUpStarCostNum_1021000001_0(star)
     return star * 1000
 end
+
+function LordModel:GetUpStarCostNum_1021000001_1(star)
+    return star * 10
+end

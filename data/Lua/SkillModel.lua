@@ -40,3 +40,23 @@ end
 function SkillModel:CountCure_1015000001(firer, bout)
     return 0
 end
+
+function SkillModel:GetUpgradeCostNum_1015000001_0(level)
+    return level * 100
+end
+
+function SkillModel:GetSatisfyLevel_1015000002(skillLevel)
+    return skillLevel
+end
+
+function SkillModel:GetEffectDesc_1015000002(level)
+    return "刺穿前排, 造成" .. (level * 20) .. "点伤害"
+end
+
+function SkillModel:GetBubbleDesc_1015000002(level)
+    return "突刺伤害 + 20"
+end
+
+function SkillModel:GetUpgradeCostNum_1015000002_0(level)
+    return level * 100
+end

@@ -12,3 +12,23 @@ end
 function TotemModel:GetUpStarCostNum_1058000001_0(star)
     return star * 1000
 end
+
+function TotemModel:GetUpStarCostNum_1058000001_1(star)
+    return star * 10
+end
+
+function TotemModel:GetUpQualityCostNum_1058000001_0(quality)
+    return 5
+end
+
+function TotemModel:GetUpStarCostNum_1058000002_0(star)
+    return star * 1000
+end
+
+function TotemModel:GetUpStarCostNum_1058000002_1(star)
+    return star * 10
+end
+
+function TotemModel:GetUpQualityCostNum_1058000002_0(quality)
+    return 5
+end
