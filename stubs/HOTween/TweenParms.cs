@@ -21,6 +21,15 @@ namespace Holoville.HOTween
         internal object[] onCompleteParms;
 
         /// <summary>
+        /// The settings as they are when a tween is made of them: a later change to these parms (one
+        /// TweenParms reused for another tween) leaves that tween as it was.
+        /// </summary>
+        internal TweenParms Copy()
+        {
+            return (TweenParms)MemberwiseClone();
+        }
+
+        /// <summary>
         /// Runs the named property or field of the target to the end value.
         /// </summary>
         public TweenParms Prop(string p_propName, object p_endVal)

@@ -100,7 +100,8 @@ namespace Holoville.HOTween
         {
             this.target = target;
             this.duration = duration;
-            this.parms = parms;
+            // The props are bound here, the other settings copied, as HOTween takes them.
+            this.parms = parms.Copy();
             this.isFrom = isFrom;
             delayLeft = parms.delay;
             BindProps();
