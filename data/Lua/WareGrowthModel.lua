@@ -9,30 +9,27 @@ function WareGrowthModel:New()
     return o
 end
 
-function WareGrowthModel:GetStrengthenCost_1052000001(strengthLevel)
-    return strengthLevel * 100
-end
-
-function WareGrowthModel:GetUpgradeStarCost_1052000001(exp)
-    return exp * 10
-end
-
-function WareGrowthModel:GetUpgradeStarDiamondCost_1052000001(exp)
-    return exp
-end
-
-function WareGrowthModel:GetEnchantingCoinCost_1052000001(exp)
-    return exp * 10
-end
-
-function WareGrowthModel:GetEnchantingDiamondCost_1052000001(exp)
-    return exp
-end
-
-function WareGrowthModel:GetNextMaxQualityExp_1052000001(magicalLevel)
-    return (magicalLevel + 1) * 100
-end
-
-function WareGrowthModel:GetNextMaxStarLevelExp_1052000001(star)
-    return (star + 1) * 100
+-- 六件装备 (1052000001 - 1052000006) 用同一套公式
+for itemID = 1052000001, 1052000006 do
+    WareGrowthModel["GetStrengthenCost_" .. itemID] = function(self, strengthLevel)
+        return (strengthLevel + 1) * 1000
+    end
+    WareGrowthModel["GetUpgradeStarCost_" .. itemID] = function(self, exp)
+        return exp * 10
+    end
+    WareGrowthModel["GetUpgradeStarDiamondCost_" .. itemID] = function(self, exp)
+        return exp
+    end
+    WareGrowthModel["GetEnchantingCoinCost_" .. itemID] = function(self, exp)
+        return exp * 10
+    end
+    WareGrowthModel["GetEnchantingDiamondCost_" .. itemID] = function(self, exp)
+        return exp
+    end
+    WareGrowthModel["GetNextMaxQualityExp_" .. itemID] = function(self, magicalLevel)
+        return (magicalLevel + 1) * 100
+    end
+    WareGrowthModel["GetNextMaxStarLevelExp_" .. itemID] = function(self, star)
+        return (star + 1) * 100
+    end
 end
