@@ -467,11 +467,12 @@ class WareStrengthenPanelController : MonoBehaviour
         if (response.Succeed) {
             WareOneKeyStrengthenResult result = God.GetDomain<WareOneKeyStrengthenResult>();
             List<WareStrengthenResult> list = result.WareStrengthenResultList;
-            // An empty result list means no step was done. The buttons are enabled again here only
-            // when coins are short of the next cost.
+            // Steps done open the pop-up that lists them. An empty result list means no step was
+            // done; the buttons are enabled again here only when coins are short of the next cost.
             if (list.Count > 0) {
                 God.AudioManager.PlayAudio(GodAudioName.WARE_STRENGTH, false);
                 ShowIconEffect();
+                God.AS.Load<GameObject>(WareAssetBundleName.WARE_PANEL, "WareOneKeyStrengthenPanel", LoadCallback);
             }else{
                 Fighter proxy = result.Figther;
                 // The cost comes from the fighter in the result, at that ware's current level.
