@@ -65,7 +65,10 @@ namespace Game.Tests
             Assert.Equal("COIN", ask.ParamList[0]);
             Assert.Null(box);
             ask.Callback(new GodResponse { HandlerID = ask.HandlerID, Result = 100, Body = Cost(), Request = ask });
-            EngineLoop.Tick(0.1f);
+            for (int frame = 0; frame < 3; frame++)
+            {
+                EngineLoop.Tick(0.1f);
+            }
             Assert.Equal("(今天可使用0/10)", Text(box, "NumLabel"));
             Assert.Equal("10", Text(box, "DiamondLabel"));
             Assert.Equal("10000", Text(box, "CoinLabel"));
@@ -99,7 +102,10 @@ namespace Game.Tests
 
             var lost = new BattleResultDTO { battlefieldID = 2, mark = (int)BattleMark.NO_PASS, winCamp = (int)Camp.DEFEND, battleType = (int)BattleType.NORMAL_CAMP };
             BattlefieldRoot.Create(null).OpenResultView(BattleResult.Create(lost));
-            EngineLoop.Tick(0.1f);
+            for (int frame = 0; frame < 3; frame++)
+            {
+                EngineLoop.Tick(0.1f);
+            }
 
             Transform view = panel.transform.Find("BattleResultFailUI(Clone)");
             Assert.Equal("tiaozhanshibai", view.Find("WordIcon").GetComponent<UISprite>().spriteName);

@@ -157,16 +157,21 @@ namespace Game.Tests
             GodSetup.Start(dir);
 
             CResult<GameObject> result = God.AS.Load<GameObject>("TestPanel", "TestPanel");
+            Assert.False(result.IsFinished);
+            Assert.NotNull(GodSetup.Loaded(result).transform.Find("Title"));
             Assert.True(result.IsSucceed);
-            Assert.NotNull(result.Result.transform.Find("Title"));
             GameObject called = null;
-            God.AS.Load<GameObject>("TestPanel", "TestPanel", go => called = go);
+            GodSetup.Loaded(God.AS.Load<GameObject>("TestPanel", "TestPanel", go => called = go));
             Assert.NotNull(called);
             Assert.NotSame(result.Result, called);
 
             called = null;
-            Assert.True(God.AS.Load<GameObject>("TestPanel", "NoSuchPanel", go => called = go).IsError);
-            Assert.True(God.AS.Load<GameObject>("NoSuchBundle", "TestPanel").IsError);
+            CResult<GameObject> noPanel = God.AS.Load<GameObject>("TestPanel", "NoSuchPanel", go => called = go);
+            CResult<GameObject> noBundle = God.AS.Load<GameObject>("NoSuchBundle", "TestPanel");
+            GodSetup.Loaded(noPanel);
+            GodSetup.Loaded(noBundle);
+            Assert.True(noPanel.IsError);
+            Assert.True(noBundle.IsError);
             Assert.Null(called);
         }
     }

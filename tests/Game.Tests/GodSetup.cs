@@ -33,6 +33,16 @@ namespace Game.Tests
             return dir;
         }
 
+        /// <summary>What God.AS loads, once the frames have run that its load takes.</summary>
+        public static T Loaded<T>(CResult<T> result)
+        {
+            for (int frame = 0; frame < 10 && !result.IsFinished; frame++)
+            {
+                EngineLoop.Tick(1f / 30f);
+            }
+            return result.Result;
+        }
+
         /// <summary>data/ of the checkout, found upwards from the test's folder.</summary>
         public static string DataPath()
         {
@@ -71,7 +81,7 @@ namespace Game.Tests
         public static void InitOnData(Dictionary<string, string> configTexts, params object[] domains)
         {
             Init(Path.Combine(DataPath(), "StreamingAssets"), configTexts, domains);
-            God.AudioManager = God.AS.Load<GameObject>("AudioManager", "AudioManager").Result.GetComponent<GodAudioManager>();
+            God.AudioManager = Loaded(God.AS.Load<GameObject>("AudioManager", "AudioManager")).GetComponent<GodAudioManager>();
         }
 
         private static void Init(string streaming, Dictionary<string, string> configTexts, object[] domains)

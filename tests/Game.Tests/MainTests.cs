@@ -100,7 +100,7 @@ namespace Game.Tests
                 listener.Stop();
                 God.Server.Client.Disconnect();
 
-                for (int frame = 0; frame < 300 && !God.ViewManager.IsOpened(ViewKeys.RECONNECT_VIEW); frame++)
+                for (int frame = 0; frame < 300 && (!God.ViewManager.IsOpened(ViewKeys.RECONNECT_VIEW) || God.ViewManager.GetView(ViewKeys.RECONNECT_VIEW).ViewRoot == null); frame++)
                 {
                     EngineLoop.Tick(0.1f);
                 }

@@ -56,7 +56,7 @@ namespace Game.Tests
             God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
             God.AddService(new ShopService());
             resources.UpdateResource(new ResourcesDTO { resType = (int)ResourcesType.EXPEDITION_INTEGRAL, number = 800 });
-            GameObject view = God.AS.Load<GameObject>("Exchange", "ExchangePanel").Result;
+            GameObject view = GodSetup.Loaded(God.AS.Load<GameObject>("Exchange", "ExchangePanel"));
             EngineLoop.Tick(0.1f);
             try
             {

@@ -65,7 +65,7 @@ namespace Game.Tests
             {
                 owner.ChangeBox(Box(type, (long)type, 0, 0));
             }
-            GameObject view = God.AS.Load<GameObject>("TreasureBoxUI", "TreasureBoxUI").Result;
+            GameObject view = GodSetup.Loaded(God.AS.Load<GameObject>("TreasureBoxUI", "TreasureBoxUI"));
             EngineLoop.Tick(0.1f);
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,7 +10,8 @@ namespace bralania.god.basal
     /// 从God.Paths.AssetPlatform下的AssetBundle加载资源,每个AssetBundle只加载一次并缓存.
     /// 加载GameObject时返回的是实例,实例带有PrefabToken,用完后交给Back销毁;
     /// 某个AssetBundle的实例全部销毁后(OnPrefabDestroy),卸载此AssetBundle.
-    /// 加载在调用时完成:返回的结果已结束,成功时回调立刻被调用,失败时不调用.
+    /// 加载是异步的:像读取AssetBundle一样在下一帧完成,调用者yield return返回的结果等待它;
+    /// 成功时回调在完成时被调用,失败时不调用.
     /// </summary>
     public class AssetStorage : IDisposable
     {
@@ -18,13 +20,20 @@ namespace bralania.god.basal
         public CResult<T> Load<T>(string abName, string assetName) where T : UnityEngine.Object
         {
             SimpleCResult<T> result = new SimpleCResult<T>();
+            God.RunFiber(DoLoad(abName, assetName, result));
+            return result;
+        }
+
+        private IEnumerator DoLoad<T>(string abName, string assetName, SimpleCResult<T> result) where T : UnityEngine.Object
+        {
+            yield return null;
             AssetBundle bundle = GetBundle(abName);
             T asset = bundle != null ? bundle.LoadAsset<T>(assetName) : null;
             if (asset == null)
             {
                 Debug.LogWarning("资源不存在! " + abName + "/" + assetName);
                 result.SetError();
-                return result;
+                yield break;
             }
             GameObject prefab = asset as GameObject;
             if (prefab != null)
@@ -36,23 +45,27 @@ namespace bralania.god.basal
             }
             result.SetResult(asset);
             result.SetSucceed();
-            return result;
         }
 
         public CResult<T> Load<T>(string abName, string assetName, Action<T> callback) where T : UnityEngine.Object
         {
             CResult<T> result = Load<T>(abName, assetName);
-            if (result.IsSucceed)
-                callback(result.Result);
+            God.RunFiber(WhenLoaded(result, () => callback(result.Result)));
             return result;
         }
 
         public CResult<T> Load<T, P>(string abName, string assetName, Action<T, P> callback, P param) where T : UnityEngine.Object
         {
             CResult<T> result = Load<T>(abName, assetName);
-            if (result.IsSucceed)
-                callback(result.Result, param);
+            God.RunFiber(WhenLoaded(result, () => callback(result.Result, param)));
             return result;
+        }
+
+        private IEnumerator WhenLoaded(CResult result, Action callback)
+        {
+            yield return result;
+            if (result.IsSucceed)
+                callback();
         }
 
         /// <summary>
