@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using bralania.core;
 using bralania.god.basal;
 using bralania.god.common;
 using bralania.god.main;
@@ -12,8 +13,8 @@ namespace bralania.god.chat
     }
 
     /// <summary>
-    /// Wires the chat module: the channel and system notice domains, the chat server responses and
-    /// the chat view.
+    /// Wires the chat module: the channel and system notice domains, the chat server responses, the
+    /// chat view and the handler that places it.
     /// </summary>
     class ChatConfig : Config
     {
@@ -41,6 +42,12 @@ namespace bralania.god.chat
             yield return CommonUtil.InvokeAsync(action);
         }
 
+        protected override void ConfigEventHandler()
+        {
+            base.ConfigEventHandler();
+            God.AddEventHandler(new ChatEventHandler());
+        }
+
         protected override void ConfigSOHandler()
         {
             base.ConfigSOHandler();
@@ -55,6 +62,26 @@ namespace bralania.god.chat
             // ChatPanel is not in the tree: it is named, as the other panels are, after its
             // controller (ChatController).
             God.ViewManager.Register(new View(ViewKeys.CHAT_VIEW, new PrefabViewRootLoader(ChatAssetBundleName.CHAT, "ChatPanel"), ViewType.PANEL));
+        }
+    }
+
+    /// <summary>
+    /// Places the chat panel under the default UI container when its root is loaded.
+    /// </summary>
+    class ChatEventHandler : GodEventHandler
+    {
+        protected override void AfterAdded()
+        {
+            base.AfterAdded();
+            God.Events.View.onViewRootLoaded.Add(ViewLoadedHandler);
+        }
+
+        private void ViewLoadedHandler(EventInfo<ViewEventArgs, View> info)
+        {
+            if (info.Sender.Key.Equals(ViewKeys.CHAT_VIEW))
+            {
+                info.Sender.ViewRoot.AddChildAndReset();
+            }
         }
     }
 }
