@@ -22,7 +22,7 @@ namespace Game.Tests
     /// </summary>
     public class MainTests
     {
-        static void StartGame()
+        internal static void StartGame()
         {
             string data = StartTests.DataPath();
             Application.SetPaths(data, GodSetup.NewDir(), Path.Combine(data, "StreamingAssets"));
@@ -40,7 +40,7 @@ namespace Game.Tests
             God.LocalData = LocalData.Create("MainTests");
         }
 
-        static void StopGame()
+        internal static void StopGame()
         {
             Application.LevelLoader = null;
             Application.LoadLevel("MainScene");
@@ -50,7 +50,7 @@ namespace Game.Tests
         }
 
         /// <summary>The requests waiting for the wire and those written and not yet answered.</summary>
-        static List<GodRequest> Requests()
+        internal static List<GodRequest> Requests()
         {
             var requests = new List<GodRequest>(((SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server)).Values);
             requests.AddRange((LinkedList<GodRequest>)typeof(GodServer).GetField("sendedQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server));
