@@ -70,6 +70,8 @@ namespace bralania.god.colosseo
             else if (info.Sender.Key.Equals(ViewKeys.COLOSSEO_RULE_VIEW))
             {
                 info.Sender.ViewRoot.AddChildAndReset();
+                // The rule panel has no controller of its own; its close button is joined here.
+                UIEventListener.Get(info.Sender.ViewRoot.transform.Find("CloseBtn").gameObject).onClick = RuleCloseHandler;
             }
             else if (info.Sender.Key.Equals(ViewKeys.COLOSSEO_RANK_PLAYER_VIEW))
             {
@@ -94,6 +96,8 @@ namespace bralania.god.colosseo
                 // onto the record owner.
                 info.Sender.ViewRoot.GetComponent<ColosseoRecordPanelController>().IsChange = true;
                 GetColosseoRecordOwner().LastOpenTime = GodClock.GetServerTime();
+                // The records are read now, so the red points that show new ones are checked again.
+                DomainUtil.ContentTipOwner.SendEvent(bralania.god.contentTip.ContentTipType.COLOSSEO);
             }
             else if (info.Sender.Key.Equals(ViewKeys.COLOSSEO_RANK_PLAYER_VIEW))
             {
@@ -118,6 +122,12 @@ namespace bralania.god.colosseo
                     God.AS.Load<UnityEngine.GameObject, ColosseoRankChangeEvent>(ColosseoAssetBundleName.COLOSSEO, "ColosseoRankHighPanel", LoadRankHighCallback, rankChangeEvent);
                 }
             }
+        }
+
+        private void RuleCloseHandler(UnityEngine.GameObject obj)
+        {
+            God.AudioManager.PlayAudio(bralania.god.main.GodAudioName.COMMON_CLOSEUI);
+            God.ViewManager.CloseView(ViewKeys.COLOSSEO_RULE_VIEW);
         }
 
         private void LoadRankHighCallback(UnityEngine.GameObject obj, ColosseoRankChangeEvent evt)

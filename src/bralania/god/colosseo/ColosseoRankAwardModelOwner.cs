@@ -24,7 +24,8 @@ namespace bralania.god.colosseo
         }
 
         /// <summary>
-        /// The range holding rank, or null when none does.
+        /// The range holding rank; a rank that no range holds (0 before the first Enter reply) gets
+        /// one without awards.
         /// </summary>
         public ColosseoRankAwardModel GetModelByRank(int rank)
         {
@@ -35,7 +36,7 @@ namespace bralania.god.colosseo
                     return model;
                 }
             }
-            return null;
+            return new ColosseoRankAwardModel { AwardAliasList = new List<string>(), AwardNumList = new List<int>() };
         }
     }
 }
