@@ -22,7 +22,7 @@ namespace Game.Tests
     /// </summary>
     public class MainTests
     {
-        static void StartGame()
+        internal static void StartGame()
         {
             string data = StartTests.DataPath();
             Application.SetPaths(data, GodSetup.NewDir(), Path.Combine(data, "StreamingAssets"));
@@ -40,7 +40,7 @@ namespace Game.Tests
             God.LocalData = LocalData.Create("MainTests");
         }
 
-        static void StopGame()
+        internal static void StopGame()
         {
             Application.LevelLoader = null;
             Application.LoadLevel("MainScene");
