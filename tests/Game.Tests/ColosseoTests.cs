@@ -142,12 +142,16 @@ namespace Game.Tests
                     dynamics = new List<ColosseoDynamicLogDTO> { Log(1795000000000, "剑圣", false) } });
                 Assert.True(tip);
                 God.ViewManager.OpenView(ViewKeys.COLOSSEO_RECORD_VIEW);
-                God.ViewManager.OpenView(ViewKeys.COLOSSEO_RULE_VIEW);
-                for (int frame = 0; frame < 100 && !God.ViewManager.IsOpened(ViewKeys.COLOSSEO_RULE_VIEW); frame++)
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.COLOSSEO_RECORD_VIEW).State != View.ViewState.OPENED; frame++)
                 {
                     EngineLoop.Tick(0.1f);
                 }
                 Assert.False(tip);
+                God.ViewManager.OpenView(ViewKeys.COLOSSEO_RULE_VIEW);
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.COLOSSEO_RULE_VIEW).State != View.ViewState.OPENED; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
 
                 Assert.True(UICamera.Click(God.ViewManager.GetView(ViewKeys.COLOSSEO_RULE_VIEW).ViewRoot.transform.Find("CloseBtn").gameObject));
                 EngineLoop.Tick(0.1f);
