@@ -8,4 +8,9 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
+    // 公会界面 (UnionInfoPanelController) 的四个标签
+    UNION_INFO,
+    UNION_MEMBER,
+    UNION_BUILD,
+    UNION_ACTIVITY,
 }
