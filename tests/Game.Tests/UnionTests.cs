@@ -1,14 +1,231 @@
 using System.Collections.Generic;
+using System.Reflection;
+using bralania.god.basal;
+using bralania.god.basal.netx;
+using bralania.god.chat;
+using bralania.god.fighter;
+using bralania.god.formation;
+using bralania.god.manor;
 using bralania.god.player;
+using bralania.god.ranking;
 using bralania.god.server;
 using bralania.god.union;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     public class UnionTests
     {
+        static RankDTO Union(int rank, long id)
+        {
+            return new RankDTO { __field__ = new RanklistRankFieldDTO { __rank__ = rank, __unionID__ = id, __unionName__ = "u" + id } };
+        }
+
+        [Fact]
+        public void WithoutAUnionTheListPutsTheUnionsAppliedToFirstAndASearchKeepsTheListWhole()
+        {
+            Player player = new Player();
+            RankingOwner rankings = new RankingOwner();
+            GodSetup.Init(new UnionOwner(), player, rankings);
+            var state = new UnionStateDTO { __unionID__ = -1, __applyUnionIDList__ = new List<long> { 2003 } };
+            state.__ranklist__ = new RanklistDTO { __rankType__ = (int)GodRankType.UNION_RANK, __itemList__ = new List<RankDTO> { Union(2, 2002), Union(1, 2001), Union(3, 2003) } };
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetUnion, state);
+            Assert.False(player.HasUnion());
+
+            var item = new GameObject("ListItem");
+            item.AddComponent<UnionListItemController>();
+            item.SetActive(false);
+            var list = new GameObject("UnionListPanel").AddComponent<UnionListPanelController>();
+            list.listItem = item;
+            list.listItemGrid = new GameObject("Grid");
+            list.listItemGrid.AddComponent<UIGrid>();
+            list.SetItemList(rankings.GetRankingItemList(GodRankType.UNION_RANK));
+
+            var shown = new List<string>();
+            foreach (Transform row in list.listItemGrid.transform)
+            {
+                UnionListItemController controller = row.GetComponent<UnionListItemController>();
+                shown.Add(controller.RankingItem.GetField<long>(RankingFieldType.UnionID) + (controller.IsApply() ? " applied" : ""));
+            }
+            Assert.Equal(new[] { "2003 applied", "2001", "2002" }, shown.ToArray());
+
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetUnionRankInfo, Union(1, 2001));
+            Assert.Equal(2001, DomainUtil.UnionOwner.SeachRankingItem.GetField<long>(RankingFieldType.UnionID));
+            Assert.Equal(3, rankings.GetRankingItemList(GodRankType.UNION_RANK).Count);
+        }
+
+        [Fact]
+        public void ACreateReplyMakesThePlayerTheChairmanWithTheApplicantsAndOpensTheWarMenu()
+        {
+            UnionOwner owner = new UnionOwner();
+            Player player = new Player();
+            player.UnionID = -1;
+            ManorActivityOwner menus = new ManorActivityOwner();
+            GodSetup.Init(owner, player, menus);
+            var applicants = new UnionApplicantListDTO { __applicantList__ = new List<UnionApplicantDTO> { new UnionApplicantDTO { __playerID__ = 11 }, new UnionApplicantDTO { __playerID__ = 12 } } };
+
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_Create, new UnionDTO { __unionID__ = 3001, __notice__ = "a b\n", __position__ = 1, __warID__ = 5, __applicantList__ = applicants });
+
+            Assert.True(player.HasUnion());
+            Assert.Equal(3001, owner.UnionID);
+            Assert.True(owner.SelfIsChairMan());
+            Assert.True(owner.HasApplicant());
+            Assert.Equal("ab", owner.Notice);
+            Assert.True(menus.IsOpen(ManorMenuType.UNION_WAR));
+        }
+
+        static UnionMemberDTO Member(long id, int position)
+        {
+            return new UnionMemberDTO { __playerID__ = id, __name__ = "m" + id, __unionPositionID__ = position };
+        }
+
+        [Fact]
+        public void TheApplicationsAreReplacedByTheListAndAnAcceptedApplicantBecomesAMember()
+        {
+            UnionOwner owner = new UnionOwner();
+            GodSetup.Init(owner, new Player());
+            owner.SetApplicantPlayer(new UnionApplicantPlayer { PlayerID = 9 });
+            var list = new UnionApplicantListDTO { __applicantList__ = new List<UnionApplicantDTO> { new UnionApplicantDTO { __playerID__ = 11 }, new UnionApplicantDTO { __playerID__ = 12 } } };
+
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetApplicationList, list);
+            Assert.Equal(new long[] { 11, 12 }, owner.GetUnionApplicantPlayerList().ConvertAll(a => a.PlayerID).ToArray());
+
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_Accept, Member(11, 3), 100, 11L);
+            Assert.True(owner.HasMember(11));
+        }
+
+        [Fact]
+        public void AChairmanWhoTransfersTheChairIsAMemberAndHisQuitLeavesTheUnion()
+        {
+            UnionOwner owner = new UnionOwner();
+            Player player = new Player();
+            player.PlayerID = 1;
+            player.UnionID = 3001;
+            GodSetup.Init(owner, player, new ManorActivityOwner());
+            UnionSOHandler handler = new UnionSOHandler();
+            GodSetup.Deliver(handler, UnionService.OPERATION_ID_GetUnionMembers, new UnionMemberListDTO { __memberList__ = new List<UnionMemberDTO> { Member(1, 1), Member(101, 2), Member(102, 3) } });
+            Assert.True(owner.SelfIsChairMan());
+
+            GodSetup.Deliver(handler, UnionService.OPERATION_ID_Transfer, new UnionMemberListDTO { __memberList__ = new List<UnionMemberDTO> { Member(1, 3), Member(101, 1) } }, 100, 101L);
+            Assert.False(owner.SelfIsChairMan());
+            Assert.Equal("m101", owner.ChairmanName);
+            Assert.True(owner.HasMember(102));
+
+            GodSetup.Deliver(handler, UnionService.OPERATION_ID_Quit, new UnionStateDTO { __unionID__ = -1 });
+            Assert.False(player.HasUnion());
+        }
+
+        [Fact]
+        public void ADismissReplyStartsTheCountdownThatTheCancelButtonShowsFor()
+        {
+            UnionOwner owner = new UnionOwner();
+            GodSetup.Init(owner, new Player());
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_Dismiss, new UnionDismissDTO { __dismissTime__ = 7200000 });
+            Assert.InRange(owner.GetDismissTime(), 7100000, 7200000);
+        }
+
+        [Fact]
+        public void AClosedFeastCostsItsOpenDemandAndTakingTheFeastHidesItsMenu()
+        {
+            UnionOwner owner = new UnionOwner();
+            ManorActivityOwner menus = new ManorActivityOwner();
+            GodSetup.Init(owner, menus, new ItemModelOwner());
+            var cost = new ActionResultDTO { __demandResultList__ = new List<DemandResultDTO> { new DemandResultDTO { __itemID__ = 1010000006, __demandType__ = 1, __expectValue__ = 50 } } };
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetUnionFeast, new UnionFeastDTO { __open__ = false, __openResult__ = cost });
+            Assert.False(owner.IsOpenFeast);
+            Assert.Equal(50, owner.FeastCost.GetFirstCostDemandResult().GetExpectValue());
+
+            menus.SetOpen(ManorMenuType.UNION_FEAST, true);
+            GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_Feasting, new AwardListDTO { __awardList__ = new List<AwardDTO>() });
+            Assert.False(menus.IsOpen(ManorMenuType.UNION_FEAST));
+        }
+
+        [Fact]
+        public void ACastleReplyGivesTheOpponentsCastleItsGuardsPowerAndItsLevelsInOrder()
+        {
+            UnionWar war = new UnionWar();
+            Player player = new Player();
+            player.UnionID = 3001;
+            GodSetup.Init(war, player);
+            var camp = new UnionWarCampDTO { unionID = 4001, castleList = new List<UnionCastleInfoDTO> { new UnionCastleInfoDTO { __index__ = 0, __guardName__ = "g" } } };
+            GodSetup.Deliver(new UnionWarSOHandler(), UnionWarService.OPERATION_ID_GetUnionWarCampInfo, camp);
+            var guard = new TeamInfoDTO { __playerID__ = 201, __level__ = 25, __formations__ = new List<FormationInfoDTO> { new FormationInfoDTO { __power__ = 3200, __indexList__ = new List<FighterInfoDTO>() } } };
+            var levels = new List<UnionCastleLevelsDTO> { new UnionCastleLevelsDTO { __id__ = 1093000002, __destory__ = true, __destoryName__ = "me" }, new UnionCastleLevelsDTO { __id__ = 1093000001 } };
+
+            GodSetup.Deliver(new UnionWarSOHandler(), UnionWarService.OPERATION_ID_GetUnionCastleInfo, new UnionCastleDTO { __unionID__ = 4001, __index__ = 0, __star__ = 2, __guard__ = guard, __levelsList__ = levels });
+
+            UnionWarCastleInfo castle = war.GetCastle(UnionWarCampType.OPPONENT, 0);
+            Assert.Equal(3200, castle.Power);
+            Assert.Equal(25, castle.PlayerLevel);
+            Assert.Equal(new long[] { 1093000001, 1093000002 }, castle.GetLevelList().ConvertAll(l => l.ID).ToArray());
+            Assert.True(castle.GetLevelList()[1].Destroyed);
+            Assert.Equal(UnionWarCampType.OPPONENT, castle.GetLevelList()[0].CampType);
+        }
+
+        [Fact]
+        public void AUnionWarChannelReplyFillsTheWarChatOldestFirstAndMarksItNew()
+        {
+            ChatChannelOwner channels = new ChatChannelOwner();
+            Player player = new Player();
+            player.PlayerID = 1;
+            var texts = new Dictionary<string, string> { { "ChatSystemNoticeConfig", "{\"ModelList\":[{\"ContentType\":\"UNION_APPLYER\",\"Content\":\"\",\"TextProcessTypeList\":[],\"DataFormatList\":[],\"OperationParamList\":[],\"ColorList\":[],\"AttributeTypeList\":[]}]}" }, { "ValueConfig", "CHAT_CHANNEL_MAX_MESSAGE_NUM=50\nCHAT_MESSAGE_SORT_ASCENDING=true" } };
+            GodSetup.Init(texts, channels, player);
+            God.RegisterDomain(typeof(ChatSystemNoticeModelOwner), new ChatSystemNoticeModelOwner());
+            var chats = new List<ChatDTO>
+            {
+                new ChatDTO { __speakerID__ = 201, __time__ = 20, __content__ = "b", __contentType__ = 1, __attributeList__ = new List<TextAttributeDTO>() },
+                new ChatDTO { __speakerID__ = 101, __time__ = 10, __content__ = "a", __contentType__ = 1, __attributeList__ = new List<TextAttributeDTO>() },
+            };
+
+            GodSetup.Deliver(new ChatSOHandler(), ChatService.OPERATION_ID_GetChannel, new ChannelDTO { __typeID__ = (int)ChatChannelType.UNION_WAR, __time__ = 20, __chatList__ = chats });
+
+            Assert.Equal(new[] { "a", "b" }, channels.GetMessageList(ChatChannelType.UNION_WAR).ConvertAll(ChatMessageProcessor.GetPromptMessageContent).ToArray());
+            Assert.True(channels.HasNewMessage(ChatChannelType.UNION_WAR));
+        }
+
+        [Fact]
+        public void AnAttackOpensTheAttackFormationWhoseFightSendsTheCastleBattleAndWithoutActionPointsOnlyTips()
+        {
+            var models = new ItemModelOwner();
+            models.AddModel(new FormationModelImpl { ItemID = (int)FormationID.UNION_WAR_ATT, Alias = "TEST_UNION_WAR_ATT", IndexList = new List<long> { 7, 0, 0, 0, 0 } });
+            models.AddModel(new UnionWarCastleLevelModel { ItemID = 1093000001, Alias = "TEST_LEVEL_1", Name = "l1", Color = "GREEN" });
+            var resources = new ResourceOwner();
+            var war = new UnionWar { ID = 5 };
+            GodSetup.InitOnData(new Dictionary<string, string>(), models, resources, war, new Player(), new FormationOwner(), new FighterOwner());
+            God.LocalData = LocalData.Create("UnionTests");
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            God.ViewManager.Register(new View(ViewKeys.FORMATION_VIEW, null));
+            God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
+            God.Context.AddElement(typeof(BattleService), new BattleService());
+            var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
+            var tips = new List<string>();
+            God.Context.GetMainEvents().onRequestTipBoxOpen.Add(info => tips.Add(info.Args.Tip));
+            resources.UpdateResource(new ResourcesDTO { __resType__ = (int)ResourcesType.GVG_ACTION_POINT, __number__ = 1, __maxNumber__ = 2 });
+            var level = new GameObject("LevelIns").AddComponent<UnionWarCastleLevelController>();
+            level.levelLabel = new GameObject("Level");
+            level.nameLabel = new GameObject("Name");
+            level.attackBtn = new GameObject("AttackBtn");
+            level.repairBtn = new GameObject("RepairBtn");
+            foreach (GameObject go in new[] { level.levelLabel, level.nameLabel }) go.AddComponent<UILabel>();
+            foreach (GameObject go in new[] { level.attackBtn, level.repairBtn }) go.AddComponent<UIButton>();
+            level.UpdateLevelInfo(new UnionWarCastleLevelInfo { ID = 1093000001, UnionID = 4001, CastleIndex = 1, CampType = UnionWarCampType.OPPONENT });
+            EngineLoop.Tick(0.1f);
+
+            Assert.True(UICamera.Click(level.attackBtn));
+            FormationIDS.RequestBattle(FormationID.UNION_WAR_ATT, DomainUtil.FormationOwner.GetParam(), null);
+            GodRequest request = queue.Values[queue.Count - 1];
+            Assert.Equal(BattleService.OPERATION_ID_UnionCastleBattle, request.HandlerID);
+            Assert.Equal(1, request.ParamList[0]);
+            Assert.Equal(1093000001L, request.ParamList[1]);
+            Assert.Empty(tips);
+
+            resources.ChangeResource(ResourcesType.GVG_ACTION_POINT, -1);
+            Assert.True(UICamera.Click(level.attackBtn));
+            Assert.Equal(new[] { "行动力不足" }, tips.ToArray());
+        }
+
         [Fact]
         public void AQuitReplyTakesTheMemberOutOfTheUnion()
         {
