@@ -8,13 +8,11 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
-<<<<<<< HEAD
     // 公会界面 (UnionInfoPanelController) 的四个标签
     UNION_INFO,
     UNION_MEMBER,
     UNION_BUILD,
     UNION_ACTIVITY,
-=======
     // 活动界面 (ActivityController) 的标签, 与 ActivityType 同名
     ANNOUNCEMENT,
     SIGN,
@@ -22,5 +20,4 @@ public enum GodTabItemType {
     FUND,
     OS_ACCUMULATE_PAY_PLAN,
     SWITCH_ACTIVITY,
->>>>>>> main
 }
