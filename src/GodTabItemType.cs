@@ -8,6 +8,11 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
+    // 公会界面 (UnionInfoPanelController) 的四个标签
+    UNION_INFO,
+    UNION_MEMBER,
+    UNION_BUILD,
+    UNION_ACTIVITY,
     // 活动界面 (ActivityController) 的标签, 与 ActivityType 同名
     ANNOUNCEMENT,
     SIGN,
