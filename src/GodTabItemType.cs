@@ -15,4 +15,9 @@ public enum GodTabItemType {
     FUND,
     OS_ACCUMULATE_PAY_PLAN,
     SWITCH_ACTIVITY,
+    // 武将与图腾界面 (GeneralUIController, TotemUIController) 的四个标签
+    PROMOTE,
+    SKILL,
+    EXP,
+    ABILITY,
 }
