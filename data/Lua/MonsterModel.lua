@@ -24,3 +24,19 @@ function MonsterModel:GetModel_1028000001()
         SkillInfoList = { { Alias = "SKILL_ATTACK", Priority = 1 } },
     }
 end
+
+function MonsterModel:GetModel_1028000002()
+    return {
+        Name = "图腾神兽",
+        Desc = "守护秘境的神兽",
+        Quality = "PURPLE",
+        Level = 20,
+        InitStar = 3,
+        Gender = "MALE",
+        FightAdept = "OUTPUT",
+        AvatarHeight = 300,
+        ShowBloods = "true",
+        AvatarList = { "PURPLE", "1001" },
+        SkillInfoList = { { Alias = "SKILL_ATTACK", Priority = 1 } },
+    }
+end
