@@ -8,6 +8,11 @@ public enum GodTabItemType {
     STRENGTHEN,
     ENCHANTING,
     UPGRADE_STAR,
+    // 公会界面 (UnionInfoPanelController) 的四个标签
+    UNION_INFO,
+    UNION_MEMBER,
+    UNION_BUILD,
+    UNION_ACTIVITY,
     // 活动界面 (ActivityController) 的标签, 与 ActivityType 同名
     ANNOUNCEMENT,
     SIGN,
@@ -15,4 +20,9 @@ public enum GodTabItemType {
     FUND,
     OS_ACCUMULATE_PAY_PLAN,
     SWITCH_ACTIVITY,
+    // 武将与图腾界面 (GeneralUIController, TotemUIController) 的四个标签
+    PROMOTE,
+    SKILL,
+    EXP,
+    ABILITY,
 }
