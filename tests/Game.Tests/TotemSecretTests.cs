@@ -59,7 +59,7 @@ namespace Game.Tests
             God.AddService(new BattleService());
             var tips = new List<string>();
             God.Context.GetMainEvents().onRequestTipBoxOpen.Add(info => tips.Add(info.Args.Tip));
-            GameObject view = God.AS.Load<GameObject>("TotemSecretPanel", "TotemSecretPanel").Result;
+            GameObject view = GodSetup.Loaded(God.AS.Load<GameObject>("TotemSecretPanel", "TotemSecretPanel"));
             EngineLoop.Tick(0.1f);
             EngineLoop.Tick(0.1f);
             try

@@ -73,7 +73,7 @@ namespace Game.Tests
             God.AddService(new BattleService());
             var tips = new List<string>();
             God.Context.GetMainEvents().onRequestTipBoxOpen.Add(info => tips.Add(info.Args.Tip));
-            GameObject view = God.AS.Load<GameObject>("TrialPanel", "TrialPanel").Result;
+            GameObject view = GodSetup.Loaded(God.AS.Load<GameObject>("TrialPanel", "TrialPanel"));
             view.GetComponent<TrialPanelController>().TrialClassify = TrialClassify.DAILY_EXPERIENCE;
             try
             {
