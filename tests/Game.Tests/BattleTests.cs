@@ -158,18 +158,6 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             return battlefield.GetCurrFormation(camp).TotalBattlerList[0];
         }
 
-        /// <summary>
-        /// data/ of the checkout, found upwards from the test's folder.
-        /// </summary>
-        static string DataPath()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
-            {
-                dir = dir.Parent;
-            }
-            return Path.Combine(dir.FullName, "data");
-        }
 
         /// <summary>
         /// God over data/ (views from its StreamingAssets, ValueConfig from its Config) with what the
@@ -178,7 +166,7 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
         /// </summary>
         static void StartOnData()
         {
-            string data = DataPath();
+            string data = GodSetup.DataPath();
             if (God.Context != null)
             {
                 God.Dispose();

@@ -79,7 +79,7 @@ namespace Game.Tests
             var attr = new Attr();
             attr.Set("formationID", 1022000100);
             owner.OpenFormation(attr);
-            string folder = Path.Combine(StartTests.DataPath(), "StreamingAssets/StandaloneWindows/Formation");
+            string folder = Path.Combine(GodSetup.DataPath(), "StreamingAssets/StandaloneWindows/Formation");
             var view = (GameObject)Object.Instantiate(AssetBundle.LoadFromFile(folder).LoadAsset<GameObject>("FormationUI"));
             EngineLoop.Tick(0.1f);
             Transform tabs = view.transform.Find("LeftPanel");

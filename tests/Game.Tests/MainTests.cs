@@ -24,7 +24,7 @@ namespace Game.Tests
     {
         internal static void StartGame()
         {
-            string data = StartTests.DataPath();
+            string data = GodSetup.DataPath();
             Application.SetPaths(data, GodSetup.NewDir(), Path.Combine(data, "StreamingAssets"));
             Application.SetPlatform(RuntimePlatform.WindowsPlayer);
             Application.SetVersion("1.0.0");

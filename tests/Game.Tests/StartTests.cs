@@ -18,18 +18,6 @@ namespace Game.Tests
 {
     public class StartTests
     {
-        /// <summary>
-        /// data/ of the checkout, found upwards from the test's folder.
-        /// </summary>
-        internal static string DataPath()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "data"), "Config")))
-            {
-                dir = dir.Parent;
-            }
-            return Path.Combine(dir.FullName, "data");
-        }
 
         /// <summary>
         /// MainScene as the player sets it up: its objects from the view file, the GodConfigManager
@@ -63,7 +51,7 @@ namespace Game.Tests
         [Fact]
         public void GameInitiatorRunsTheConfigsOverTheDataTablesAndRegistersTheModules()
         {
-            string data = DataPath();
+            string data = GodSetup.DataPath();
             string persistent = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(persistent);
             Application.SetPaths(data, persistent, Path.Combine(data, "StreamingAssets"));
