@@ -158,7 +158,6 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             return battlefield.GetCurrFormation(camp).TotalBattlerList[0];
         }
 
-
         /// <summary>
         /// God over data/ (views from its StreamingAssets, ValueConfig from its Config) with what the
         /// start leaves for a battle: the audio manager, the battle setting, the player, the server

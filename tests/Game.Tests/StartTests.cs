@@ -18,7 +18,6 @@ namespace Game.Tests
 {
     public class StartTests
     {
-
         /// <summary>
         /// MainScene as the player sets it up: its objects from the view file, the GodConfigManager
         /// filled from data/Config and data/Lua, and no login entry.
