@@ -4,7 +4,8 @@
 // __playerID__). Where one operation serves several kinds, an entry may also be keyed
 // "<op> <param>=<value>": it answers the requests whose parameter holds that value. <param> is the
 // parameter's index in the request's parameter list, followed by ".<name>" for a property of a DTO
-// parameter, e.g. "104201 0=2" (shop type 2) or "102308 0.battlefieldID=2"; a request that no such
+// parameter and ".<n>" for a list's n-th item, e.g. "104201 0=2" (shop type 2), "102308
+// 0.battlefieldID=2" or "103905 0.goodsList.0.goodsID=1037009201"; a request that no such
 // entry matches gets the plain "<op>" entry. "access" maps an access route to {"result", "body"}.
 using System;
 using System.Collections;
@@ -91,6 +92,12 @@ namespace GameServer
                 object value = request.ParamList != null && index < request.ParamList.Count ? request.ParamList[index] : null;
                 for (int i = 1; i < path.Length && value != null; i++)
                 {
+                    int item;
+                    if (value is IList && int.TryParse(path[i], out item))
+                    {
+                        value = item < ((IList)value).Count ? ((IList)value)[item] : null;
+                        continue;
+                    }
                     var field = value.GetType().GetField("__" + path[i] + "__", BindingFlags.Public | BindingFlags.Instance);
                     value = field == null ? null : field.GetValue(value);
                 }
