@@ -4,8 +4,8 @@
 // __playerID__). Where one operation serves several kinds, an entry may also be keyed
 // "<op> <param>=<value>": it answers the requests whose parameter holds that value. <param> is the
 // parameter's index in the request's parameter list, followed by ".<name>" for a property of a DTO
-// parameter and ".<n>" for a list's n-th item, e.g. "104201 0=2" (shop type 2), "102308
-// 0.battlefieldID=2" or "103905 0.goodsList.0.goodsID=1037009201"; a request that no such
+// parameter (".<n>" for the n-th item of a list), e.g. "104201 0=2" (shop type 2),
+// "102308 0.battlefieldID=2" or "103905 0.goodsList.0.goodsID=1037000104"; a request that no such
 // entry matches gets the plain "<op>" entry. "access" maps an access route to {"result", "body"}.
 using System;
 using System.Collections;

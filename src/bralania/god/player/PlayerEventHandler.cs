@@ -6,8 +6,9 @@ using bralania.god.common;
 namespace bralania.god.player
 {
     /// <summary>
-    /// Places the loaded player views, and hands the player panel its player and the head panel
-    /// its head owner when they open; a change of the fighters' total power opens the power view,
+    /// Places the loaded player views, and hands the player panel and the naming panel (which the
+    /// loader opens for a nameless player; its random names follow the gender) their player and the
+    /// head panel its head owner when they open; a change of the fighters' total power opens the power view,
     /// which closes itself.
     /// </summary>
     class PlayerEventHandler : GodEventHandler
@@ -29,7 +30,7 @@ namespace bralania.god.player
         {
             string key = info.Sender.Key;
             if (key.Equals(ViewKeys.PLAYER_VIEW) || key.Equals(ViewKeys.PLAYER_SYE_SET_VIEW) || key.Equals(ViewKeys.PLAYER_GILF_EXCHANGE_VIEW)
-                || key.Equals(ViewKeys.VIP_VIEW))
+                || key.Equals(ViewKeys.VIP_VIEW) || key.Equals(ViewKeys.PLAYER_CREATE_NAME_VIEW))
             {
                 info.Sender.ViewRoot.AddChildAndReset();
             }
@@ -48,6 +49,10 @@ namespace bralania.god.player
             if (info.Sender.Key.Equals(ViewKeys.PLAYER_VIEW))
             {
                 info.Sender.ViewRoot.GetComponent<PlayerPanelController>().Player = DomainUtil.Player;
+            }
+            else if (info.Sender.Key.Equals(ViewKeys.PLAYER_CREATE_NAME_VIEW))
+            {
+                info.Sender.ViewRoot.GetComponent<PlayerCreateNamePanelController>().Player = DomainUtil.Player;
             }
             else if (info.Sender.Key.Equals(ViewKeys.PLAYER_SELECT_HEAD_VIEW))
             {
