@@ -103,7 +103,16 @@ namespace Game.Tests
         {
             GodSetup.Deliver(handler, request.HandlerID, body);
             request.Callback(new GodResponse { HandlerID = request.HandlerID, Result = 100, Body = body, Request = request });
-            EngineLoop.Tick(0.1f);
+            Frames();
+        }
+
+        /// <summary>The frames a view's load and its first Update take.</summary>
+        static void Frames()
+        {
+            for (int frame = 0; frame < 4; frame++)
+            {
+                EngineLoop.Tick(0.1f);
+            }
         }
 
         static string Text(GameObject root, string path)
@@ -114,8 +123,7 @@ namespace Game.Tests
         static void Click(GameObject root, string path)
         {
             Assert.True(UICamera.Click(root.transform.Find(path).gameObject));
-            EngineLoop.Tick(0.1f);
-            EngineLoop.Tick(0.1f);
+            Frames();
         }
 
         /// <summary>
@@ -142,7 +150,7 @@ namespace Game.Tests
             }
             var resources = new ResourceOwner();
             GodSetup.InitOnData(new Dictionary<string, string>(), models, resources, new GoodsOwner(), new SellGoodsOwner(), new PackagesGoods());
-            God.IconManager = God.AS.Load<GameObject>("Icon", "IconStorage").Result.GetComponent<GodIconManager>();
+            God.IconManager = GodSetup.Loaded(God.AS.Load<GameObject>("Icon", "IconStorage")).GetComponent<GodIconManager>();
             ui = new GodUI { UIPanel = new GameObject("UIPanel") };
             // The background a panel view opens with, as MainScene holds it.
             new GameObject("PanelViewBg").AddComponent<PanelViewBgController>();
@@ -155,8 +163,7 @@ namespace Game.Tests
             GodSetup.Deliver(null, 0, new BaseDTO { _goodsAlterList = Alters(BOX, 5, SHIELD_CHIP, 3, SWORD_CHIP, 12) });
 
             God.ViewManager.OpenView(ViewKeys.PACKAGE_VIEW);
-            EngineLoop.Tick(0.1f);
-            EngineLoop.Tick(0.1f);
+            Frames();
             return ui.UIPanel.transform.Find("PackagePanel(Clone)").gameObject;
         }
 
