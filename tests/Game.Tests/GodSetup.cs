@@ -55,6 +55,19 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// What an earlier test's game leaves in statics, let go as God.Dispose lets it go between
+        /// two runs of the game: the module events' handlers (its views' and handlers'), the
+        /// message types it registered (a start registers them again) and the values parsed from
+        /// its ValueConfig, so that each test reads its own.
+        /// </summary>
+        public static void Forget()
+        {
+            bralania.core.EventKeeper.DisposeAll();
+            bralania.core.MessageMapping.Clear();
+            typeof(God).GetField("valueProperties", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        /// <summary>
         /// God.Init and SetupUnityRoot as the game's entry runs them, with the asset folders under dir
         /// (or the streaming assets given).
         /// </summary>
@@ -63,6 +76,7 @@ namespace Game.Tests
             Application.SetPlatform(RuntimePlatform.WindowsPlayer);
             Application.SetPaths(dir, dir, streaming ?? dir + "/StreamingAssets");
             Application.SetVersion("1.0.0");
+            Forget();
             God.Init();
             God.SetupUnityRoot(NewDriver());
         }
@@ -89,8 +103,6 @@ namespace Game.Tests
             Start(Path.GetTempPath(), streaming);
             God.Context.AddElement(typeof(DomainManager), new DomainManager());
             God.ConfigManager = new TextConfigManager(configTexts);
-            // God keeps the values it parsed from ValueConfig until God.Dispose: each test reads its own.
-            typeof(God).GetField("valueProperties", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             foreach (object domain in domains)
             {
                 God.RegisterDomain(domain.GetType(), domain);

@@ -29,6 +29,7 @@ namespace Game.Tests
             Application.SetPlatform(RuntimePlatform.WindowsPlayer);
             Application.SetVersion("1.0.0");
             PlayerPrefs.SetString(SystemConfig.ACCESS_SERVER_HOST_KEY, "http://127.0.0.1:1");
+            GodSetup.Forget();
             StartTests.LoadScene(data);
             GameInitiator.Init(() => { });
             Stopwatch watch = Stopwatch.StartNew();

@@ -57,6 +57,7 @@ namespace Game.Tests
             Application.SetPlatform(RuntimePlatform.WindowsPlayer);
             Application.SetVersion("1.0.0");
             PlayerPrefs.SetString(SystemConfig.ACCESS_SERVER_HOST_KEY, "http://127.0.0.1:1");
+            GodSetup.Forget();
             LoadScene(data);
 
             bool ready = false;
