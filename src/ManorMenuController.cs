@@ -29,8 +29,6 @@ class ManorMenuController : MonoBehaviour
 	public void UpdateData (ManorMenuType type)
 	{
 		this.type = type;
-		// Named after its type, so that each menu button has a path of its own.
-		gameObject.name = type.ToString ();
 		icon.GetComponent<UISprite> ().spriteName = type.GetIconName ();
 		redPoint.SetActive (GodContentTipTypes.IsShowTip (type.GetContentTipType ()));
 	}

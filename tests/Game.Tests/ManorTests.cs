@@ -51,11 +51,11 @@ namespace Game.Tests
             List<string> icons = new List<string>();
             foreach (Transform button in manorUI.grid.transform)
             {
-                icons.Add(button.name + ":" + button.Find("Icon").GetComponent<UISprite>().spriteName);
+                icons.Add(button.Find("Icon").GetComponent<UISprite>().spriteName);
             }
-            Assert.Equal(new[] { "GENERAL:zhushen", "TOTEM:tuteng", "WARE:shenqi", "BACKPACK:beibao", "TARGET:mubiao", "LIVELY:richang" }, icons.ToArray());
+            Assert.Equal(new[] { "zhushen", "tuteng", "shenqi", "beibao", "mubiao", "richang" }, icons.ToArray());
 
-            Assert.True(UICamera.Click(manorUI.grid.transform.Find("BACKPACK").gameObject));
+            Assert.True(UICamera.Click(manorUI.grid.transform.GetChild(3).gameObject));
             EngineLoop.Tick(0.1f);
             Assert.Equal(new[] { ViewKeys.PACKAGE_VIEW }, opened.ToArray());
         }
