@@ -276,5 +276,39 @@ namespace Game.Tests
             Assert.Equal("us", own.UnionName);
             Assert.Equal(2, war.GetCamp(UnionWarCampType.OPPONENT).Star);
         }
+
+        [Fact]
+        public void CheckingAMemberSendsHisIDAndTheReplysTeamOpensInTheMemberInfoBox()
+        {
+            MainTests.StartGame();
+            try
+            {
+                God.IconManager = GodSetup.Loaded(God.AS.Load<GameObject>("Icon", "IconStorage")).GetComponent<GodIconManager>();
+                GameObject box = GodSetup.Loaded(God.AS.Load<GameObject>(UnionAssetBundleName.UNION_PANEL, "UnionActionBox"));
+                UnionActionBoxController actions = box.GetComponent<UnionActionBoxController>();
+                actions.UnionActionTypeList = new List<UnionActionType> { UnionActionType.CHECK };
+                actions.UnionMemberInfo = new UnionMemberInfo { ID = 101, PlayerID = 101, Name = "m101", UnionPositionID = 2 };
+                EngineLoop.Tick(0.1f);
+                Assert.True(UICamera.Click(box.transform.Find("Grid").GetChild(0).gameObject));
+                GodRequest check = MainTests.Requests().Find(r => r.HandlerID == FormationService.OPERATION_ID_GetColosseoTeamInfo);
+                Assert.Equal(101L, check.ParamList[0]);
+
+                var fighters = new List<FighterInfoDTO> { new FighterInfoDTO { __itemID__ = 1021000001, __qualityID__ = 4, __star__ = 2 }, new FighterInfoDTO { __index__ = 1, __itemID__ = 1013000002, __qualityID__ = 5 } };
+                var team = new TeamInfoDTO { __name__ = "m101", __head__ = 1081000002, __level__ = 20, __formations__ = new List<FormationInfoDTO> { new FormationInfoDTO { __power__ = 2450, __indexList__ = fighters } } };
+                check.Callback(new GodResponse { HandlerID = check.HandlerID, Result = 100, Body = team, Request = check });
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.UNION_MEMBER_CHECK_VIEW).State != View.ViewState.OPENED; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+                EngineLoop.Tick(0.1f);
+                Transform info = God.ViewManager.GetView(ViewKeys.UNION_MEMBER_CHECK_VIEW).ViewRoot.transform;
+                Assert.Contains("2450", info.Find("Power").GetComponent<UILabel>().text);
+                Assert.Equal(new[] { "fighter_blue", "fighter_blue" }, System.Array.ConvertAll(info.Find("Grid").GetComponentsInChildren<UnionFighterItemController>(), f => f.bg.GetComponent<UISprite>().spriteName));
+            }
+            finally
+            {
+                MainTests.StopGame();
+            }
+        }
     }
 }
