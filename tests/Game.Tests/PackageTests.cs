@@ -241,5 +241,21 @@ namespace Game.Tests
             Assert.Equal(SWORD, sections[0].GetComponentsInChildren<PackageIconController>()[0].ItemID);
             Assert.Equal("交换商店", Text(sections[1].gameObject, "Grid/Item(Clone)/GainWayIcon/DescLabel"));
         }
+
+        [Fact]
+        public void TheDetailsOfAChipWithoutGainWaysListWhatItMakes()
+        {
+            GameObject package = OpenPackage();
+            // As the config rows without a get-way list leave it.
+            DomainUtil.ItemModelOwner.GetModel<GoodsModel>(SHIELD_CHIP).GainWayList = null;
+            Click(package, "Tabs/ChipBtn");
+            Assert.True(UICamera.Click(package.transform.Find("Goods/Scroll/Grid").GetComponentsInChildren<PackageIconController>()[1].gameObject));
+
+            Click(package, "ChipAndSoulPanel/DescBtn");
+
+            var sections = ui.UIPanel.transform.Find("DetailsPanel(Clone)/Scroll").GetComponentsInChildren<DetailsItemController>();
+            Assert.Equal(new[] { DetailsType.COMPOUND_GOODS }, Array.ConvertAll(sections, section => section.DetailsType));
+            Assert.Equal(SHIELD, sections[0].GetComponentsInChildren<PackageIconController>()[0].ItemID);
+        }
     }
 }

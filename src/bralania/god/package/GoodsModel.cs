@@ -57,8 +57,13 @@ namespace bralania.god.package
         public List<string> FighterQualityList { get; set; }
         //掉落关卡
         public List<string> CampaignLevelsAliasList { get; set; }
-        //获取途径
-        public List<GainWay> GainWayList { get; set; }
+        //获取途径，没有时为空表
+        private List<GainWay> gainWayList;
+        public List<GainWay> GainWayList
+        {
+            get { return this.gainWayList ?? new List<GainWay>(); }
+            set { this.gainWayList = value; }
+        }
 
         public GoodsType GetGoodsType()
         {
