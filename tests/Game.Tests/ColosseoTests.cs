@@ -162,5 +162,39 @@ namespace Game.Tests
                 MainTests.StopGame();
             }
         }
+
+        [Fact]
+        public void ATappedOpponentsInfoShowsTheFightersAndPowerOfItsFetchedTeam()
+        {
+            MainTests.StartGame();
+            try
+            {
+                God.IconManager = GodSetup.Loaded(God.AS.Load<GameObject>("Icon", "IconStorage")).GetComponent<GodIconManager>();
+                God.ViewManager.OpenView(ViewKeys.COLOSSEO_VIEW);
+                GodSetup.Deliver(new ColosseoSOHandler(), ColosseoService.OPERATION_ID_Enter, new ColosseoPlayerDTO { opponentList = new ColosseoOpponentListDTO {
+                    opponentList = new List<ColosseoOpponentDTO> { new ColosseoOpponentDTO { id = 6002, name = "剑圣", power = 600 } } } });
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.COLOSSEO_VIEW).State != View.ViewState.OPENED; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+                EngineLoop.Tick(0.1f);
+                Assert.True(UICamera.Click(God.ViewManager.GetView(ViewKeys.COLOSSEO_VIEW).ViewRoot.transform.Find("PlayerGrid/PlayerIns(Clone)/ClickPanel").gameObject));
+                GodRequest team = MainTests.Requests().Find(r => r.HandlerID == FormationService.OPERATION_ID_GetColosseoTeamInfo);
+                team.Callback(new GodResponse { HandlerID = team.HandlerID, Result = 100, Request = team, Body = new TeamInfoDTO { formations = new List<FormationInfoDTO> { new FormationInfoDTO { power = 900,
+                    indexList = new List<FighterInfoDTO> { new FighterInfoDTO { itemID = 1021000001, level = 30, qualityID = 1 }, new FighterInfoDTO { itemID = 1013000001, level = 28, qualityID = 1 } } } } } });
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.COLOSSEO_RANK_PLAYER_VIEW).State != View.ViewState.OPENED; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+
+                Transform info = God.ViewManager.GetView(ViewKeys.COLOSSEO_RANK_PLAYER_VIEW).ViewRoot.transform;
+                Assert.Equal("900", info.Find("Power").GetComponent<UILabel>().text);
+                Assert.Equal("28", info.Find("Grid").GetChild(1).Find("LevelCon/Level").GetComponent<UILabel>().text);
+            }
+            finally
+            {
+                MainTests.StopGame();
+            }
+        }
     }
 }
