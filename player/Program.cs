@@ -233,6 +233,10 @@ namespace Player
                             Console.WriteLine("! " + rest + " can't be tapped");
                         }
                     }
+                    else if (rest.IndexOf('[') >= 0)
+                    {
+                        Console.WriteLine("! no active object " + rest);
+                    }
                     else
                     {
                         EngineLoop.ClickButton(rest);
