@@ -233,7 +233,7 @@ namespace Player
                             Console.WriteLine("! " + rest + " can't be tapped");
                         }
                     }
-                    else if (rest.IndexOf('[') >= 0)
+                    else if (rest.IndexOf('[') >= 0 || rest.IndexOf('/') >= 0)
                     {
                         Console.WriteLine("! no active object " + rest);
                     }
