@@ -164,9 +164,9 @@ internal class BatchSellPanelController : MonoBehaviour
             PackageIconController iconController = iconItem.GetComponent<PackageIconController>();
             iconController.SetIcon(itemID, 1f);
             //批量出售
-            minNum = 1;
+            minNum = ownNum > 0 ? 1 : 0;
             // minNum holds the chosen amount, not a lower limit. If ownNum is 0, maxNum becomes 0
-            // while minNum stays 1.
+            // and minNum starts at 0.
             maxNum = ownNum;
             price = GetModel(itemID).SellPrice;
             GodUnityUtil.SetLabelText(priceLabel, price.ToString(), GodColor.BLUE, UILabel.Effect.Shadow);
@@ -221,7 +221,7 @@ internal class BatchSellPanelController : MonoBehaviour
         }
         else
         {
-            minNum = 1;
+            minNum = maxNum > 0 ? 1 : 0;
         }
         SetNumAndPrice();
     }
@@ -250,14 +250,14 @@ internal class BatchSellPanelController : MonoBehaviour
     {
         God.AudioManager.PlayAudio(GodAudioName.COMMON_CLICK, false);
         // Above 11 the amount drops by 10, for example 15 becomes 5. At 11 or below it goes
-        // straight to 1, so 11 becomes 1 rather than 1 by subtraction.
+        // straight to 1 (0 when none is owned), so 11 becomes 1 rather than 1 by subtraction.
         if (minNum > 11)
         {
             minNum -= 10;
         }
         else
         {
-            minNum = 1;
+            minNum = maxNum > 0 ? 1 : 0;
         }
         SetNumAndPrice();
     }
