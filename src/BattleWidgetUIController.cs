@@ -127,6 +127,7 @@ public class BattleWidgetUIController : MonoBehaviour
             ssInteraction.Dispose();
             ssInteraction = null;
         }
+        lastAutoBattle = null;
         // Fiber ids start above zero, so zero means the fiber was never started.
         if (coroutineID > 0)
         {
@@ -152,6 +153,12 @@ public class BattleWidgetUIController : MonoBehaviour
             // Cleared first so the one-time setup runs once per InitData call.
             this.inited = false;
 
+            foreach (GameObject oldSkillItem in skillItemList)
+            {
+                Destroy(oldSkillItem);
+            }
+            skillItemList.Clear();
+
             // 设置底部操作栏
             StageBattler battler = battleField.SelfLord;
             if (battler != null)
@@ -164,8 +171,8 @@ public class BattleWidgetUIController : MonoBehaviour
                 {
                     StageSkill skill = skillList[i];
 
-                    // A new item is created per skill on every setup and skillItemList is never
-                    // cleared, so a second InitData appends further items.
+                    // A new item is created per skill on every setup; items from an earlier setup
+                    // were destroyed above.
                     GameObject skillItemObj = Instantiate(skillItem) as GameObject;
                     skillItemList.Add(skillItemObj);
                     Transform trans = skillItemObj.transform;
