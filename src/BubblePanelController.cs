@@ -28,6 +28,16 @@ public class BubblePanelController : MonoBehaviour
     {
         // A fresh list each time; the template wordIcon is itself put in the list, so alpha fades
         // also apply to it.
+        if (wordIconList != null)
+        {
+            foreach (GameObject old in wordIconList)
+            {
+                if (old != null && old != wordIcon)
+                {
+                    DestroyImmediate(old);
+                }
+            }
+        }
         wordIconList = new List<GameObject>();
         int width = 0;
         BubbleType bs = info.GetBubbleType();

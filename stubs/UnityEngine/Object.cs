@@ -93,6 +93,11 @@ namespace UnityEngine
             Scene.DestroyLater(obj, t);
         }
 
+        public static void DestroyImmediate(Object obj)
+        {
+            Scene.DestroyNow(obj);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             Scene.KeepOnLoad(target);
