@@ -27,7 +27,7 @@ class CampaignDetailsPanelController : MonoBehaviour
 			if(info != null) {
 				GodUnityUtil.SetLabelText(descLabel, info.GetLevelDesc(), UILabel.Effect.Shadow);
 				System.Collections.Generic.List<FighterModel> fightList = info.GetMonsterList();
-				fighterList = GodUnityUtil.GetShowGameObjectList(fighterItem, fightList.Count, fighterList, grid);
+				fighterList = GodUnityUtil.GetShowGameObjectList(fighterItem, (fightList.Count + 1) / 2 * 2, fighterList, grid);
 				grid.GetComponent<UIGrid>().Reposition();
 
 				// Clears every slot first so a slot not filled below shows as empty.
