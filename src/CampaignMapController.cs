@@ -150,7 +150,7 @@ class CampaignMapController : MonoBehaviour
                 {
                     CampaignNodeController controller = nodeList[i].GetComponent<CampaignNodeController>();
                     nodeList[i].SetActive(true);
-                    if (controller.IsBoss())
+                    if (controller.IsBoss() && number < cLevelInfoLenth)
                     {
                         SetNodeState(campaignLevelInfos[number], nodeList[i]);
                         number++;
