@@ -138,7 +138,7 @@ class CampaignPanelController : MonoBehaviour
 	
 	private void Update()
 	{
-		if (isChanged)
+		if (isChanged && !isLoadingMap)
 		{						
 			isChanged = false;
 			
@@ -333,10 +333,15 @@ class CampaignPanelController : MonoBehaviour
 	/// </summary>
 	private void FinishMoveCallback(){
 		isOpenNewChapter = false;
-		StopCoroutine();
-		// Setting the flag before the fiber starts blocks Update from starting a competing load.
-		isLoadingMap = true;
-		coroutineID = God.RunFiber(ReadyLoadMap());
+		if (isLoadingMap) {
+			// A load is still running; Update handles the new chapter once it finishes.
+			isChanged = true;
+		} else {
+			StopCoroutine();
+			// Setting the flag before the fiber starts blocks Update from starting a competing load.
+			isLoadingMap = true;
+			coroutineID = God.RunFiber(ReadyLoadMap());
+		}
 		ResetMap();
 		UnLockMap ();
 	}
