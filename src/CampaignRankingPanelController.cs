@@ -73,7 +73,7 @@ class CampaignRankingPanelController : MonoBehaviour
 				itemList[i].GetComponent<CampaignRankingItemController>().RankingItem = RankingItemList[i];
 			}
 
-			RankingItem tempRankingItem = DomainUtil.RankingOwner.GetRanking(rankType).OwnRank;
+			RankingItem tempRankingItem = DomainUtil.RankingOwner.GetRanking(CampaignType.Equals(CampaignType.NORMAL) ? GodRankType.CAMPAIGN_STAR_NORMAL_RANK : GodRankType.CAMPAIGN_STAR_ELITE_RANK).OwnRank;
 
 			if (tempRankingItem != null)
 			{					
