@@ -46,6 +46,12 @@ internal class ChatMessageInfoController : MonoBehaviour
         ChatEventsEx.GetOnHideSecretMenu(God.Context.GetChatEvents()).Add(HideMenuHandler);
     }
 
+    private void OnDestroy()
+    {
+        God.Context.GetMenuEvents().OnClickMenu.Remove(MenuHandler);
+        ChatEventsEx.GetOnHideSecretMenu(God.Context.GetChatEvents()).Remove(HideMenuHandler);
+    }
+
     private void ClickGameObjectHandler(GameObject obj)
     {
         ChatEventsEx.GetOnHideSecretMenu(God.Context.GetChatEvents()).Trigger(this, null);
