@@ -33,6 +33,12 @@ internal class ColosseoFightRankController : MonoBehaviour
 		events.GetOnRankingChange ().Add (UpdateHandler);
 	}
 	
+	void OnDestroy ()
+	{
+		RankingEvents events = RankingEventsEx.GetRankingEvents (God.Context);
+		events.GetOnRankingChange ().Remove (UpdateHandler);
+	}
+	
 	private void UpdateHandler (EventInfo<RankingEventArgs, object> info)
 	{
 		// Other ranking types also raise this event. Only the arena ranking marks the list dirty.
