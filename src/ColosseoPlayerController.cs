@@ -48,6 +48,12 @@ internal class ColosseoPlayerController:MonoBehaviour
 				AddHandler ();
 		}
 
+		private void OnDestroy ()
+		{
+				MainEvents events = MainEventsEx.GetMainEvents(God.Context);
+				events.onGuideOperate.Remove(GuideOperateHandler);
+		}
+
 		private void AddHandler ()
 		{
 			MainEvents events = MainEventsEx.GetMainEvents(God.Context);
