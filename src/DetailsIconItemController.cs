@@ -80,8 +80,9 @@ internal class DetailsIconItemController : MonoBehaviour
             campaignIcon.SetActive(true);
             CampaignIconController campaignIconController = campaignIcon.GetComponent<CampaignIconController>();
             campaignIconController.SetIcon(campaignLevelsModel,0.5f);
-            // nameLabel is not activated here, so after OnEnable a campaign name stays hidden.
+            // nameLabel is activated here so the campaign name shows after OnEnable.
             GodUnityUtil.SetLabelText(nameLabel, campaignLevelsModel.Name, GodColor.WHITE, UILabel.Effect.Shadow);
+            nameLabel.SetActive(true);
         }
     }
 
