@@ -30,6 +30,7 @@ class DevLoginController : MonoBehaviour {
     bool authorizeStart = false;
     bool gameInitiatorOK = false;
     bool createRoleOK = false;
+    bool createRoleFailed = false;
 
     void Awake() {
         GameInitiator.Init(() => {
@@ -210,10 +211,15 @@ class DevLoginController : MonoBehaviour {
         MainEventsEx.GetMainEvents(God.Context).onLoginSuccessd.Trigger(this, null);
 
         // Automatic creation always uses a male role and waits for the callback; a failed creation
-        // leaves this loop waiting.
+        // resets authorizeStart so the panel comes back.
         if (!God.HasRole && God.AutoCreateRole) {
+            createRoleFailed = false;
             CreateRole();
-            while (!createRoleOK) yield return null;
+            while (!createRoleOK && !createRoleFailed) yield return null;
+            if (!createRoleOK) {
+                authorizeStart = false;
+                yield break;
+            }
         }
         
         // The loader is activated before this object is destroyed so it can run its start-up next.
@@ -234,6 +240,8 @@ class DevLoginController : MonoBehaviour {
 
             GodClock.ServerStartTime = dto.serverTime;
             createRoleOK = true;
+        } else {
+            createRoleFailed = true;
         }
     }
 }
