@@ -78,12 +78,22 @@ public class DialogBoxController : MonoBehaviour
         // The literal token "PlayerName" in the name or text is replaced with the current player's
         // name.
         nameLabel.SetLabelText(dialogContent.BustName.Replace("PlayerName", DomainUtil.Player.Name), UILabel.Effect.Shadow);
+        // Content is set before the load request so that LoadCallback sees the current bust.
+        content = dialogContent;
         // Only a bust not yet in the cache is loaded; the avatar stays hidden until LoadCallback
         // shows it.
         if (!iconMap.ContainsKey(dialogContent.BustID))
         {
             // 资源加载前先隐藏头像
-            God.AS.Load<Sprite>("Bust_" + dialogContent.BustID, dialogContent.BustID, LoadCallback);
+            var bustId = dialogContent.BustID;
+            God.AS.Load<Sprite>("Bust_" + bustId, bustId, sprite =>
+            {
+                iconMap[bustId] = sprite;
+                if (content != null && content.BustID == bustId)
+                {
+                    LoadCallback(sprite);
+                }
+            });
         }
         else
         {
@@ -94,9 +104,6 @@ public class DialogBoxController : MonoBehaviour
         }
         var info = dialogContent.Content.Replace("PlayerName", DomainUtil.Player.Name);
         infoLabel.SetLabelText(info, UILabel.Effect.Shadow);
-        // Content is set after the load request, and LoadCallback reads content.BustID, so a
-        // second update before the load ends files the sprite under the newer ID.
-        content = dialogContent;
     }
 
     private void NextBtnClickHandler(GameObject obj)
