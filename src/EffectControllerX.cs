@@ -93,9 +93,8 @@ public class EffectControllerX : MonoBehaviour {
                 }
             }
             Vector3 localScale = transform.localScale;
-            // Multiplying by 1 does nothing. Mirror negates x on each Play, so two plays in a row
-            // with Mirror set flip the effect back.
-            localScale.x *= 1f;
+            // x starts positive on each Play, and Mirror then negates it.
+            localScale.x = Mathf.Abs(localScale.x);
             if (Mirror) {
                 localScale.x *= -1;
             }
@@ -142,10 +141,9 @@ public class EffectControllerX : MonoBehaviour {
             if (currAction != null) {
                 currAction.End();
                 currAction = null;
-                // The index is reset only when an action is current, but Play always restarts from
-                // the first param only if the index is -1.
-                currActionIndex = -1;
             }
+            // Play restarts from the first param only if the index is -1.
+            currActionIndex = -1;
             if (spriteRenderers != null && spriteRenderers.Length > 0) {
                 foreach (SpriteRenderer sr in spriteRenderers) {
                     sr.enabled = false;
