@@ -138,6 +138,7 @@ public class FighterAnimeConroller : MonoBehaviour {
 		goTrans.localScale = Vector3.one;
 		goTrans.localPosition = positionList[iconCount%4];
 		iconCount++;
+		showed = true;
 	}
 	
 	/// <summary>
