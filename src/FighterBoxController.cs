@@ -80,6 +80,7 @@ public class FighterBoxController : MonoBehaviour {
 			box = info.Args.Box;
 			bg.SetActive(true);
 			// Restore container scale, since the last close tween left it at zero.
+			HOTween.Kill(transform);
 			transform.localScale = Vector3.one;
 			GodUnityUtil.AddChild(gameObject,box);
 			Transform boxTrans = box.transform;

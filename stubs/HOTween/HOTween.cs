@@ -29,6 +29,21 @@ namespace Holoville.HOTween
             return Add(new Tweener(p_target, p_duration, p_parms, true));
         }
 
+        /// <summary>
+        /// Kills every tween of the target; no callback is called.
+        /// </summary>
+        public static void Kill(object p_target)
+        {
+            foreach (Tweener t in tweens.ToArray())
+            {
+                if (t.target == p_target)
+                {
+                    t.Kill();
+                    tweens.Remove(t);
+                }
+            }
+        }
+
         private static Tweener Add(Tweener tweener)
         {
             if (instance == null)

@@ -85,7 +85,7 @@ namespace Holoville.HOTween
             }
         }
 
-        private readonly object target;
+        internal readonly object target;
         private readonly float duration;
         private readonly TweenParms parms;
         private readonly bool isFrom;
