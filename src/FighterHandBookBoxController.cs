@@ -41,6 +41,10 @@ public class FighterHandBookBoxController : MonoBehaviour
         int skillItemCount;
         // An owned fighter lists its own skills that are flagged Showed. An unowned one lists its
         // model skills of category SKILL.
+        for (int i = 0; i < skillInfoItemList.Count; i++)
+        {
+            skillInfoItemList[i].SetActive(false);
+        }
         if (DomainUtil.FighterOwner.HasFighter(model.ItemID)) {
             Fighter fighter  = DomainUtil.FighterOwner.GetFighter(model.ItemID);
             showCount = fighter.SkillList.Count;
@@ -48,8 +52,8 @@ public class FighterHandBookBoxController : MonoBehaviour
             for (int i = 0; i < showCount; i++)
             {
                 SimpleSkill skill = fighter.SkillList[i];
-                // Skipped entries keep their index. Item i stays at slot i, so a pooled item left
-                // over from an earlier fighter can stay active in the gap.
+                // Skipped entries keep their index. Item i stays at slot i, and the pooled item in
+                // the gap stays hidden.
                 if (!skill.Showed)
                 {
                     continue;
@@ -57,8 +61,8 @@ public class FighterHandBookBoxController : MonoBehaviour
                 GameObject item;
                 if (i < skillItemCount)
                 {
-                    // Skill items are never deactivated here. Items past showCount from an
-                    // earlier, longer call remain visible.
+                    // Skill items were all deactivated above. Only the ones reused here become
+                    // visible again.
                     item = skillInfoItemList[i];
                 }
                 else {
@@ -162,13 +166,22 @@ public class FighterHandBookBoxController : MonoBehaviour
                 item.GetComponent<PathItemController>().UpdateByData(way);
             }
         }
+        else
+        {
+            for (int i = 0; i < gainWayItemList.Count; i++)
+            {
+                pathGrid.RemoveChild(gainWayItemList[i].transform);
+                gainWayItemList[i].SetActive(false);
+            }
+        }
         
         pathGrid.Reposition();
         int height;
         // Two path items per row, rounded up. For example, 5 items give 3 rows, and 3 × 160 + 20 =
         // 500 for the height.
-        int lineCount = (pathItemList.Count + gainWayItemList.Count) / 2;
-        if ((pathItemList.Count + gainWayItemList.Count) % 2 == 1) {
+        int shownPathCount = goods.GetCampaignLevelsList().Count + (goods.GainWayList != null ? goods.GainWayList.Count : 0);
+        int lineCount = shownPathCount / 2;
+        if (shownPathCount % 2 == 1) {
             lineCount++;
         }
         height = lineCount * 160 + 20;
