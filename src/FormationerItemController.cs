@@ -39,6 +39,10 @@ public class FormationerItemController : MonoBehaviour {
 	
 	private void OnEnable()
 	{
+		if(this.formationer != null)
+		{
+			changed = true;
+		}
 		MainEventsEx.GetMainEvents(God.Context).onGuideOperate.Add(GuideOperateHandler);
 	}
 	
