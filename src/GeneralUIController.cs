@@ -36,6 +36,8 @@ public class GeneralUIController : MonoBehaviour
     private List<GameObject> fighterItemList;
     private List<GameObject> uncallFighterItemList;
 
+    private int pendingFighterItemCount;
+
     private bool changed;
     private bool resChanged;
 
@@ -142,11 +144,11 @@ public class GeneralUIController : MonoBehaviour
                     fighterItem.GetComponent<FighterItemController>().
                             UpdateByData(fighter);
                 }
-                else
+                else if(i >= count + pendingFighterItemCount)
                 {
                     // Missing roster items load asynchronously. They join fighterItemList only in
-                    // LoadItemCallback, so a second refresh before the load finishes can request
-                    // the same index again.
+                    // LoadItemCallback, so indices already requested are counted as pending.
+                    ++pendingFighterItemCount;
                     God.AS.Load<GameObject, Fighter>(FighterAssetBundleName.BASIC,
                         "FighterItem", LoadItemCallback, fighter);
                 }
@@ -481,6 +483,7 @@ public class GeneralUIController : MonoBehaviour
 
     private void LoadItemCallback(GameObject obj, Fighter fighter)
     {
+        --pendingFighterItemCount;
         fighterItemList.Add(obj);
         obj.GetComponent<FighterItemController>().UpdateByData(fighter);
         Transform form = obj.transform;
