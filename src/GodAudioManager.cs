@@ -111,6 +111,10 @@ public class GodAudioManager : MonoBehaviour, AudioManager {
             get { return mAS.loop; }
         }
 
+        public bool IsFinished {
+            get { return state == ASState.PLAYING && !mAS.loop && !mAS.isPlaying; }
+        }
+
         public bool Mute {
             get { return mAS.mute; }
             set { mAS.mute = value; }
@@ -175,6 +179,9 @@ public class GodAudioManager : MonoBehaviour, AudioManager {
                 mAS.volume = i / time;
 
                 yield return 2;
+                if (state != ASState.FADE_IN) {
+                    yield break;
+                }
             }
             mAS.volume = 1;
             state = ASState.PLAYING;
@@ -369,6 +376,9 @@ public class GodAudioManager : MonoBehaviour, AudioManager {
         // i advances only when nothing was removed, because RemoveAt shifts the next item into
         // slot i.
         for (int i = 0; i < playingASList.Count; ) {
+            if (!playingASList [i].IsMusic && playingASList [i].IsFinished) {
+                playingASList [i].Stop ();
+            }
             if (playingASList [i].State == ASState.STOPED) {
                 InnerAudioSource ias = playingASList [i];
                 playingASList.RemoveAt (i);

@@ -22,17 +22,28 @@ namespace UnityEngine
         public bool playOnAwake { get; set; }
         public float volume { get; set; }
 
+        private bool playing;
+
+        // A blank clip has no length, so a source that doesn't loop is over as soon as it plays.
+        public bool isPlaying
+        {
+            get { return playing && loop; }
+        }
+
         // 没有声音设备: 播放与停止都不发声
         public void Play()
         {
+            playing = true;
         }
 
         public void PlayDelayed(float delay)
         {
+            playing = true;
         }
 
         public void Stop()
         {
+            playing = false;
         }
     }
 }
