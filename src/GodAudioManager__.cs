@@ -112,6 +112,10 @@ public class GodAudioManager__ : MonoBehaviour, AudioManager {
             get { return mAS.loop; }
         }
 
+        public bool IsPlaying {
+            get { return mAS.isPlaying; }
+        }
+
         public bool Mute {
             get { return mAS.mute; }
             set { mAS.mute = value; }
@@ -174,10 +178,16 @@ public class GodAudioManager__ : MonoBehaviour, AudioManager {
             // i runs from 0 to 18, giving 19 volume steps from silence to full.
             float time = 18;
             for (int i = 0; i <= time; i++) {
+                if (state != ASState.FADE_IN) {
+                    yield break;
+                }
                 mAS.volume = i / time;
 
                 // 等待一小会兒
                 yield return 2;
+            }
+            if (state != ASState.FADE_IN) {
+                yield break;
             }
             mAS.volume = 1;
             state = ASState.PLAYING;
@@ -308,8 +318,13 @@ public class GodAudioManager__ : MonoBehaviour, AudioManager {
 
     bool AudioManager.IsMuteMusic {
         get {
-            return Convert.ToBoolean (God.LocalData.GetString ("IsMuteMusicAudio", string.Empty));
+            return ParseBool (God.LocalData.GetString ("IsMuteMusicAudio", string.Empty));
         }
+    }
+
+    private static bool ParseBool(string value) {
+        bool result;
+        return bool.TryParse(value, out result) && result;
     }
 
     void AudioManager.MuteAudio(bool isMute) {
@@ -323,7 +338,7 @@ public class GodAudioManager__ : MonoBehaviour, AudioManager {
 
     bool AudioManager.IsMuteAudio {
         get {
-            return Convert.ToBoolean ( God.LocalData.GetString ("IsMuteUIEffectAudio", string.Empty));
+            return ParseBool ( God.LocalData.GetString ("IsMuteUIEffectAudio", string.Empty));
         }
     }
 
@@ -363,6 +378,10 @@ public class GodAudioManager__ : MonoBehaviour, AudioManager {
     private void Update() {
         // 释放已播放完畢的资源
         for (int i = 0; i < playingASList.Count; ) {
+            InnerAudioSource cur = playingASList[i];
+            if (!cur.IsMusic && cur.State == ASState.PLAYING && !cur.Loop && !cur.IsPlaying) {
+                cur.Stop();
+            }
             if (playingASList[i].State == ASState.STOPED) {
                 InnerAudioSource ias = playingASList[i];
                 playingASList.RemoveAt(i);
