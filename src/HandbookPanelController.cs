@@ -30,6 +30,12 @@ class HandbookPanelController : MonoBehaviour
         God.Context.GetPackageEvents().onGoodsChanged.Add(GoodsChangeHandler);
     }
 
+    void OnDestroy()
+    {
+        God.Context.GetHandbookEvents().GetOnHandBookOwnerChange().Remove(UpdateHandler);
+        God.Context.GetPackageEvents().onGoodsChanged.Remove(GoodsChangeHandler);
+    }
+
     private void GoodsChangeHandler(EventInfo<EventArgs, object> info)
     {
         // Re-fetches collection info on goods changes only while the album is open on the
