@@ -200,12 +200,14 @@ class LoadingController : MonoBehaviour {
     void LoadGameCallback(GodResponse response) {
         if (response.Succeed) {
             gameDTO = response.GetDTO<GameDTO>();
+        } else {
+            God.ViewManager.OpenView(ViewKeys.OFF_LINE_VIEW);
         }
     }
 
     /// <summary>
-    /// Spins every frame until LoadGameCallback succeeds; a failed LoadGame leaves this waiting
-    /// forever.
+    /// Spins every frame until LoadGameCallback succeeds; a failed LoadGame opens the offline view,
+    /// whose button starts the game again.
     /// </summary>
     IEnumerator InitGameData() {
         while(gameDTO == null) yield return null;
