@@ -162,11 +162,11 @@ internal class InnerLogger : Logger {
     public bool FatalEnabled { get { return fatalEnabled; } }
     
     private void UpdateEnable() {
-        debugEnabled = LogLevels.IsEnableTo(level, LogLevel.DEBUG);
-        infoEnabled  = LogLevels.IsEnableTo(level, LogLevel.INFO);
-        warnEnabled  = LogLevels.IsEnableTo(level, LogLevel.WARN);
-        errorEnabled = LogLevels.IsEnableTo(level, LogLevel.ERROR);
-        fatalEnabled = LogLevels.IsEnableTo(level, LogLevel.FATAL);
+        debugEnabled = LogLevels.IsEnableTo(LogLevel.DEBUG, level);
+        infoEnabled  = LogLevels.IsEnableTo(LogLevel.INFO, level);
+        warnEnabled  = LogLevels.IsEnableTo(LogLevel.WARN, level);
+        errorEnabled = LogLevels.IsEnableTo(LogLevel.ERROR, level);
+        fatalEnabled = LogLevels.IsEnableTo(LogLevel.FATAL, level);
     }
         
     private void Log(LogLevel level, object message, params object[] param) {
