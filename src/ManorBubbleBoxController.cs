@@ -57,6 +57,13 @@ public class ManorBubbleBoxController : MonoBehaviour
             pos.y = bubbleInfo.LocationY;
             info.localPosition = pos;
 
+            foreach (Tweener oldTweener in tweenerList)
+            {
+                if (oldTweener != null)
+                {
+                    oldTweener.Kill();
+                }
+            }
             tweenerList.Clear();
 
             // The alpha is reset to 1 before tweening, so the pulse always runs from 1 down to
