@@ -268,6 +268,7 @@ public class ManorController : MonoBehaviour
                 }
 
                 //当点击按钮时，速度置为零
+                speedX = 0;
                 downX = God.MainCamera.ScreenToWorldPoint(Input.mousePosition).x;
                 downTime = Time.time;
             }
