@@ -14,7 +14,7 @@ internal class MenuController : MonoBehaviour {
 		for (int i = 0; i < TypeList.Count; i ++) {
 			GameObject menuObj;
 			// Existing buttons are reused and only missing ones are created, so the pool only
-			// grows; buttons beyond the new list's length are left as they were.
+			// grows; buttons beyond the new list's length are deactivated.
 			if (this.menuItemList.Count <= i) {
 				menuObj = GameObject.Instantiate(this.menuIns) as GameObject;
 				bralania.god.common.GodUnityUtil.AddChild (this.gameObject, menuObj);
@@ -29,6 +29,9 @@ internal class MenuController : MonoBehaviour {
 			mtran.localPosition = new Vector3 (menuIns.transform.localPosition.x, menuIns.transform.localPosition.y + i * menuVGap);
 			menu.GetComponent<MenuItemController>().UpdateType(type);
 			menu.SetActive(true);
+		}
+		for (int i = TypeList.Count; i < this.menuItemList.Count; i ++) {
+			this.menuItemList[i].SetActive(false);
 		}
 	}
 
