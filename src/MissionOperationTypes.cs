@@ -102,7 +102,7 @@ public static class MissionOperationTypes
                 if (type == ManorMenuType.OS_PREFERENTIAL_PAY_PLAN)
                 {
                     //读取菜单栏的本地数据
-                    if (Convert.ToBoolean(God.LocalData.GetString("LimitPayPlanActivity", string.Empty)))
+                    if (Convert.ToBoolean(God.LocalData.GetString("LimitPayPlanActivity", bool.TrueString)))
                     {
                         ManorEventsEX.GetManorEvents(God.Context).onManorMenuClick.Trigger(type, ManorMenuArgs.Create(new ManorMenuInfo(type)));
                     }
@@ -110,7 +110,7 @@ public static class MissionOperationTypes
                 else if (type == ManorMenuType.TIME_LIMIT_RANK)
                 {
                     //读取菜单栏的本地数据
-                    if (Convert.ToBoolean(God.LocalData.GetString("TimeLimitActivity", string.Empty)))
+                    if (Convert.ToBoolean(God.LocalData.GetString("TimeLimitActivity", bool.TrueString)))
                     {
                         ManorEventsEX.GetManorEvents(God.Context).onManorMenuClick.Trigger(type, ManorMenuArgs.Create(new ManorMenuInfo(type)));
                     }
