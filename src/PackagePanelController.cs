@@ -54,7 +54,8 @@ internal class PackagePanelController : MonoBehaviour
 
     void OnDisable()
     {
-        // onCancelSell is added in OnEnable but not removed here.
+        // onCancelSell is added in OnEnable and removed here.
+        PackageEventsEX.GetPackageEvents(God.Context).onCancelSell.Remove(OnClickCancelSell);
         PackageEventsEX.GetPackageEvents(God.Context).onBatchSellGoods.Remove(OnBatchSellGoodsChangedHanedler);
         PackageEventsEX.GetPackageEvents(God.Context).onRemoveSellGoods.Remove(OnRemoveSellGoodsHandler);
         PackageEventsEX.GetPackageEvents(God.Context).onGoodsChanged.Remove(OnChangedGoodsAlterHandler);
@@ -130,8 +131,8 @@ internal class PackagePanelController : MonoBehaviour
     {
         if (goodsList != null)
         {
-            // Only goods whose model CanBeSold are shown, in both normal mode and sell mode.
-            List<Goods> soldList = CheckGoodsCanSold(goodsList);
+            // In sell mode only goods whose model CanBeSold are shown; normal mode shows all goods.
+            List<Goods> soldList = isSell ? CheckGoodsCanSold(goodsList) : goodsList;
             itemList = GodUnityUtil.GetShowGameObjectList(iconItem, soldList.Count, itemList, goodsGrid, false);
             goodsUIGrid.Reposition();
             for (int i = 0; i < soldList.Count; i++)
