@@ -185,7 +185,7 @@ class PlayerFightersPowerController : MonoBehaviour
         int temp = len1 - len2;
         // Animates from the last digit back to the first changed one, 0.3 s apart. If no digit
         // changed, index stays -1 and every digit plays.
-        for (int i = powerIconList.Count-1; i >= index; i--)
+        for (int i = powerIconList.Count-1; i >= index && i >= 0; i--)
         {
             PowerNumController controller = powerIconList[i].GetComponent<PowerNumController>();
             controller.ShowAnime();
