@@ -33,6 +33,11 @@ class PlayerGilfExchangePanelController : MonoBehaviour
         // The code is read from the label text, not from a UIInput component.
         InputStr = uiLabel.text.Trim();
         inputLabel.SetLabelText(InputStr, UILabel.Effect.Shadow);
+        // The prompt text still on the label counts as no entry.
+        if(InputStr == "请输入兑换码")
+        {
+            InputStr = string.Empty;
+        }
 
         // An empty or whitespace-only entry shows a tip instead of sending a request.
         if(InputStr != string.Empty)
