@@ -66,9 +66,9 @@ public class PlayerUpgradeBoxController : MonoBehaviour
             newEnergyLabel.SetLabelText(ye.ToString());
             for (int i = oldLevel; i < newLevel; i++)
             {
-                // Every iteration subtracts oldLevel's grant rather than i's. For example, going
-                // from level 3 to level 5 subtracts level 3's Energy twice.
-                ye -= e.GetRightModel(oldLevel).Energy;
+                // Every iteration subtracts level i's grant. For example, going from level 3 to
+                // level 5 subtracts level 3's and level 4's Energy.
+                ye -= e.GetRightModel(i).Energy;
             }
             oldEnergyLabel.SetLabelText(ye.ToString());
             oldMaxEnergyLabel.SetLabelText(lrm1.MaxEnergy.ToString());
