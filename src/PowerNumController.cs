@@ -84,7 +84,7 @@ public class PowerNumController : MonoBehaviour {
 		if(newValue >= oldValue)
 			alter = newValue - oldValue;
 		else
-		   alter = oldValue - newValue + 10;
+		   alter = newValue - oldValue + 10;
 		
 		// The whole roll lasts deltaTime whatever the step count. With no steps, the loop never
 		// runs.
