@@ -84,13 +84,19 @@ public class SkillContainerController : MonoBehaviour
             {
                 skill = list[i];
 
-                // Hidden skills are skipped, and shown ones fill slots in order, so slots left
-                // after them keep their older content.
+                // Hidden skills are skipped, and shown ones fill slots in order; slots left
+                // after them are hidden.
                 if (skill.Showed)
                 {
+                    SkillItemList[sum].SetActive(true);
                     SkillItemList[sum].GetComponent<SkillItemController>().UpdateByData(skill);
                     sum++;
                 }
+            }
+
+            for (int j = sum; j < SkillItemList.Count; j++)
+            {
+                SkillItemList[j].SetActive(false);
             }
         }
     }
