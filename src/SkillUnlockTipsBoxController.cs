@@ -53,6 +53,7 @@ public class SkillUnlockTipsBoxController : MonoBehaviour {
             Holoville.HOTween.HOTween.To(boxContainer.transform, 0.2f, tp);
 
             v.y = startY;
+            tp = new Holoville.HOTween.TweenParms();
             tp.Prop("localPosition", v);
             tp.Delay(3);
             tp.OnComplete(Complete);
