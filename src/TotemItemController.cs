@@ -29,6 +29,7 @@ public class TotemItemController : MonoBehaviour {
 			God.AS.Back(avatar);
 		}
 		this.avatarList.Clear();
+		this.avatar = null;
 	}
 	
 	private void OnClick()
@@ -53,6 +54,7 @@ public class TotemItemController : MonoBehaviour {
 			// The model is kept when the same fighter is shown again.
 			if(this.fighter != null && this.fighter.ID != fighter.ID)
 			{
+				this.avatarList.Remove(this.avatar);
 				God.AS.Back(this.avatar);
 				this.avatar = null;
 			}
@@ -61,6 +63,7 @@ public class TotemItemController : MonoBehaviour {
 		}
 		else if(this.avatar != null)
 		{
+			this.avatarList.Remove(this.avatar);
 			God.AS.Back(this.avatar);
 			this.avatar = null;
 		}
