@@ -231,9 +231,10 @@ public class TotemPromoteContainerController : MonoBehaviour
             UIGrid uiGrid = powerNumContainer.GetComponent<UIGrid>();
             foreach (char c in chars)
             {
-                // Digits are cloned from starItem and then have their sprite renamed to the digit
-                // character.
-                itemObj = GameObject.Instantiate(starItem) as GameObject;
+                // Digits are cloned from the hidden powerNumIcon, shown, and then have their sprite
+                // renamed to the digit character.
+                itemObj = GameObject.Instantiate(powerNumIcon) as GameObject;
+                itemObj.SetActive(true);
                 powerNumIconList.Add(itemObj);
                 transform = itemObj.transform;
                 uiGrid.AddChild(transform);
@@ -300,7 +301,7 @@ public class TotemPromoteContainerController : MonoBehaviour
             sprite = God.IconManager.GetUIIcon(sprite, fighter.ItemID);
 
             //下一品阶操作
-            quality = quality + 1;
+            quality = quality < DomainUtil.FighterOwner.MaxQuality ? quality + 1 : quality;
             qualityStr = Enums.GetName(quality).ToLower();
             if (quality == FighterQuality.WHITE ||
                 quality == FighterQuality.GREEN ||
