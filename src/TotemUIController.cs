@@ -31,6 +31,8 @@ public class TotemUIController : MonoBehaviour
 	private bool changed;
 	private bool resChanged;
 	private bool selectedFighterChanged = true;
+	private int pendingFighterLoads;
+	private int pendingUncallLoads;
 	
 	void Start ()
 	{
@@ -117,11 +119,12 @@ public class TotemUIController : MonoBehaviour
 					itemObject.GetComponent<FighterItemController> ().UpdateByData (fighter);
 				}
 				// 添加
-				else {
+				else if (i >= oldFighterNum + pendingFighterLoads) {
 					// The item is added asynchronously; LoadItemCallback appends it to
-					// fighterItemList, so the list grows only when each load completes. A second
-					// refresh before then sees the old count and can issue another load for the
-					// same slot.
+					// fighterItemList, so the list grows only when each load completes. Loads still
+					// pending are counted, so a second refresh before then issues no further load
+					// for the same slot.
+					pendingFighterLoads++;
 					God.AS.Load<GameObject, Fighter> (FighterAssetBundleName.BASIC, "FighterItem", LoadItemCallback, fighter);
 				}
 			}
@@ -134,6 +137,7 @@ public class TotemUIController : MonoBehaviour
 				// 只更新
 				if (i < oldFighterNum) {
 					itemObject = uncallFighterItemList [i];
+					itemObject.SetActive (true);
 					itemTrans = itemObject.transform;
 					if (fighterModel.GetFirstRecruitGoodsCost().IsSatisfy()) {
 						// Names sort the grid alphabetically: "a" (affordable uncalled) first, "b"
@@ -147,7 +151,8 @@ public class TotemUIController : MonoBehaviour
 					itemObject.GetComponent<UnCallFighterItemController> ().UpdateByData (fighterModel);
 				}
 				// 添加
-				else {
+				else if (i >= oldFighterNum + pendingUncallLoads) {
+					pendingUncallLoads++;
 					God.AS.Load<GameObject, FighterModel> (FighterAssetBundleName.BASIC, "UncallFighterItem", LoadUncallItemCallback, fighterModel);
 				}
 			}
@@ -355,6 +360,7 @@ public class TotemUIController : MonoBehaviour
 	
 	private void LoadItemCallback (GameObject obj, Fighter fighter)
 	{
+		pendingFighterLoads--;
 		fighterItemList.Add (obj);
 		obj.GetComponent<FighterItemController> ().UpdateByData (fighter);
 		Transform objTrans = obj.transform;
@@ -368,6 +374,7 @@ public class TotemUIController : MonoBehaviour
 	
 	private void LoadUncallItemCallback (GameObject obj, FighterModel model)
 	{
+		pendingUncallLoads--;
 		uncallFighterItemList.Add (obj);
 		Transform objTrans = obj.transform;
 		if (model.GetFirstRecruitGoodsCost().IsSatisfy()) {
