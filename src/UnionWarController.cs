@@ -255,6 +255,9 @@ class UnionWarController : MonoBehaviour {
 		UnionEvents unionEvent = UnionEventsEx.GetUnionEvents(God.Context);
 		unionEvent.onUnionWarChanged.Remove(UnionWarChangedHandler);
 		unionEvent.onUnionWarCastleChanged.Remove(UnionWarCastleChangedHandler);
+		
+		MainEvents mainEvents = MainEventsEx.GetMainEvents(God.Context);
+		mainEvents.onResourceChanged.Remove(ResourceChangedHandler);
 	}
 	
 	private UnionWar War {
