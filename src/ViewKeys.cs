@@ -303,7 +303,7 @@ public static class ViewKeys
     /// <summary>
     /// 神装炼化
     /// </summary>
-    public static readonly string WARE_ENCHANTING_VIEW = "WAREINFOPANEL_VIEW";
+    public static readonly string WARE_ENCHANTING_VIEW = "WARE_ENCHANTING_VIEW";
     /// <summary>
     /// 神装批量附灵
     /// </summary>
