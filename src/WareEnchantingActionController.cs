@@ -67,6 +67,7 @@ class WareEnchantingActionController : MonoBehaviour {
 	private int enableVipLv;
 	private int canUseVipLv;
 	private int selectMaterialNum;
+	private int[] firstSelectNums;
 	#endregion
 	#region 实现 MonoBehaviour
 
@@ -189,13 +190,14 @@ class WareEnchantingActionController : MonoBehaviour {
 			int itemNum = goods.Number;
 			long currValue = 0;
 			if (goods.GetModel().GetGoodsType() == GoodsType.EQUIP) {
-				// Example: gap 250, 100 exp per copy; j=1 gives 100, j=2 gives 200, j=3 gives 300,
-				// then the check stops it. Three copies are picked for 300 exp.
-				for (int j = 1; j <= itemNum; j++) {
+				// Example: none picked earlier, gap 250, 100 exp per copy; j=1 gives 100, j=2 gives 200,
+				// j=3 gives 300, then the check stops it. Three copies are picked for 300 exp.
+				int picked = firstSelectNums[i];
+				for (int j = picked + 1; j <= itemNum; j++) {
 					if (currValue >= maxExp - exp) {
 						break;
 					}
-					currValue = j * goods.GetWareMagicExp();
+					currValue = (j - picked) * goods.GetWareMagicExp();
 					addNum = j;
 				}
 				exp += currValue;
@@ -212,6 +214,7 @@ class WareEnchantingActionController : MonoBehaviour {
     /// </summary>
     long FirstSelectMaterial(List<Goods> list) {
 		long nowExp = FighterWare.Ware.QltyExp;
+		firstSelectNums = new int[list.Count];
 		for (int i = 0; i < list.Count; i++) {
 			if (nowExp >= FighterWare.Ware.MaxQltyExp) {
 				break;
@@ -248,6 +251,7 @@ class WareEnchantingActionController : MonoBehaviour {
 			if (addNum > 0) {
 				controller.AutoSelectGoods(addNum);
 			}
+			firstSelectNums[i] = addNum;
 		}
 		return nowExp;
 	}
