@@ -51,7 +51,7 @@ class WareEquipController : MonoBehaviour
         WareType type = info.Args.WareInfo.GetWareType();
         // wareIconMap is only built in Update, so a wear event arriving before the first redraw
         // would hit a null map.
-        if (wareIconMap.ContainsKey(type))
+        if (wareIconMap != null && wareIconMap.ContainsKey(type))
         {
             wareIconMap[type].GetComponent<WareIconController>().ShowEffect();
         }
