@@ -87,6 +87,11 @@ class WareFetterIconController : MonoBehaviour
         else
         {
             // Unworn wares reuse the sprite in place instead of creating a child icon object.
+            if(ic != null)
+            {
+                God.AS.Back(ic);
+                ic = null;
+            }
             iconUIS = God.IconManager.GetUIIcon(iconUIS, itemID);
         }
 
