@@ -192,6 +192,7 @@ class WareStrengthenPanelController : MonoBehaviour
     /// </summary>
     private void Reset() {
         selectWareController.ResetIcon();
+        FighterWare = null;
         // Clearing the selection in the equipment view keeps it in step with the cleared icon.
         wareEquipController.SelectFighterWare = null;
         ResetAbility();
