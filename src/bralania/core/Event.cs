@@ -150,6 +150,7 @@ namespace bralania.core
         /// <param name="args">事件Args</param>
         public void Trigger(TSender sender, [Optional]TArgs args)
         {
+            bool wasLocked = handlersLocked;
             handlersLocked = true;
 
             // A local snapshot. If a handler adds or removes a listener, this.handlers is replaced
@@ -168,7 +169,7 @@ namespace bralania.core
 
                 // The list was replaced during firing, so this snapshot is no longer referenced by
                 // the event and can be emptied.
-                if (list != this.handlers)
+                if (!wasLocked && list != this.handlers)
                 {
                     list.Clear();
                 }
@@ -176,7 +177,7 @@ namespace bralania.core
 
             // Not in a finally block. If a handler throws, the flag stays set and the next
             // mutation makes one extra copy.
-            handlersLocked = false;
+            handlersLocked = wasLocked;
         }
 
         /// <summary>
@@ -187,7 +188,10 @@ namespace bralania.core
             // After Dispose, Add creates a fresh list. The event also stays in EventKeeper.
             if (handlers != null)
             {
-                handlers.Clear();
+                if (!handlersLocked)
+                {
+                    handlers.Clear();
+                }
                 handlers = null;
             }
         }
