@@ -15,6 +15,7 @@ namespace bralania.core
         public MessageSchema(MessageInfo info)
         {
             this.creater = info.Creater;
+            if (info.FieldDescList != null)
             foreach (var desc in info.FieldDescList)
             {
                 // A later descriptor with the same FieldID replaces an earlier one, so each field
