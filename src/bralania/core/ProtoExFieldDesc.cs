@@ -147,7 +147,7 @@ namespace bralania.core {
 				if (!typeof(IList).IsAssignableFrom(this.fieldType)) {
 					return false;
 				}
-				if (!this.fieldType.IsClass || this.fieldType.IsAbstract) {
+				if (!this.fieldType.IsClass || this.fieldType.IsAbstract || this.fieldType.IsArray) {
 					return false;
 				}
 				return true;
@@ -244,8 +244,7 @@ namespace bralania.core {
 			return ProtoExID.NULL;
 		}
 		/// <summary>
-		/// Both short and ushort return a boxed int or uint, not their own type; a reflective set
-		/// on such a field would fail the type check.
+		/// Each type returns a boxed value of its own type, so a reflective set passes the type check.
 		/// </summary>
 		public object GetDefaultValue() {
 			if (this.fieldType == typeof(bool)) {
@@ -261,10 +260,10 @@ namespace bralania.core {
 				return (byte)0;
 			}
 			if (this.fieldType == typeof(short)) {
-				return 0;
+				return (short)0;
 			}
 			if (this.fieldType == typeof(ushort)) {
-				return 0u;
+				return (ushort)0;
 			}
 			if (this.fieldType == typeof(int)) {
 				return 0;
