@@ -263,14 +263,14 @@ namespace bralania.core.channel
 
             /// <summary>
             /// Parses "k1,v1,k2,v2" into a map, and null or empty input gives an empty map. Empty
-            /// entries are removed before pairing, so an empty value shifts the pairs, and an odd
+            /// entries are kept, so an empty value stays paired with its key, and an odd
             /// count throws IndexOutOfRangeException. A repeated key keeps its last value.
             /// </summary>
             private static IDictionary<string, string> Str2Map(string str)
             {
                 if (string.IsNullOrEmpty(str)) { return new Dictionary<string, string>(); }
                 Dictionary<string, string> result = new Dictionary<string, string>();
-                string[] array = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] array = str.Split(new char[] { ',' }, StringSplitOptions.None);
                 for (int i = 0; i < array.Length; i += 2)
                 {
                     result[array[i]] = array[i + 1];
