@@ -261,7 +261,7 @@ namespace bralania.god.basal {
 
 			// Cancelling the others calls back here too; the non-null check makes the first
 			// catcher win and ignores those cancel callbacks.
-			if (triggeredCatcher == null) {
+			if (triggeredCatcher == null && catcher.State == CatcherState.CATCHED) {
 				triggeredCatcher = catcher;
 				foreach (var c in subCatchers) {
 					if (c != catcher) {
