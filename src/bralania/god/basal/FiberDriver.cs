@@ -87,6 +87,11 @@ namespace bralania.god.basal
         private IEnumerator coroutine;
 
         /// <summary>
+        /// 当前正在等待的异步结果.
+        /// </summary>
+        private CResult pendingResult;
+
+        /// <summary>
         /// 驱动状态
         /// </summary>
         /// <returns>返回是否正在驱动.</returns>
@@ -261,14 +266,20 @@ namespace bralania.god.basal
             }
             while (!disposed)
             {
+                if (pendingResult != null)
+                {
+                    var pending = pendingResult;
+                    while (!pending.IsFinished)
+                        yield return null;
+                    pendingResult = null;
+                    continue;
+                }
                 if (fiber.MoveNext())
                 {
                     var curr = fiber.Current;
                     if (curr is CResult)
                     {
-                        var cur = (CResult)curr;
-                        while (!cur.IsFinished)
-                            yield return null;
+                        pendingResult = (CResult)curr;
                     }
                     else if (curr is IEnumerator)
                     {
