@@ -91,7 +91,7 @@ namespace bralania.god.basal{
 
 		public const string BATTLE_SPEED_LEVEL_INDEX = "BATTLE_SPEED_LEVEL_INDEX";
 		public const string IS_AUTO_HIDE_HPBAR = "IS_AUTO_HIDE_HPBAR";
-		public const string IS_AUTO_BATTLE = "IS_AUTO_HIDE_HPBAR";
+		public const string IS_AUTO_BATTLE = "IS_AUTO_BATTLE";
 
 
 		public const string TOTEM_SECRET_CURR_CHALLENGE_INDEX = "TOTEM_SECRET_CURR_CHALLENGE_INDEX";
