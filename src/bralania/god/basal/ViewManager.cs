@@ -136,8 +136,11 @@ namespace bralania.god.basal
         {
             yield return view.Open(param);
             // The view is recorded as opened only after Open finishes, so HasOpened is false while
-            // it is still loading.
-            AddOpened(view);
+            // it is still loading; a view closed meanwhile is not recorded.
+            if (IsOpened(view.Key))
+            {
+                AddOpened(view);
+            }
             // 当对Panel类是打开时，需要将之前的Panel切换并放入Panel队列
             if (view.Type == ViewType.PANEL)
             {
@@ -188,6 +191,11 @@ namespace bralania.god.basal
             }
             else
             {
+                // A close during opening waits until the open has recorded the view.
+                while (view.State == View.ViewState.OPENING)
+                {
+                    yield return null;
+                }
                 RemoveOpened(view);
                 yield return view.Close();
             }
