@@ -137,7 +137,12 @@ namespace bralania.god.basal.netx {
 		private void SendRequestCallback(IAsyncResult result) {
 			SimpleCResult sResult = (SimpleCResult)result.AsyncState;
 			// EndInvoke rethrows any exception raised inside a handler on this callback thread.
-			bool re = doSendRequestFunc.EndInvoke(result);
+			bool re;
+			try {
+				re = doSendRequestFunc.EndInvoke(result);
+			}catch(Exception) {
+				re = false;
+			}
 			if(re) {
 				sResult.SetSucceed();
 			}else {
@@ -238,13 +243,19 @@ namespace bralania.god.basal.netx {
 		private void ReceiveLoop() {
 			Debug.Log("开始监听Socket...");
 			int bSize = buff4Receive.Length;
-			while(connected) {
+			Socket sock = socket;
+			while(connected && sock != null) {
 				Debug.Log("开始接收网络包...");
 				SocketError errorCode;
 				
 				// The buffer is shared and reused, so handlers must copy the bytes before the next
 				// Receive.
-				int size  = socket.Receive(buff4Receive,0,bSize,SocketFlags.None,out errorCode);
+				int size;
+				try {
+					size  = sock.Receive(buff4Receive,0,bSize,SocketFlags.None,out errorCode);
+				}catch(Exception) {
+					break;
+				}
 				bytesReceived += size;
 				Debug.Log("接收到了 " + size + " 字节数据");
 				if(errorCode == SocketError.Success) {
