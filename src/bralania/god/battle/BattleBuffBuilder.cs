@@ -53,9 +53,8 @@ namespace bralania.god.battle
 			foreach (var statusInfo in model.StatusInfoList)
 			{
 				BuffStatus newStatus;
-				// The status receives a null bout when one was given, and the given bout when it
-				// is null.
-				if (bout != null)
+				// The status receives the given bout, or null when none was given.
+				if (bout == null)
 				{
 					newStatus = statusInfo.Type.CreateStatus(newBuff, this.target, statusInfo.Param, firer, null);
 				}
