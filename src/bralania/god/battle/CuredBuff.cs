@@ -38,8 +38,8 @@ namespace bralania.god.battle
 			{
 				return;
 			}
-			// Interval of zero throws on the modulo.
-			if (currRound % workRoundInterval != 0)
+			// Interval of zero applies on every update.
+			if (workRoundInterval > 0 && currRound % workRoundInterval != 0)
 			{
 				return;
 			}
