@@ -207,10 +207,14 @@ namespace bralania.god.battle
                 BuffStatusValue noControlValue = GetStatusValue(BuffStatusType.SILENCE);
                 if ((bool) noControlValue)
                 {
-                    // With an empty skill list, usedSkill stays null here.
+                    // With an empty skill list, there is no skill to use.
                     if (skillList.Count > 0)
                     {
                         usedSkill = skillList[0];
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
                 else
