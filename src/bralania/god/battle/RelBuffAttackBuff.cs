@@ -75,7 +75,7 @@ namespace bralania.god.battle {
             foreach (var buff in this.buffList) {
                 // 如果不是忽略命中类型，需要命中才可以加buff
                 if (!buff.IgnoreHitType && bout != null && !bout.HitType.HasHitType(HitType.HIT)) {
-                    break;
+                    continue;
                 }
                 
                 BattleBuff battleBuff =
