@@ -53,7 +53,7 @@ namespace bralania.god.battle {
             if (this.immInjuredTol > 0) {
                 // The pool is drawn down by whatever this hit uses. For example, a pool of 50
                 // against 30 damage leaves 20.
-                int min2 = Mathf.Min(this.immInjuredTol, origHarm);
+                int min2 = Mathf.Min(this.immInjuredTol, origHarm - immHarm);
                 this.immInjuredTol -= min2;
                 immHarm += min2;
             }
