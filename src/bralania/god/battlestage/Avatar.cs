@@ -85,9 +85,9 @@ namespace bralania.god.battlestage
             int dir = battler.Camp == Camp.ATTACK ? 1 : -1;
             Vector3 scale = view.transform.localScale;
 
-            // The flip multiplies the current scale, so a second call on the same view flips it
-            // back again.
-            view.transform.localScale = new Vector3(1f * dir * scale.x, 1f * scale.y,
+            // The flip sets the sign from the current magnitude, so repeated calls keep the same
+            // facing.
+            view.transform.localScale = new Vector3(1f * dir * Mathf.Abs(scale.x), 1f * scale.y,
                 scale.z);
             view.SetPositionX(x, Space.Self);
             view.SetPositionY(y, Space.Self);
