@@ -101,10 +101,9 @@ namespace bralania.god.battlestage
             // The index is restored from local storage and is not range-checked against the tiers.
             // A stored value past MaxIndex makes Speed throw.
             speedLevelIndex = System.Convert.ToInt32(God.LocalData.GetString("BATTLE_SPEED_LEVEL_INDEX", "0"));
-            // Auto-battle reads the same IS_AUTO_HIDE_HPBAR key as the HP-bar flag, so both start
-            // from one stored value. Toggling either one overwrites the value the other will load
-            // next time.
-            autoBattle = System.Convert.ToBoolean(God.LocalData.GetString("IS_AUTO_HIDE_HPBAR", "true"));
+            // Auto-battle and the HP-bar flag are stored under separate keys; an install without
+            // the auto-battle key keeps the choice it stored under the HP-bar key.
+            autoBattle = System.Convert.ToBoolean(God.LocalData.GetString("IS_AUTO_BATTLE", God.LocalData.GetString("IS_AUTO_HIDE_HPBAR", "true")));
             autoHideHPBar = System.Convert.ToBoolean(God.LocalData.GetString("IS_AUTO_HIDE_HPBAR", "true"));
 		}
 
@@ -230,7 +229,7 @@ namespace bralania.god.battlestage
                 autoBattle = false;
             }
 
-            God.LocalData.SetString("IS_AUTO_HIDE_HPBAR", autoBattle.ToString());
+            God.LocalData.SetString("IS_AUTO_BATTLE", autoBattle.ToString());
 
 			return oldValue != autoBattle;
 		}
@@ -238,7 +237,7 @@ namespace bralania.god.battlestage
         public void ResetAutoBattle()
         {
             autoBattle = false;
-            God.LocalData.SetString("IS_AUTO_HIDE_HPBAR", autoBattle.ToString());
+            God.LocalData.SetString("IS_AUTO_BATTLE", autoBattle.ToString());
         }
 
         /// <summary>
