@@ -327,10 +327,9 @@ namespace bralania.god.battlestage
                 int logicThreshold = SHOW_FULL_MP_EFFECT_THRESHOLD.Value;
                 if (currMP > mp)
                 {
-                    // When MP rises, the effect is requested each time MP ends up at or above the
-                    // threshold, even if it was already above. Each request adds one reference to
-                    // the proxy.
-                    if (currMP >= logicThreshold) ShowFullMPEffect();
+                    // When MP rises, the effect is requested only when MP crosses from below the
+                    // threshold to at or above it. Each request adds one reference to the proxy.
+                    if (mp < logicThreshold && currMP >= logicThreshold) ShowFullMPEffect();
                 }
                 else
                 {
@@ -525,9 +524,9 @@ namespace bralania.god.battlestage
             {
                 if (HP <= bloods[i])
                 {
-                    // With a single threshold, i=0 reads bloods[1] and throws. If HP is above
-                    // every threshold, blood stays 0 and pct divides by zero.
-                    blood = i==0? bloods[i+1]-bloods[i]: bloods[i]-bloods[i-1];
+                    // The lowest bar spans from zero to the first threshold. If HP is above
+                    // every threshold, blood stays 0 and pct is full.
+                    blood = i==0? bloods[i]: bloods[i]-bloods[i-1];
                     remainingHP += bloods[i] - HP;
                     // The index counts from the top bar, so the highest bar is 0.
                     index = maxNum - i - 1;
@@ -535,7 +534,7 @@ namespace bralania.god.battlestage
                 }
             }
 
-            pct = 1 - (float)remainingHP / (float)blood;
+            pct = blood > 0 ? 1 - (float)remainingHP / (float)blood : 1f;
 
             // This getter also writes the missing-HP ratio into a shared field as a side effect.
             DomainUtil.TotemSecretOwner.BloodsPercent = (MaxHP-(float)HP)/MaxHP;
