@@ -155,13 +155,12 @@ namespace bralania.god.battlestage {
         }
 
         /// <summary>
-        /// Returns the first item whose skill is SELECTED. Unlike the loops, it does not skip null
-        /// skills.
+        /// Returns the first item whose skill is SELECTED. Like the loops, it skips null skills.
         /// </summary>
         protected bool GetSelectedItemCtrl(out StageSkillItemController result) {
             foreach (StageSkillItemController itemCtrl in itemCtrlList) {
                 StageSkill skill = itemCtrl.Skill;
-                if (skill.State == StageSkillState.SELECTED) {
+                if (skill != null && skill.State == StageSkillState.SELECTED) {
                     result = itemCtrl;
                     return true;
                 }
@@ -257,7 +256,7 @@ namespace bralania.god.battlestage {
                     // selected one are hidden.
                     yield return MoveAllItemXTo(0f);
                     SetAllItemAlpha(0f, FindItemCtrls((i) => {
-                        return i.Skill.State != StageSkillState.SELECTED;
+                        return i.Skill == null || i.Skill.State != StageSkillState.SELECTED;
                     }));
                 }
                 else {
@@ -298,7 +297,7 @@ namespace bralania.god.battlestage {
                 energyLabel.enabled = false;
                 if (battler.LockedSkill) {
                     SetAllItemAlpha(0f, FindItemCtrls((i) => {
-                        return i.Skill.State != StageSkillState.SELECTED;
+                        return i.Skill == null || i.Skill.State != StageSkillState.SELECTED;
                     }));
                     StageSkillItemController selectedItemCtrl;
                     if (GetSelectedItemCtrl(out selectedItemCtrl)) {
