@@ -73,7 +73,15 @@ namespace bralania.god.chat
             // The check is equality, so a list that is already above the limit keeps growing.
             if (messageList.Count.Equals(God.GetPValue().GetInt("CHAT_CHANNEL_MAX_MESSAGE_NUM")))
             {
-                messageList.RemoveAt(0);
+                int oldest = 0;
+                for (int i = 1; i < messageList.Count; i++)
+                {
+                    if (messageList[i].Time.CompareTo(messageList[oldest].Time) < 0)
+                    {
+                        oldest = i;
+                    }
+                }
+                messageList.RemoveAt(oldest);
             }
             messageList.Add(message);
             // Messages from others set NewMessage and your own set HasMyNewMessage; the code never
