@@ -153,7 +153,7 @@ namespace bralania.god.common
         #region IDictionary扩展方法
 
         /// <summary>
-        /// 返回字典中具有指定键的元素
+        /// 移除并返回字典中具有指定键的元素
         /// </summary>
         /// <typeparam name="TKey">添加到字典中的键</typeparam>
         /// <typeparam name="TValue">添加到字典中的值</typeparam>
@@ -166,6 +166,7 @@ namespace bralania.god.common
             if (self.ContainsKey(key))
             {
                 value = self[key];
+                self.Remove(key);
             }
             else
             {
