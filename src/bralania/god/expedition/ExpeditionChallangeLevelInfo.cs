@@ -34,6 +34,7 @@ namespace bralania.god.expedition
             if (remainTime > 0)
             {
                 StopCoroutine();
+                lastTime = Time.realtimeSinceStartup;
                 coroutineID = God.RunFiber(CountDown);
             }
            
@@ -64,8 +65,8 @@ namespace bralania.god.expedition
             {
                 float nowTime = Time.realtimeSinceStartup;
                 // Real elapsed time is subtracted instead of a fixed 1000 ms, so pauses and frame
-                // jitter do not skew the clock. lastTime starts at construction, so the first tick
-                // also counts the time before SetRemainTime.
+                // jitter do not skew the clock. lastTime is reset when the countdown starts, so the
+                // first tick counts only the time since SetRemainTime.
                 remainTime -= (long)((nowTime - lastTime) * 1000);
                 lastTime = nowTime;
                 yield return new WaitForSeconds(1f);
