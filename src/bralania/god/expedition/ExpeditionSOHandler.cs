@@ -65,9 +65,9 @@ namespace bralania.god.expedition
                 expeditionOwner.ClearExpeditionChallangeLevelMap();
                 expeditionOwner.ClearExpeditionLevelMap();
 
-                // challangeLevelsList itself is dereferenced without a null check here, unlike
+                // challangeLevelsList itself is null-checked here, like
                 // levelsList just below.
-                if (dto.challangeLevelsList.challangeLevelsList != null)
+                if (dto.challangeLevelsList != null && dto.challangeLevelsList.challangeLevelsList != null)
                 {
                     foreach (var challangeLevelDTO in dto.challangeLevelsList.challangeLevelsList)
                     {
