@@ -58,7 +58,13 @@ public class FighterUpgradeManager
         {
             return;
         }
-        this.fighter = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        FighterImpl selected = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        if (this.fighter != null && this.fighter != selected && this.expMap.Count > 0)
+        {
+            this.RequestUpgrade();
+            return;
+        }
+        this.fighter = selected;
         if (this.fighter.Type == FighterType.LORD)
         {
             MainEventsEx.GetMainEvents(God.Context).onRequestTipBoxOpen.Trigger(this, TipBoxArgs.Create("主角不能使用药水升级", 1.5f));
@@ -95,7 +101,13 @@ public class FighterUpgradeManager
         {
             return;
         }
-        this.fighter = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        FighterImpl selected = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        if (this.fighter != null && this.fighter != selected && this.expMap.Count > 0)
+        {
+            this.RequestUpgrade();
+            return;
+        }
+        this.fighter = selected;
         if (this.fighter.Type == FighterType.LORD)
         {
             MainEventsEx.GetMainEvents(God.Context).onRequestTipBoxOpen.Trigger(this, TipBoxArgs.Create("主角不能使用药水升级", 1.5f));
@@ -133,7 +145,13 @@ public class FighterUpgradeManager
         {
             return;
         }
-        this.fighter = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        FighterImpl selected = (FighterImpl) DomainUtil.FighterOwner.SelectedFighter;
+        if (this.fighter != null && this.fighter != selected && this.expMap.Count > 0)
+        {
+            this.RequestUpgrade();
+            return;
+        }
+        this.fighter = selected;
         if (this.fighter.Type == FighterType.LORD)
         {
             MainEventsEx.GetMainEvents(God.Context).onRequestTipBoxOpen.Trigger(this, TipBoxArgs.Create("主角不能使用药水升级", 1.5f));
