@@ -21,6 +21,7 @@ public class UpgradeSkillManager
     private uint coroutineID;
     private bool locked;
     private Dictionary<int, int> skillMap = new Dictionary<int, int>();
+    private Item fighter;
     /// <summary>
     /// The callback is stored but only invoked before a successful local upgrade, not after the
     /// server replies.
@@ -75,6 +76,12 @@ public class UpgradeSkillManager
         DomainUtil.ResourceOwner.ChangeResource(ResourcesType.COIN, -skill.UpgradeCoinCost.GetExpectValue());
         skill.Level++;
         FighterEventsEX.GetFighterEvents(God.Context).onFighterOwnerChanged.Trigger(this, null);
+        Item selected = (Item) DomainUtil.FighterOwner.SelectedFighter;
+        if (this.skillMap.Count > 0 && this.fighter.ID != selected.ID)
+        {
+            this.RequestUpgradeSkill();
+        }
+        this.fighter = selected;
         int num = 0;
         if (this.skillMap.ContainsKey(skill.ItemID))
         {
@@ -106,9 +113,8 @@ public class UpgradeSkillManager
                 skillDto.upLevel = this.skillMap[itemID];
                 dto.skillList.Add(skillDto);
             }
-            // The fighter ID is read from the current selection at send time, not from when the
-            // upgrades were queued.
-            God.GetService<FighterService>().UpgradeSkill(((Item) DomainUtil.FighterOwner.SelectedFighter).ID, dto, this.RequestCallback);
+            // The fighter ID is the one selected when the upgrades were queued.
+            God.GetService<FighterService>().UpgradeSkill(this.fighter.ID, dto, this.RequestCallback);
             this.locked = true;
             this.skillMap.Clear();
         }
