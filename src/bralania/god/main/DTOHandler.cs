@@ -311,7 +311,7 @@ namespace bralania.god.main
 				
 				// The campaign type comes from the first level's model when there is one;
 				// otherwise the current type is kept.
-				if(dto.levelsList.Count > 0){
+				if(dto.levelsList != null && dto.levelsList.Count > 0){
 				    campaignType = DomainUtil.ItemModelOwner.GetModel<CampaignLevelsModel>(dto.levelsList[0].levelsID).GetCampaignType();	
 				}
 				
