@@ -119,7 +119,7 @@ namespace bralania.god.treasurebox {
             if (this.FreeSpace > 0) {
                 freeDesc = GodUnityUtil.GetAndSetColorStr(CommonUtil.GetTimeTextByFormat_1(this.FreeSpace), GodColor.GREEN);
                 freeDesc += "后免费";
-            } else if (this.IThis.RemainTimes > 0) {
+            } else if (this.Type != TreasureBoxType.TEN_DIAMOND && this.Type != TreasureBoxType.TEN_GOLD && this.IThis.RemainTimes > 0) {
 
                 freeDesc = "免费使用(" + this.IThis.RemainTimes + "/" + this.IThis.MaxTimes + ")";
             }
