@@ -117,8 +117,11 @@ namespace bralania.god.union
 				int refreshH = God.GetPValue().GetInt("UNION_BUILD_REFRESH_TIME", 0);
 				DateTime serverTime = GodClock.GetServerDateTime();
 				// Today's reset moment. With reset hour 5 and server time 14:00, this is 05:00
-				// today. Before 05:00 it is still ahead.
+				// today. Before 05:00 it is 05:00 yesterday.
 				DateTime todayDt = new DateTime(serverTime.Year, serverTime.Month, serverTime.Day, refreshH, 0, 0);
+				if (serverTime < todayDt) {
+					todayDt = todayDt.AddDays(-1);
+				}
 				DateTime lastBuildDt = CommonUtil.GetDateTimeFromServer(LastBuildTime);
 				// Days from the last build to today's reset, rounded up. A gap of 1.2 days gives 2
 				// and the multi-day text. A build after today's reset gives 0 or less and reports
