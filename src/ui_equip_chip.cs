@@ -101,17 +101,17 @@ public class ChipBoxController:MonoBehaviour
 				currentItem.GetComponent<ChipPathItemController> ().UpdateByData(campaignLevelModel);
 			}
 			
-			// Gain-way rows are added to the same grid after the level rows. If GainWayList is
-			// null, rows from an earlier item stay hidden only because they are not re-added.
+			// Gain-way rows are added to the same grid after the level rows. Rows from an earlier
+			// item are removed and hidden first, even if GainWayList is null.
+			num2 = gainWayItemList.Count;
+			for(int i = 0; i < num2; i++)
+			{
+				pathGrid.RemoveChild(gainWayItemList[i].transform);
+				gainWayItemList[i].SetActive(false);
+			}
 			if(chipModel.GainWayList != null)
 			{
 				num1 = chipModel.GainWayList.Count;
-				num2 = gainWayItemList.Count;
-				for(int i = 0; i < num2; i++)
-				{
-					pathGrid.RemoveChild(gainWayItemList[i].transform);
-					gainWayItemList[i].SetActive(false);
-				}
 				for(int i = 0; i < num1; i++)
 				{
 					GainWay way = chipModel.GainWayList[i];
@@ -325,6 +325,7 @@ public class EquipBoxController:MonoBehaviour
 			
 			// When operating, the label is overwritten for equipped items and for items that are
 			// held. Unheld items keep the recipe or source label set above.
+			letfBtn.GetComponent<UIButton>().isEnabled = true;
 			if(canOperate)
 			{
 				if(equip.Equiped)
@@ -815,9 +816,8 @@ public class EquipBoxRightController:MonoBehaviour
                 everyOne.compositeNumber = 1;
                 body.goodsList.Add(everyOne);
             }
-            // locked blocks a second request while one is pending. It is cleared only on a
-            // successful reply, so after a failed reply further crafting from this panel stays
-            // blocked.
+            // locked blocks a second request while one is pending. It is cleared when the reply
+            // arrives, whether it succeeded or failed.
             if(!locked)
             {
                 God.GetService<PackagesService>().Composite(body,CompositeCallback);
@@ -908,6 +908,7 @@ public class EquipBoxRightController:MonoBehaviour
 
 	private void CompositeCallback(GodResponse response)
 	{
+		locked = false;
 		if(response.Succeed)
 		{
             God.AudioManager.PlayAudio(GodAudioName.PACKAGE_COMPOSE,false);
