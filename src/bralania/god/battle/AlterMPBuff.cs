@@ -40,8 +40,8 @@ namespace bralania.god.battle
 				return;
 			}
 			// Acts only every workRoundInterval rounds, counted from the buff's own round; an
-			// interval of zero throws on the modulo.
-			if(currRound % workRoundInterval != 0)
+			// interval of zero acts on every update.
+			if(workRoundInterval > 0 && currRound % workRoundInterval != 0)
 			{
 				return;
 			}
