@@ -39,7 +39,7 @@ namespace bralania.god.battle {
             if (!this.CheckValid(eventArgs.Firer)) return;
 
             // 没到回合 返回
-            if (this.currRound % this.workRoundInterval != 0) {
+            if (this.workRoundInterval > 0 && this.currRound % this.workRoundInterval != 0) {
                 return;
             }
 
