@@ -33,6 +33,10 @@ namespace Game.Tests
         const int CURSE = 1015900002;
         const int STRIKER = 1013900001;
         const int CURSER = 1013900002;
+        const int SOOTHE = 1015900003;
+        const int GUARD = 1015900004;
+        const int SOOTHER = 1013900003;
+        const int GUARDER = 1013900004;
 
         static readonly object gate = new object();
 
@@ -87,8 +91,38 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
                 StatusInfoList = new List<GodBuffStatusInfo> { new GodBuffStatusInfo { Type = "HP_RED", Param = new BuffStatusParam { C4 = 100 } } },
             };
             owner.AddModel(burn);
+            // 50 HP to the releaser at each of its round ends; an interval of 0 works every round.
+            GodSkillModel soothe = Skill(SOOTHE, "TEST_SOOTHE", "AVOID,CRIT,BLOCK");
+            soothe.BuffPacks = new List<GodBuffPackModel> { new GodBuffPackModel { ReleasePoint = "AFTER_HIT", BuffList = new List<string> { "TEST_MEND" } } };
+            owner.AddModel(soothe);
+            owner.AddModel(new GodBuffModel
+            {
+                ItemID = 1016900002, Alias = "TEST_MEND", BuffType = "CURED", TargetType = "RELEASER",
+                MaxRound = 2, UpdatePoint = "ROUND_END", IgnoreHitType = true,
+                StatusInfoList = new List<GodBuffStatusInfo>
+                {
+                    new GodBuffStatusInfo { Type = "HP_INC", Param = new BuffStatusParam { C4 = 50 } },
+                    new GodBuffStatusInfo { Type = "WORK_ROUND_INTERVAL", Param = new BuffStatusParam { C1 = 0 } },
+                },
+            });
+            // A shield on the releaser: 30 off every hit, and a pool of 50 for the rest.
+            GodSkillModel guard = Skill(GUARD, "TEST_GUARD", "AVOID,CRIT,BLOCK");
+            guard.BuffPacks = new List<GodBuffPackModel> { new GodBuffPackModel { ReleasePoint = "AFTER_HIT", BuffList = new List<string> { "TEST_SHIELD" } } };
+            owner.AddModel(guard);
+            owner.AddModel(new GodBuffModel
+            {
+                ItemID = 1016900003, Alias = "TEST_SHIELD", BuffType = "SHIELD", TargetType = "RELEASER",
+                MaxRound = 2, UpdatePoint = "ROUND_END", IgnoreHitType = true,
+                StatusInfoList = new List<GodBuffStatusInfo>
+                {
+                    new GodBuffStatusInfo { Type = "IMM_INJURED", Param = new BuffStatusParam { C4 = 30 } },
+                    new GodBuffStatusInfo { Type = "IMM_INJURED_TOT", Param = new BuffStatusParam { C4 = 50 } },
+                },
+            });
             owner.AddModel(new GeneralModel { ItemID = STRIKER, Alias = "TEST_STRIKER", SkillAliasList = new List<string> { "TEST_STRIKE" }, AvatarList = new List<string> { "WHITE", "1001" } });
             owner.AddModel(new GeneralModel { ItemID = CURSER, Alias = "TEST_CURSER", SkillAliasList = new List<string> { "TEST_CURSE" } });
+            owner.AddModel(new GeneralModel { ItemID = SOOTHER, Alias = "TEST_SOOTHER", SkillAliasList = new List<string> { "TEST_SOOTHE" } });
+            owner.AddModel(new GeneralModel { ItemID = GUARDER, Alias = "TEST_GUARDER", SkillAliasList = new List<string> { "TEST_GUARD" } });
         }
 
         static GodSkillModel Skill(int id, string alias, string unjudged)
@@ -384,9 +418,99 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
             Assert.True(seen.Removed >= 1);
         }
 
+        [Fact]
+        public void ACureWithAWorkIntervalOfZeroHealsEveryRound()
+        {
+            BattlerDTO soother = Battler(SOOTHER, SOOTHE, 1000, 0, 0, 200);
+            soother.hp = 500;
+            soother.beCure = 10000;
+            Battlefield battlefield = Build(soother, Battler(STRIKER, STRIKE, 5000, 0, 0, 100));
+            Battler healed = Single(battlefield, Camp.ATTACK);
+
+            WheelReport report;
+            do
+            {
+                report = Wheel(battlefield);
+            } while (!report.RoundEnd);
+            Assert.Equal(550, healed.HP);
+        }
+
+        [Fact]
+        public void AShieldTakesNoMoreThanTheHitFromItsPool()
+        {
+            // The guarder is faster: it raises its shield before the 40-damage strike lands.
+            Battlefield battlefield = Build(Battler(STRIKER, STRIKE, 1000, 140, 0, 100), Battler(GUARDER, GUARD, 1000, 0, 100, 200));
+            Battler guarder = Single(battlefield, Camp.DEFEND);
+            var seen = new BuffEvents();
+            guarder.AddListener(seen);
+
+            Wheel(battlefield);
+            Wheel(battlefield);
+            Assert.Equal(0, seen.SkillHarm);
+            Assert.Equal(40, seen.Shielded);
+            Assert.Equal(1000, guarder.HP);
+        }
+
+        /// <summary>
+        /// The auto-battle choice and the HP bars' own flag are kept apart: the next start reads
+        /// back each one as it was left.
+        /// </summary>
+        [Fact]
+        public void TheAutoChoiceAndTheHPBarFlagAreEachKeptForTheNextStart()
+        {
+            StartOnData();
+            try
+            {
+                bool hideHPBar = God.BattleSetting.IsAutoHideHPBar;
+                Assert.True(God.BattleSetting.SwitchAutoBattle(BattleType.NORMAL_CAMP));
+                bool auto = God.BattleSetting.IsAutoBattle(BattleType.NORMAL_CAMP);
+
+                God.LocalData = LocalData.Create("BattleTests");
+                BattleSetting next = BattleSetting.Create();
+                Assert.Equal(auto, next.IsAutoBattle(BattleType.NORMAL_CAMP));
+                Assert.Equal(hideHPBar, next.IsAutoHideHPBar);
+            }
+            finally
+            {
+                Application.LevelLoader = null;
+                Application.LoadLevel("MainScene");
+                EngineLoop.Tick(0.1f);
+                God.Dispose();
+            }
+        }
+
+        /// <summary>A boss with a single health bar: the widget reads how full that bar is.</summary>
+        [Fact]
+        public void ABossWithOneHealthBarShowsHowFullItIs()
+        {
+            StartOnData();
+            try
+            {
+                God.RegisterDomain(typeof(bralania.god.totemsecret.TotemSecretOwner), new bralania.god.totemsecret.TotemSecretOwner());
+                BattlerDTO boss = Battler(STRIKER, STRIKE, 300, 0, 0, 100);
+                boss.hp = 150;
+                boss.bloods = new List<int> { 300 };
+                StageBattler battler = StageBattler.Create(null, boss, Camp.DEFEND, 1);
+
+                int index, maxNum;
+                float pct;
+                battler.GetBloodInfo(out index, out maxNum, out pct);
+                Assert.Equal(0, index);
+                Assert.Equal(1, maxNum);
+                Assert.Equal(0.5f, pct);
+            }
+            finally
+            {
+                Application.LevelLoader = null;
+                Application.LoadLevel("MainScene");
+                EngineLoop.Tick(0.1f);
+                God.Dispose();
+            }
+        }
+
         private class BuffEvents : BattleEventListener<BattlerEventType, Battler, BattlerEventArgs>
         {
-            public int Worked, Removed, Hurt;
+            public int Worked, Removed, Hurt, SkillHarm, Shielded;
             private Dictionary<BattlerEventType, Action<EventInfo<BattlerEventArgs, Battler>>> map;
 
             public IDictionary<BattlerEventType, Action<EventInfo<BattlerEventArgs, Battler>>> GetHandlerMap()
@@ -397,6 +521,11 @@ function SkillModel:CountTargetHarm_1015900001(firer, bout) return bout.damage e
                     map[BattlerEventType.BUFF_WORK] = e => Worked++;
                     map[BattlerEventType.BUFF_REMOVE] = e => Removed++;
                     map[BattlerEventType.HURT_BY_BUFF] = e => Hurt += ((HurtByBuffArgs)e.Args).Harm;
+                    map[BattlerEventType.HURT_BY_SKILL] = e =>
+                    {
+                        SkillHarm += ((HurtBySkillArgs)e.Args).Harm;
+                        Shielded += ((HurtBySkillArgs)e.Args).ImmHarm;
+                    };
                 }
                 return map;
             }
