@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using bralania.core;
+using bralania.god.basal;
+using bralania.god.basal.netx;
 using dto;
 using Xunit;
 
@@ -52,6 +55,34 @@ namespace Game.Tests
             object result;
             var error = Assert.Throws<NotSupportedException>(() => ProtoEx.Deserialize(bytes, 0, out result));
             Assert.Contains("424242", error.Message);
+        }
+    
+        private class FixedCheckKey : CheckKeyCreater
+        {
+            public string Create(GodRequest request)
+            {
+                return "key";
+            }
+        }
+
+        [Fact]
+        public void ARequestWrittenWithoutAConnectionEndsInAnError()
+        {
+            Codec.EnsureRegistered();
+            if (!MessageMapping.Has(typeof(GodRequest)))
+            {
+                MessageMapping.RegistType(typeof(GodRequest), null);
+            }
+            NetClient client = NetClient.Create();
+            client.AddOutHandler(new GodEncoder());
+
+            CResult result = client.SendRequest(new GodRequest(new FixedCheckKey(), null) { HandlerID = 100202 });
+            for (int i = 0; i < 500 && !result.IsFinished; i++)
+            {
+                Thread.Sleep(10);
+            }
+
+            Assert.True(result.IsError);
         }
     }
 }
