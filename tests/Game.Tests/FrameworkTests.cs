@@ -70,6 +70,27 @@ namespace Game.Tests
             Assert.Equal(new[] { "succeed view", "error" }, log);
         }
 
+        [Fact]
+        public void FiberPausedWhileWaitingOnAResultWaitsForItAfterResume()
+        {
+            var fm = FiberManager.Create(GodSetup.NewDriver());
+            var load = new SimpleCResult<string>();
+            var log = new List<string>();
+            uint id = fm.RunFiber(WaitOn(load, new SimpleCResult(), log));
+
+            Frames(2);
+            fm.PauseFiber(id);
+            Frames(2);
+            fm.ResumeFiber(id);
+            Frames(3);
+            Assert.Empty(log);
+
+            load.SetResult("view");
+            load.SetSucceed();
+            Frames(2);
+            Assert.Equal(new[] { "succeed view" }, log);
+        }
+
         static IEnumerator WaitOn(SimpleCResult<string> load, SimpleCResult send, List<string> log)
         {
             yield return load;
@@ -173,6 +194,62 @@ namespace Game.Tests
             Assert.True(noPanel.IsError);
             Assert.True(noBundle.IsError);
             Assert.Null(called);
+        }
+
+
+        [Fact]
+        public void EventTriggeredAgainByItsHandlerLetsTheOtherHandlersAddListeners()
+        {
+            var e = new Event<string>("onNested");
+            var log = new List<string>();
+            e.Add(info =>
+            {
+                log.Add("A");
+                if (log.Count == 1)
+                {
+                    e.Trigger(null, "inner");
+                }
+            });
+            e.Add(info =>
+            {
+                log.Add("B");
+                e.Add(added => log.Add("C"));
+            });
+
+            e.Trigger(null, "outer");
+
+            Assert.Equal(new[] { "A", "A", "B", "B" }, log);
+            Assert.Equal(4, e.Count);
+        }
+
+        class LaterLoader : ViewRootLoader
+        {
+            public readonly SimpleCResult<GameObject> Result = new SimpleCResult<GameObject>(new GameObject("LaterBox"));
+
+            public CResult<GameObject> Load() { return Result; }
+
+            public void Unload(GameObject viewRoot) { }
+        }
+
+        [Fact]
+        public void BoxClosedWhileItLoadsIsNotLeftOpened()
+        {
+            GodSetup.Start(GodSetup.NewDir());
+            var vm = new ViewManager();
+            God.Context.AddElement(typeof(ViewManager), vm);
+            var loader = new LaterLoader();
+            vm.Register(new View("LaterBox", loader, ViewType.BOX));
+
+            vm.OpenView("LaterBox");
+            Frames(2);
+            vm.CloseView("LaterBox");
+            Frames(2);
+            loader.Result.SetSucceed();
+            Frames(4);
+
+            Assert.Equal(View.ViewState.CLOSED, vm.GetView("LaterBox").State);
+            Assert.False(vm.HasOpened(ViewType.BOX));
+            Assert.False(vm.IsBlocking());
         }
     }
 }

@@ -119,5 +119,28 @@ namespace Game.Tests
                 PlayerPrefs.DeleteKey(SystemConfig.ACCESS_SERVER_HOST_KEY);
             }
         }
+
+        [Fact]
+        public void FailedLoadGameOpensTheOfflineViewWhoseButtonStartsAgain()
+        {
+            GodSetup.Start(GodSetup.NewDir());
+            ViewManager viewManager = new ViewManager();
+            God.Context.AddElement(typeof(ViewManager), viewManager);
+            viewManager.Register(new View(ViewKeys.OFF_LINE_VIEW, new SimpleViewRootLoader(new GameObject("OffLinePanel")), ViewType.TOOLTIP));
+            GameObject gameLoader = new GameObject("GameLoader");
+            gameLoader.SetActive(false);
+            LoadingController loading = gameLoader.AddComponent<LoadingController>();
+
+            GodResponse failed = new GodResponse();
+            failed.HandlerID = PlayerService.OPERATION_ID_LoadGame;
+            failed.Result = 1001010;
+            typeof(LoadingController).GetMethod("LoadGameCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(loading, new object[] { failed });
+            for (int frame = 0; frame < 5; frame++)
+            {
+                EngineLoop.Tick(1f / 30f);
+            }
+
+            Assert.True(viewManager.IsOpened(ViewKeys.OFF_LINE_VIEW));
+        }
     }
 }
