@@ -37,6 +37,7 @@ public class GeneralUIController : MonoBehaviour
     private List<GameObject> uncallFighterItemList;
 
     private int pendingFighterItemCount;
+    private int pendingUncallFighterItemCount;
 
     private bool changed;
     private bool resChanged;
@@ -167,6 +168,7 @@ public class GeneralUIController : MonoBehaviour
                 if(i < count)
                 {
                     fighterItem = uncallFighterItemList[i];
+                    fighterItem.SetActive(true);
                     form = fighterItem.transform;
                     // The name prefix sets grid order when the grid sorts by name. "a" is for
                     // recruitable generals, "b" for owned fighters and "c" for generals that
@@ -183,10 +185,11 @@ public class GeneralUIController : MonoBehaviour
                     fighterItem.GetComponent<UnCallFighterItemController>().
                             UpdateByData(fighterModel);
                 }
-                else
+                else if(i >= count + pendingUncallFighterItemCount)
                 {
                     // Loaded as FighterModel, and the callback receives the model through that
-                    // type.
+                    // type. Indices already requested are counted as pending.
+                    ++pendingUncallFighterItemCount;
                     God.AS.Load<GameObject, FighterModel>(FighterAssetBundleName.BASIC,
                         "UncallFighterItem", LoadUncallItemCallback, fighterModel);
                 }
@@ -496,6 +499,7 @@ public class GeneralUIController : MonoBehaviour
 
     private void LoadUncallItemCallback(GameObject obj, FighterModel model)
     {
+        --pendingUncallFighterItemCount;
         uncallFighterItemList.Add(obj);
         Transform form = obj.transform;
         if(model.GetFirstRecruitGoodsCost().IsSatisfy())
