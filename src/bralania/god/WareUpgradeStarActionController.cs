@@ -272,8 +272,8 @@ namespace bralania.god
 
         /// <summary>
         /// Auto-select makes two passes over the material list. The first uses chips, plus the
-        /// surplus of other non-ware materials above selectMaterialNum. The second tops up with
-        /// whole wares only if the bar is still short of MaxStarExp.
+        /// surplus of each ware above selectMaterialNum. The second tops up with the wares left
+        /// only if the bar is still short of MaxStarExp.
         /// </summary>
         private void OnAutoSelectBtnHandler(GameObject obj)
         {
@@ -328,7 +328,8 @@ namespace bralania.god
                 int selectNum = 0;
                 if (goods.GetModel().GetGoodsType() == GoodsType.WARE)
                 {
-                    for (int j = 1; j <= num; j++)
+                    int picked = this.GetStore().HasMaterial(goods.ItemID) ? this.GetStore().GetMaterialNum(goods.ItemID) : 0;
+                    for (int j = picked + 1; j <= num; j++)
                     {
                         // The check runs before the next unit is added, so selection stops at the
                         // first count that reaches the target, not the last count that fits under
@@ -337,9 +338,9 @@ namespace bralania.god
                         {
                             break;
                         }
-                        // This is the total for j units, not the increment, so it overwrites
-                        // rather than adds.
-                        tempUpdateExp = j * goods.GetWareStarExp();
+                        // This is the total for the units added in this pass, not the increment,
+                        // so it overwrites rather than adds; j counts on from the first pass.
+                        tempUpdateExp = (j - picked) * goods.GetWareStarExp();
                         selectNum = j;
                     }
                     currTotalUpdateExp += tempUpdateExp;
