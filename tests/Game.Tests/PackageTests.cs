@@ -257,5 +257,41 @@ namespace Game.Tests
             Assert.Equal(new[] { DetailsType.COMPOUND_GOODS }, Array.ConvertAll(sections, section => section.DetailsType));
             Assert.Equal(SHIELD, sections[0].GetComponentsInChildren<PackageIconController>()[0].ItemID);
         }
+
+        [Fact]
+        public void GoodsWithoutASellPriceAreListedOutsideSellMode()
+        {
+            GameObject package = OpenPackage();
+            // As the config rows of the wares leave it.
+            DomainUtil.ItemModelOwner.GetModel<GoodsModel>(SHIELD_CHIP).SellPrice = 0;
+
+            Click(package, "Tabs/ChipBtn");
+
+            var icons = package.transform.Find("Goods/Scroll/Grid").GetComponentsInChildren<PackageIconController>();
+            Assert.Equal(new[] { SWORD_CHIP, SHIELD_CHIP }, Array.ConvertAll(icons, icon => icon.ItemID));
+        }
+
+        [Fact]
+        public void AStackWhollyPickedForSaleAddsNoMoreWhenPickedAgain()
+        {
+            GameObject package = OpenPackage();
+            Click(package, "SellBtn");
+            Transform grid = package.transform.Find("Goods/Scroll/Grid");
+            Assert.True(UICamera.Click(grid.GetComponentsInChildren<PackageIconController>()[0].gameObject));
+            Frames();
+            Transform batch = ui.UIPanel.transform.Find("BatchSellPanel(Clone)");
+            Click(batch.gameObject, "MaxBtn");
+            Click(batch.gameObject, "SureBtn");
+            Assert.Equal(5, DomainUtil.SellGoodsOwner.GetGoods(BOX).Number);
+
+            // None left to pick: the view opens at 0 of 0, and taking one away stays there.
+            Assert.True(UICamera.Click(grid.GetComponentsInChildren<PackageIconController>()[0].gameObject));
+            Frames();
+            Click(batch.gameObject, "SubBtn");
+            Assert.Equal("0/0", Text(batch.gameObject, "NumLabel"));
+            Click(batch.gameObject, "SureBtn");
+
+            Assert.Equal(5, DomainUtil.SellGoodsOwner.GetGoods(BOX).Number);
+        }
     }
 }

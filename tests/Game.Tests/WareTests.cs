@@ -196,5 +196,37 @@ namespace Game.Tests
             Assert.Equal(150, gain.GetValue());
             Assert.Equal(1350, owner.GetFighter(FighterTests.ID).GetAbilityValue(FightAbility.MAX_HP));
         }
+
+        [Fact]
+        public void AfterTheFighterIsSwitchedTheStrengthenTabKeepsHimWhenTheWaresRefresh()
+        {
+            var fighters = new FighterOwner();
+            var resources = new ResourceOwner();
+            GodSetup.InitOnData(new Dictionary<string, string>(), Models(), fighters, resources, new Player(), new WareOneKeyStrengthenResult());
+            resources.UpdateResource(new ResourcesDTO { resType = (int)ResourcesType.COIN, number = 10000 });
+            fighters.UpdateFighter(Lord(0));
+            FighterDTO second = Lord(0);
+            second.id = LORD + 1;
+            second.wareList[0].fighterID = LORD + 1;
+            fighters.UpdateFighter(second);
+            GameObject view = AssetBundle.LoadFromFile(God.Paths.AssetPlatform + "/" + WareAssetBundleName.WARE_PANEL).LoadAsset<GameObject>("WarePanel");
+            GameObject panel = Object.Instantiate(view.transform.Find("Right/StrengthenPanel").gameObject);
+            panel.SetActive(true);
+            try
+            {
+                Run(0.2f);
+                WareEventsEX.GetWareEvents(God.Context).onClickWareEquip.Trigger(this, ClickWareEquipEventArgs.Create(fighters.GetFighter(LORD).GetWareByItemID(CROWN)));
+
+                fighters.SelectedFighter = fighters.GetFighter((long)LORD + 1);
+                // The refresh that follows a ware reply.
+                WareEventsEX.GetWareEvents(God.Context).onUpdate.Trigger(this, null);
+
+                Assert.Equal((long)LORD + 1, panel.GetComponent<WareStrengthenPanelController>().Fighter.ID);
+            }
+            finally
+            {
+                panel.SetActive(false);
+            }
+        }
     }
 }
