@@ -3,8 +3,10 @@ using bralania.core;
 using bralania.god.basal;
 using bralania.god.campaign;
 using bralania.god.main;
+using bralania.god.module.fighter;
 using bralania.god.server;
 using dto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -117,6 +119,46 @@ namespace Game.Tests
 
             Assert.True(asked);
             Assert.Equal(new[] { 5, 3 }, godAward.GetAwardList().ConvertAll(a => a.Num).ToArray());
+        }
+
+        /// <summary>
+        /// The details button of a level's challenge view shows each enemy of its last wave, also
+        /// when the wave holds an odd count (three bandits).
+        /// </summary>
+        [Fact]
+        public void TheDetailsOfALevelWithThreeEnemiesShowEachOfThem()
+        {
+            MainTests.StartGame();
+            try
+            {
+                God.IconManager = GodSetup.Loaded(God.AS.Load<GameObject>("Icon", "IconStorage")).GetComponent<GodIconManager>();
+                DomainUtil.ItemModelOwner.AddModel(new GodMonsterTeamModel { ItemID = 1029000099, Alias = "TEST_TEAM",
+                    MonsterList = new List<List<string>> { new List<string> { "强盗", "强盗", "强盗" } } });
+                var model = new GodCampaignLevelsModel { ItemID = LEVEL, Alias = "TEST_LEVEL", Desc = "山寨", CampaignType = "NORMAL", Chapter = 9, Section = 1, LevelsType = "NORMAL", MonsterTeam = "TEST_TEAM" };
+                DomainUtil.ItemModelOwner.AddModel(model);
+                GodSetup.Deliver(null, BattleService.OPERATION_ID_Settle, new BattleResultDTO { _campaignLevelsAlterList = new List<CampaignLevelsDTO> { new CampaignLevelsDTO {
+                    levelsID = LEVEL, remainTimes = 2, star = (int)BattleMark.A, state = (int)LevelsState.PASS, buyTimesCost = new ActionResultDTO() } } });
+                God.ViewManager.OpenView(ViewKeys.CHALLENGE_VIEW, model);
+                for (int frame = 0; frame < 100 && God.ViewManager.GetView(ViewKeys.CHALLENGE_VIEW).State != View.ViewState.OPENED; frame++)
+                {
+                    EngineLoop.Tick(0.1f);
+                }
+
+                Transform view = God.ViewManager.GetView(ViewKeys.CHALLENGE_VIEW).ViewRoot.transform;
+                Assert.True(UICamera.Click(view.Find("DetailsBtn").gameObject));
+
+                int shown = 0;
+                foreach (Transform slot in view.Find("CampaignDetailsPanel/Grid"))
+                {
+                    if (slot.gameObject.activeSelf && slot.GetComponent<CampaignFighterItemController>().Model != null)
+                        shown++;
+                }
+                Assert.Equal(3, shown);
+            }
+            finally
+            {
+                MainTests.StopGame();
+            }
         }
 
         [Fact]

@@ -44,6 +44,33 @@ namespace Game.Tests
             Assert.True(owner.IsNeedResetCost());
         }
 
+        /// <summary>
+        /// An expedition info reply without mystical levels (107101 with no challangeLevelsList)
+        /// still fills the stages and announces the change.
+        /// </summary>
+        [Fact]
+        public void AnInfoReplyWithoutMysticalLevelsStillFillsTheStagesAndAnnouncesThem()
+        {
+            var owner = new ExpeditionOwner();
+            GodSetup.Init(owner);
+            int changed = 0;
+            System.Action<bralania.core.EventInfo<System.EventArgs, object>> listener = e => changed++;
+            ExpeditionEventsEx.GetExpeditionEvents(God.Context).OnChangedExpeditionInfo.Add(listener);
+            try
+            {
+                ExpeditionDTO info = Info(0, Level(1, 1, LevelsState.PASS), Level(2, 2, LevelsState.NORMAL));
+                info.challangeLevelsList = null;
+                GodSetup.Deliver(new ExpeditionSOHandler(), ExpeditionService.OPERATION_ID_GetExpeditionInfo, info);
+
+                Assert.Equal(2, owner.GetCurrentChallangeLevelsInfo().TeamID);
+                Assert.Equal(1, changed);
+            }
+            finally
+            {
+                ExpeditionEventsEx.GetExpeditionEvents(God.Context).OnChangedExpeditionInfo.Remove(listener);
+            }
+        }
+
         static ExpeditionChallangeLevelsDTO Mystical(long teamID, int node)
         {
             return new ExpeditionChallangeLevelsDTO { ID = teamID * 10, node = node, state = (int)LevelsState.NORMAL, remainTime = 60000,
