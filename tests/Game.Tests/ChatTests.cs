@@ -2,8 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using bralania.god.basal;
+using bralania.god.chat;
 using bralania.god.fighter;
 using bralania.god.main;
+using bralania.god.player;
 using bralania.god.server;
 using dto;
 using UnityEngine;
@@ -79,6 +81,18 @@ namespace Game.Tests
                 GodClock.ServerStartTime = 0;
                 MainTests.StopGame();
             }
+        }
+
+        [Fact]
+        public void AFullChannelDropsItsOldestMessageForANewOne()
+        {
+            ChatChannelOwner channels = new ChatChannelOwner();
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "CHAT_CHANNEL_MAX_MESSAGE_NUM=3\nCHAT_MESSAGE_SORT_ASCENDING=true" } }, channels, new Player());
+            // The server sends the newest first.
+            GodSetup.Deliver(new ChatSOHandler(), ChatService.OPERATION_ID_GetChannel, new ChannelDTO { typeID = (int)ChatChannelType.NOTICE, time = 3, chatList = new List<ChatDTO> { Chat(3, "c", 3), Chat(2, "b", 2), Chat(1, "a", 1) } });
+            GodSetup.Deliver(new ChatSOHandler(), ChatService.OPERATION_ID_GetChannel, new ChannelDTO { typeID = (int)ChatChannelType.NOTICE, time = 4, chatList = new List<ChatDTO> { Chat(4, "d", 4) } });
+
+            Assert.Equal(new long[] { 2, 3, 4 }, channels.GetMessageList(ChatChannelType.NOTICE).ConvertAll(m => m.Time).ToArray());
         }
     }
 }

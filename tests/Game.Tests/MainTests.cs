@@ -124,5 +124,30 @@ namespace Game.Tests
                 StopGame();
             }
         }
+
+        [Fact]
+        public void SoundEffectsThatHavePlayedGiveTheirSourceBackForTheNext()
+        {
+            GodSetup.Init();
+            GodAudioManager manager = new GameObject("AudioManager").AddComponent<GodAudioManager>();
+            God.AudioManager = manager;
+            __GodAudioClip click = new GameObject("Click").AddComponent<__GodAudioClip>();
+            click.audioClip = new AudioClip { name = GodAudioName.COMMON_CLICK };
+            manager.AddClip(click);
+            for (int i = 0; i < 10; i++)
+            {
+                God.AudioManager.PlayAudio(GodAudioName.COMMON_CLICK, false);
+                EngineLoop.Tick(0.1f);
+            }
+            int sources = 0;
+            foreach (Transform child in manager.transform)
+            {
+                if (child.name == "AudioSource")
+                {
+                    sources++;
+                }
+            }
+            Assert.Equal(1, sources);
+        }
     }
 }

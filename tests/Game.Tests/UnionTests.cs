@@ -3,8 +3,10 @@ using System.Reflection;
 using bralania.god.basal;
 using bralania.god.basal.netx;
 using bralania.god.chat;
+using bralania.god.common;
 using bralania.god.fighter;
 using bralania.god.formation;
+using bralania.god.main;
 using bralania.god.manor;
 using bralania.god.player;
 using bralania.god.ranking;
@@ -308,6 +310,33 @@ namespace Game.Tests
             finally
             {
                 MainTests.StopGame();
+            }
+        }
+
+        [Fact]
+        public void BeforeTheDailyResetAMemberWhoBuiltSinceTheLastResetShowsTodaysCost()
+        {
+            UnionOwner owner = new UnionOwner();
+            var models = new ItemModelOwner();
+            models.AddModel(new ResourceModelImpl { ItemID = (int)ResourcesType.DIAMOND, Alias = "DIAMOND", Name = "钻石" });
+            GodSetup.Init(new Dictionary<string, string> { { "ValueConfig", "UNION_BUILD_REFRESH_TIME=5" } }, owner, models, new Player());
+            // 03:00 on the server, two hours after the member built and before the 05:00 reset.
+            System.DateTime epoch = CommonUtil.GetDateTimeFromServer(0);
+            System.DateTime day = new System.DateTime(2026, 12, 13);
+            GodClock.ServerStartTime = (long)(day.AddHours(3) - epoch).TotalMilliseconds;
+            try
+            {
+                UnionMemberDTO member = Member(101, 3);
+                member.__lastBuildTime__ = (long)(day.AddHours(1) - epoch).TotalMilliseconds;
+                member.__todayBuildCost__ = new ActionResultDTO { action = (int)GodAction.RESOURCES_BUY_NOMAL,
+                    demandResultList = new List<DemandResultDTO> { new DemandResultDTO { itemID = (int)ResourcesType.DIAMOND, demandType = 1, expectValue = 10 } } };
+                GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetUnionMembers, new UnionMemberListDTO { __memberList__ = new List<UnionMemberDTO> { member } });
+
+                Assert.StartsWith("今日已花费 10", owner.GetUnionMemberInfoList()[0].GetBuildDesc());
+            }
+            finally
+            {
+                GodClock.ServerStartTime = 0;
             }
         }
     }
