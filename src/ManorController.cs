@@ -30,8 +30,8 @@ public class ManorController : MonoBehaviour
 
     private uint coroutineID;
     //控制左右极限
-    private int nearWidth = 2756;
-    private int farWidth = 2590;
+    private int nearWidth = DEFAULT_WIDTH_NEAR;
+    private int farWidth = DEFAULT_WIDTH_FAR;
     //解决左右移动左右边没画够问题，近景为1280，算出像素误差，再换算为单位误差
     private float ratio;
     private float padValue;

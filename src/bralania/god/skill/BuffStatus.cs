@@ -1,5 +1,6 @@
 using bralania.god.battle;
 using bralania.god.battlestage;
+using bralania.god.main;
 using System;
 using bralania.core;
 
@@ -76,7 +77,7 @@ namespace bralania.god.skill
     /// Config form of a buff status. The type is stored as an enum and exposed as its name for
     /// serialization.
     /// </summary>
-    [ProtoExContract(50000010)]
+    [ProtoExContract(GodProtoExIDs.BUFF_STATUS_INFO)]
     public class GodBuffStatusInfo : BuffStatusInfo
     {
         private BuffStatusType type;

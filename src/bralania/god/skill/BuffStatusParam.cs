@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using bralania.core;
+using bralania.god.main;
 
 using int32 = System.Int32;
 
 namespace bralania.god.skill
 {
 /// <summary>状態異常  基礎ステータス乗数   プロパティ定数(float対応)  メソッド定数(String対応) </summary>
-[ProtoExContract( 50000011 )]
+[ProtoExContract(GodProtoExIDs.BUFF_STATUS_PARAM)]
 public sealed class BuffStatusParam
 {
     /// <summary>

@@ -2,6 +2,7 @@ using bralania.core;
 using bralania.god.battle;
 using bralania.god.battlestage;
 using bralania.god.basal;
+using bralania.god.main;
 using bralania.god.player;
 using System;
 using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace bralania.god.skill {
     /// <summary>
     /// 挂接在buff目标上的效果模型
     /// </summary>
-    [ProtoExContract(50000009)]
+    [ProtoExContract(GodProtoExIDs.BUFF_MODEL)]
     public sealed class GodBuffModel : XSerializable, ItemModel, BuffModel
     {
         private int itemID;

@@ -1,10 +1,11 @@
 using bralania.core;
+using bralania.god.main;
 using System;
 using System.Collections.Generic;
 
 namespace bralania.god.skill
 {
-    [ProtoExContract(50000007)]
+    [ProtoExContract(GodProtoExIDs.BUFF_PACK_MODEL)]
     public sealed class GodBuffPackModel : BuffPackModel
     {
         private static readonly Random RANDOM = new Random();
