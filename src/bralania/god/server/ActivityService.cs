@@ -18,7 +18,7 @@ namespace bralania.god.server
 			// A null parameter array is sent for operations that take no arguments.
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetActivitySwitches, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetActivitySwitches, @params, callback);
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_CampaignBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_CampaignBattle, @params, callback);
 		}
 		/// <summary>
 		/// The two IDs are both longs and sit side by side, so swapping them would still compile.
@@ -45,7 +45,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_ColosseoBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_ColosseoBattle, @params, callback);
 		}
 		public void Embattle(string formationID, dto.EmbattleDTO embattle, Action<GodResponse> callback)
 		{
@@ -55,7 +55,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Embattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Embattle, @params, callback);
 		}
 		public void ExpeditionLevelsBattle(long levelsID, dto.EmbattleDTO embattle, Action<GodResponse> callback)
 		{
@@ -65,7 +65,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_ExpeditionLevelsBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_ExpeditionLevelsBattle, @params, callback);
 		}
 		public void Settle(dto.BattleFinishDTO finish, Action<GodResponse> callback)
 		{
@@ -74,7 +74,7 @@ namespace bralania.god.server
 				finish
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Settle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Settle, @params, callback);
 		}
 		/// <summary>
 		/// Unlike the other battles, the embattle comes first here and the item ID second.
@@ -87,7 +87,7 @@ namespace bralania.god.server
 				itemID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_TotemSecretBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_TotemSecretBattle, @params, callback);
 		}
 		public void TrialBattle(int trialID, dto.EmbattleDTO embattle, Action<GodResponse> callback)
 		{
@@ -97,7 +97,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_TrialBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_TrialBattle, @params, callback);
 		}
 		/// <summary>
 		/// The index goes before the levels ID, in that order.
@@ -111,7 +111,7 @@ namespace bralania.god.server
 				embattle
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_UnionCastleBattle, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UnionCastleBattle, @params, callback);
 		}
 	}
 }

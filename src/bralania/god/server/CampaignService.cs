@@ -26,7 +26,7 @@ namespace bralania.god.server
 				levelsID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_BuyChallangeTimes, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_BuyChallangeTimes, @params, callback);
 		}
 		/// <summary>
 		/// All three arguments are ints, so passing them in the wrong order would still compile.
@@ -40,7 +40,7 @@ namespace bralania.god.server
 				gainActionID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GainAwardBox, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GainAwardBox, @params, callback);
 		}
 		public void GetCampaignInfo(int campaignTypeID, int chapterNum, Action<GodResponse> callback)
 		{
@@ -50,7 +50,7 @@ namespace bralania.god.server
 				chapterNum
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetCampaignInfo, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetCampaignInfo, @params, callback);
 		}
 		public void MopUp(int levelsID, int mopUpTimes, Action<GodResponse> callback)
 		{
@@ -60,7 +60,7 @@ namespace bralania.god.server
 				mopUpTimes
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_MopUp, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_MopUp, @params, callback);
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace bralania.god.server
 				itemID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_BuyCard, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_BuyCard, @params, callback);
 		}
 	}
 }

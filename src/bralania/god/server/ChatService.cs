@@ -26,7 +26,7 @@ namespace bralania.god.server
 				time
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetChannel, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetChannel, @params, callback);
 		}
 		public void Speak(int channelTypeID, string contentStr, long time, Action<GodResponse> callback = null)
 		{
@@ -37,7 +37,7 @@ namespace bralania.god.server
 				time
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Speak, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Speak, @params, callback);
 		}
 		/// <summary>
 		/// The target player is given by name, not by ID.
@@ -51,7 +51,7 @@ namespace bralania.god.server
 				time
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_SpeakToOther, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_SpeakToOther, @params, callback);
 		}
 	}
 }

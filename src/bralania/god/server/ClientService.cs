@@ -25,7 +25,7 @@ namespace bralania.god.server
 				keys
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetPairs, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetPairs, @params, callback);
 		}
 		public void PutPairs(dto.DBPairListDTO pairList, Action<GodResponse> callback)
 		{
@@ -34,7 +34,7 @@ namespace bralania.god.server
 				pairList
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_PutPairs, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_PutPairs, @params, callback);
 		}
 		public void RemovePairs(dto.DBKeyListDTO keys, Action<GodResponse> callback)
 		{
@@ -43,7 +43,7 @@ namespace bralania.god.server
 				keys
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_RemovePairs, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_RemovePairs, @params, callback);
 		}
 	}
 }

@@ -24,31 +24,31 @@ namespace bralania.god.server
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Enter, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Enter, @params, callback);
 		}
 		public void GetColosseoDynamicLog(Action<GodResponse> callback)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetColosseoDynamicLog, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetColosseoDynamicLog, @params, callback);
 		}
 		public void GetLuckyRank(Action<GodResponse> callback)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetLuckyRank, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetLuckyRank, @params, callback);
 		}
 		public void RefreshOpponent(Action<GodResponse> callback)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_RefreshOpponent, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_RefreshOpponent, @params, callback);
 		}
 		public void SeckillCD(Action<GodResponse> callback)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_SeckillCD, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_SeckillCD, @params, callback);
 		}
 	}
 }

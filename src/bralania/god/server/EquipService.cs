@@ -24,7 +24,7 @@ namespace bralania.god.server
 				equipWearDTO
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_PutOn, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_PutOn, @params, callback);
 		}
 	}
 }

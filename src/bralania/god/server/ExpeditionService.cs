@@ -26,7 +26,7 @@ namespace bralania.god.server
 				levelsID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GainChallangeLevelsAward, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GainChallangeLevelsAward, @params, callback);
 		}
 		/// <summary>
 		/// Takes no parameters, so the server must work out which levels award is meant.
@@ -35,19 +35,19 @@ namespace bralania.god.server
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GainLevelsAward, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GainLevelsAward, @params, callback);
 		}
 		public void GetExpeditionInfo(Action<GodResponse> callback = null)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetExpeditionInfo, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetExpeditionInfo, @params, callback);
 		}
 		public void ResetExpedition(Action<GodResponse> callback)
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_ResetExpedition, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_ResetExpedition, @params, callback);
 		}
 	}
 }

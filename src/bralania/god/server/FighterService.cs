@@ -26,7 +26,7 @@ namespace bralania.god.server
 		{
 			object[] @params = null;
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetAllGeneral, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetAllGeneral, @params, callback);
 		}
 		public void GetGeneral(long fighterID, Action<GodResponse> callback)
 		{
@@ -35,7 +35,7 @@ namespace bralania.god.server
 				fighterID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_GetGeneral, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_GetGeneral, @params, callback);
 		}
 		public void Recruit(int itemID, Action<GodResponse> callback)
 		{
@@ -44,7 +44,7 @@ namespace bralania.god.server
 				itemID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Recruit, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Recruit, @params, callback);
 		}
 		/// <summary>
 		/// Sends the goods to spend as a CostGoodsListDTO after the fighter ID.
@@ -57,7 +57,7 @@ namespace bralania.god.server
 				goodsList
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_Upgrade, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_Upgrade, @params, callback);
 		}
 		public void UpgradeQuality(long fighterID, Action<GodResponse> callback)
 		{
@@ -66,7 +66,7 @@ namespace bralania.god.server
 				fighterID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_UpgradeQuality, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeQuality, @params, callback);
 		}
 		/// <summary>
 		/// Several skill upgrades go in one request through the list DTO.
@@ -79,7 +79,7 @@ namespace bralania.god.server
 				skillList
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_UpgradeSkill, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeSkill, @params, callback);
 		}
 		/// <summary>
 		/// Star and quality upgrades send only the fighter ID.
@@ -91,7 +91,7 @@ namespace bralania.god.server
 				fighterID
 			};
 	
-			God.Server.Send((int)CONTROLLER_ID, OPERATION_ID_UpgradeStar, @params, callback);
+			God.Server.Send(CONTROLLER_ID, OPERATION_ID_UpgradeStar, @params, callback);
 		}
 	}
 }
