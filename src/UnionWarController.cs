@@ -151,7 +151,7 @@ class UnionWarController : MonoBehaviour {
 		// 重置城堡列表位置
 		scrollView.GetComponent<UIScrollView>().ResetPosition();
 		scrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0,0);
-		scrollView.transform.localPosition = (Vector2)new Vector2(0, 0);
+		scrollView.transform.localPosition = new Vector2(0, 0);
 		ResetChatPanel ();
 	}
 	

@@ -144,7 +144,7 @@ public static class BattleUtil {
 		if(v <= 0) {
 			return false;
 		}
-		int r = (int)random.NextInt(10000);
+		int r = random.NextInt(10000);
 		return r < v;
 	}
 	

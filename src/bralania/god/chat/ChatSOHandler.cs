@@ -23,7 +23,7 @@ namespace bralania.god.chat
         {
             if (response.Succeed)
             {
-                ChannelDTO dto = (ChannelDTO)response.GetDTO<ChannelDTO>();
+                ChannelDTO dto = response.GetDTO<ChannelDTO>();
 
                 // The server type ID is cast straight to the enum, so both sides must keep the
                 // same numbering.

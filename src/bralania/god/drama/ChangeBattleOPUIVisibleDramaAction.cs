@@ -28,7 +28,7 @@ namespace bralania.god.drama
         {
             if (God.IsInBattle)
             {
-                var currStage = (BattleStage)God.CurrBattleStage;
+                var currStage = God.CurrBattleStage;
                 currStage.Battlefield.Root.GetBattleWidgetUIController().OperationVisible = param.Visible;
             }
 

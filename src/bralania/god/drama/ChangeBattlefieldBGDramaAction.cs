@@ -22,10 +22,7 @@ namespace bralania.god.drama
 
         public override IEnumerator Run()
         {
-            var stage = God.GetElement<BattleStage>();
-            // The cast to StageBattlefield is required because LoadBG is only available on that
-            // type.
-            var battlefield = (StageBattlefield)God.CurrBattleStage.Battlefield;
+            var battlefield = God.CurrBattleStage.Battlefield;
             yield return battlefield.LoadBG(param.BGID);
         }
 

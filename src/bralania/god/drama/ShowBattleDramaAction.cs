@@ -29,7 +29,7 @@ namespace bralania.god.drama
             God.IsInBattle = true;
 
             var stage = God.GetElement<BattleStage>();
-            var battlefield = (StageBattlefield)stage.Battlefield;
+            var battlefield = stage.Battlefield;
 
             battlefield.NextBGM();
 

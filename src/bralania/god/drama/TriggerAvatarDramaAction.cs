@@ -27,7 +27,7 @@ namespace bralania.god.drama
 		{
             var camp = param.Camp.ToEnum<Camp>();
 			var stage = God.GetElement<BattleStage>();
-			var battlefield = (StageBattlefield)stage.Battlefield;
+			var battlefield = stage.Battlefield;
 			var formation = battlefield.GetCurrFormation(camp);
 			var battlerID = BattleUtil.GetBattlerID(formation.ID, param.PosIndex);
 			var battler = battlefield.GetBattler(battlerID);

@@ -54,7 +54,7 @@ namespace bralania.god.main {
                 FuncSysOwner funcSysOwner = DomainUtil.FuncSysOwner;
                 // The cast assumes getModelList returns a List<FuncSysModel> at runtime. If it
                 // returns any other collection type, this line throws InvalidCastException.
-                List<FuncSysModel> funcSysModelList = (List<FuncSysModel>)DomainUtil.ItemModelOwner.getModelList<FuncSysModel>(GodItemType.FUNC_SYS);
+                List<FuncSysModel> funcSysModelList = DomainUtil.ItemModelOwner.getModelList<FuncSysModel>(GodItemType.FUNC_SYS);
                 foreach (FuncSysModel model in funcSysModelList) {
                     // Every function system is first put into the map as false, and then its model
                     // is attached under the same key.

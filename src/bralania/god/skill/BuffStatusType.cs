@@ -144,7 +144,7 @@ namespace bralania.god.skill
 			BuffStatusParam param = status.Param;
 			// The names in S1 are parsed and ORed into a single flag mask, so BuffNature values
 			// must be distinct bits. An empty set yields 0, meaning no nature.
-			ICollection<BuffNature> set = ((string)param.S1).ToEnums<BuffNature> ();
+			ICollection<BuffNature> set = param.S1.ToEnums<BuffNature> ();
 			BuffNature ret = 0;
 			foreach (BuffNature v in set) {
 				ret |= v;
@@ -170,7 +170,7 @@ namespace bralania.god.skill
 		public static readonly BuffStatusType DAM_TYPE = Create (221, "DAM_TYPE", 0, null, (BuffStatus status) => {
 			BuffStatusParam param = status.Param;
 			// The names in S1 are parsed and ORed into one DamageType mask. An empty set gives 0.
-			ICollection<DamageType> set = ((string)param.S1).ToEnums<DamageType> ();
+			ICollection<DamageType> set = param.S1.ToEnums<DamageType> ();
 			DamageType ret = 0;
 			foreach (DamageType v in set) {
 				ret |= v;
@@ -179,7 +179,7 @@ namespace bralania.god.skill
 		});
 		public static readonly BuffStatusType BUFF_NATURE = Create (222, "BUFF_NATURE", 0, null, (BuffStatus status) => {
 			BuffStatusParam param = status.Param;
-			ICollection<BuffNature> set = ((string)param.S1).ToEnums<BuffNature> ();
+			ICollection<BuffNature> set = param.S1.ToEnums<BuffNature> ();
 			BuffNature ret = 0;
 			foreach (BuffNature v in set) {
 				ret |= v;
@@ -191,7 +191,7 @@ namespace bralania.god.skill
 		public static readonly BuffStatusType IMM_BUFF_TYPE = Create (225, "IMM_BUFF_TYPE", 0, null, (BuffStatus status) => {
 			BuffStatusParam param = status.Param;
 			// The names in S1 are parsed and ORed into one BuffType mask. An empty set gives 0.
-			ICollection<BuffType> set = ((string)param.S1).ToEnums<BuffType> ();
+			ICollection<BuffType> set = param.S1.ToEnums<BuffType> ();
 			BuffType ret = 0;
 			foreach (BuffType v in set) {
 				ret |= v;

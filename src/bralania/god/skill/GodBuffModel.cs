@@ -506,8 +506,7 @@ namespace bralania.god.skill {
                 MessageMapping.RegistType(typeof(BuffStatusParam));
             }
             BytesList list = new BytesList();
-            var model = this as GodBuffModel;
-            ProtoEx.Serialize(model, ref list);
+            ProtoEx.Serialize(this, ref list);
             return list;
         }
 
