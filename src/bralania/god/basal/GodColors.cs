@@ -39,8 +39,7 @@ namespace bralania.god.basal{
 		}
 		
 		public static Color GetColor(this GodColor self) {
-			Color _c = godColorMap[self].V1;
-			return _c;
+			return godColorMap[self].V1;
 		}
 		
 		/// <summary>

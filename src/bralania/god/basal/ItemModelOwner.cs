@@ -89,8 +89,7 @@ namespace bralania.god.basal {
 		/// </summary>
 		public List<T> getModelList<T>(GodItemType type) where T: ItemModel {
 			List<ItemModel> tempList = (List<ItemModel>)getModelList (type);
-			List<T> _list = tempList.ConvertAll<T> (Convert<T>);
-			return _list;
+			return tempList.ConvertAll<T> (Convert<T>);
 		}
 
 		/// <summary>

@@ -64,7 +64,6 @@ namespace bralania.god.battle
             var skill = releaser.GetSkill(skillID);
             var skillModel = skill.Model;
             var targetType = skillModel.TargetPosType;
-            var skillRange = skillModel.Distance;
 
             // 释放动作、动作间隔
             {
