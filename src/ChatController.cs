@@ -283,7 +283,7 @@ internal class ChatController : MonoBehaviour
                 tempList[i].SetActive(true);
 
                 // Adds a 60-unit gap after a system notice that is followed by a non-system
-                // message. Reused items keep any height added earlier.
+                // message. Setting Message above has reset each item's height, reused ones too.
                 if (messageList[i].IsSystemChat() && i != messageList.Count - 1 && !messageList[i+1].IsSystemChat())
                 {
                     tempList[i].GetComponent<ChatMessageController>().Height += 60;
