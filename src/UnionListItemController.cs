@@ -56,8 +56,10 @@ class UnionListItemController : MonoBehaviour
 	{
 		if(response.Succeed){
 			applyBtnLabel.SetLabelText("申请加入",GodColor.WHITE, UILabel.Effect.Shadow);
-			// Clears only this row's state; the player's apply list is not changed here.
+			// Clears this row's state and takes the guild out of the player's apply list, which may
+			// hold it twice (the Apply reply's list and ApplySuccCallback both add it).
 			ApplyUnionID = 0;
+			DomainUtil.Player.GetApplyUnionIDList().RemoveAll(id => id == UnionID);
 		}
 	}
 	

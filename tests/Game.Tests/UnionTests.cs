@@ -25,6 +25,17 @@ namespace Game.Tests
             return new RankDTO { __field__ = new RanklistRankFieldDTO { __rank__ = rank, __unionID__ = id, __unionName__ = "u" + id } };
         }
 
+        static string[] Shown(UnionListPanelController list)
+        {
+            var shown = new List<string>();
+            foreach (Transform row in list.listItemGrid.transform)
+            {
+                UnionListItemController controller = row.GetComponent<UnionListItemController>();
+                shown.Add(controller.RankingItem.GetField<long>(RankingFieldType.UnionID) + (controller.IsApply() ? " applied" : ""));
+            }
+            return shown.ToArray();
+        }
+
         [Fact]
         public void WithoutAUnionTheListPutsTheUnionsAppliedToFirstAndASearchKeepsTheListWhole()
         {
@@ -44,14 +55,16 @@ namespace Game.Tests
             list.listItemGrid = new GameObject("Grid");
             list.listItemGrid.AddComponent<UIGrid>();
             list.SetItemList(rankings.GetRankingItemList(GodRankType.UNION_RANK));
+            Assert.Equal(new[] { "2003 applied", "2001", "2002" }, Shown(list));
 
-            var shown = new List<string>();
-            foreach (Transform row in list.listItemGrid.transform)
-            {
-                UnionListItemController controller = row.GetComponent<UnionListItemController>();
-                shown.Add(controller.RankingItem.GetField<long>(RankingFieldType.UnionID) + (controller.IsApply() ? " applied" : ""));
-            }
-            Assert.Equal(new[] { "2003 applied", "2001", "2002" }, shown.ToArray());
+            // The withdrawn application no longer puts its union first when the list is rebuilt.
+            UnionListItemController applied = list.listItemGrid.transform.GetChild(0).GetComponent<UnionListItemController>();
+            applied.applyBtnLabel = new GameObject("Label");
+            applied.applyBtnLabel.AddComponent<UILabel>();
+            typeof(UnionListItemController).GetProperty("UnionID").SetValue(applied, 2003L, null);
+            typeof(UnionListItemController).GetMethod("WithdrawApplySuccCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(applied, new object[] { new GodResponse { Result = 100 } });
+            list.SetItemList(rankings.GetRankingItemList(GodRankType.UNION_RANK));
+            Assert.Equal(new[] { "2001", "2002", "2003" }, Shown(list));
 
             GodSetup.Deliver(new UnionSOHandler(), UnionService.OPERATION_ID_GetUnionRankInfo, Union(1, 2001));
             Assert.Equal(2001, DomainUtil.UnionOwner.SeachRankingItem.GetField<long>(RankingFieldType.UnionID));
