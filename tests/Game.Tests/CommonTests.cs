@@ -14,6 +14,19 @@ namespace Game.Tests
     public class CommonTests
     {
         [Fact]
+        public void AnActionRunAsyncThatThrowsEndsInAnError()
+        {
+            System.Action action = () => { throw new System.InvalidOperationException(); };
+            CResult result = CommonUtil.InvokeAsync(action);
+            for (int i = 0; i < 500 && !result.IsFinished; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+
+            Assert.True(result.IsError);
+        }
+
+        [Fact]
         public void LastServersAreKeptAsJsonMostRecentFirstWithoutRepeats()
         {
             PlayerPrefs.DeleteKey(GameZone.LAST_ENTRIES_KEY);

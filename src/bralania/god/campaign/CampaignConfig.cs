@@ -17,7 +17,7 @@ namespace bralania.god.campaign {
 
         protected override IEnumerator ConfigDomainAsync() {
             // Runs through CommonUtil.InvokeAsync. The exception is logged and then rethrown, so a
-            // failed config load still fails the coroutine.
+            // failed config load marks the awaited result as an error.
             Action action = () => {
                 try {
                     DomainUtil.AddItemModelsByText<GodCampaignLevelsModel>("CampaignLevelsModelConfig");

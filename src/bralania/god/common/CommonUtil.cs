@@ -529,12 +529,19 @@ namespace bralania.god.common
 
         /// <summary>
         /// This runs on the worker thread when the delegate finishes. EndInvoke rethrows any
-        /// exception from the delegate, so SetSucceed is then never reached.
+        /// exception from the delegate, and the result is then marked as an error.
         /// </summary>
         private static void AsyncCallback(IAsyncResult asyncResult)
         {
             AsyncState context = (asyncResult.AsyncState as AsyncState);
-            context.EndInvoke(asyncResult);
+            try
+            {
+                context.EndInvoke(asyncResult);
+            }
+            catch (Exception)
+            {
+                context.SetError();
+            }
         }
 
         /// <summary>
@@ -544,6 +551,8 @@ namespace bralania.god.common
         private interface AsyncState
         {
             void EndInvoke(IAsyncResult asyncResult);
+
+            void SetError();
         }
 
         private struct ActionAsyncState : AsyncState
@@ -555,6 +564,11 @@ namespace bralania.god.common
             {
                 d.EndInvoke(asyncResult);
                 result.SetSucceed();
+            }
+
+            public void SetError()
+            {
+                result.SetError();
             }
         }
 
@@ -580,6 +594,11 @@ namespace bralania.god.common
                 d.EndInvoke(asyncResult);
                 result.SetSucceed();
             }
+
+            public void SetError()
+            {
+                result.SetError();
+            }
         }
 
         public static CResult InvokeAsync<T1>(Action<T1> d, T1 p1)
@@ -600,6 +619,11 @@ namespace bralania.god.common
                 d.EndInvoke(asyncResult);
                 result.SetSucceed();
             }
+
+            public void SetError()
+            {
+                result.SetError();
+            }
         }
 
         public static CResult InvokeAsync<T1, T2>(Action<T1, T2> d, T1 p1, T2 p2)
@@ -619,6 +643,11 @@ namespace bralania.god.common
             {
                 d.EndInvoke(asyncResult);
                 result.SetSucceed();
+            }
+
+            public void SetError()
+            {
+                result.SetError();
             }
         }
 
@@ -645,6 +674,11 @@ namespace bralania.god.common
                 result.SetResult(r);
                 result.SetSucceed();
             }
+
+            public void SetError()
+            {
+                result.SetError();
+            }
         }
 
         /// <summary>
@@ -670,6 +704,11 @@ namespace bralania.god.common
                 result.SetResult(r);
                 result.SetSucceed();
             }
+
+            public void SetError()
+            {
+                result.SetError();
+            }
         }
 
         public static CResult<TResult> InvokeAsync<T1, TResult>(Func<T1, TResult> d, T1 p1)
@@ -691,6 +730,11 @@ namespace bralania.god.common
                 result.SetResult(r);
                 result.SetSucceed();
             }
+
+            public void SetError()
+            {
+                result.SetError();
+            }
         }
 
         public static CResult<TResult> InvokeAsync<T1, T2, TResult>(Func<T1, T2, TResult> d, T1 p1, T2 p2)
@@ -711,6 +755,11 @@ namespace bralania.god.common
                 TResult r = d.EndInvoke(asyncResult);
                 result.SetResult(r);
                 result.SetSucceed();
+            }
+
+            public void SetError()
+            {
+                result.SetError();
             }
         }
 

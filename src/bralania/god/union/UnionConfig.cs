@@ -51,7 +51,7 @@ namespace bralania.god.union
                 catch (System.Exception e)
                 {
                     // The exception is logged here because the action runs through InvokeAsync. It
-                    // is then rethrown so the configuration still fails.
+                    // is then rethrown so the awaited result is marked as an error.
                     Debug.LogException(e);
                     throw;
                 }
