@@ -92,6 +92,12 @@ class LoadingController : MonoBehaviour {
         yield return InitGameData();
         var loadDBResult = God.RemoteDBManager.LoadRemoteDB(Enums.GetValues<RemoteDBType>());
         yield return loadDBResult;
+        // A failed load opens the offline view, as a failed LoadGame does, so the drama and guide
+        // below never start from, and save over, an empty cache.
+        if (loadDBResult.IsError) {
+            God.ViewManager.OpenView(ViewKeys.OFF_LINE_VIEW);
+            yield break;
+        }
 
         // 取得DRAMA管理器
         God.DramaManager = DramaManager.Create();

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using bralania.god.activity;
 using bralania.god.basal;
+using bralania.god.basal.netx;
 using bralania.god.drama;
 using bralania.god.main;
 using bralania.god.player;
@@ -141,6 +142,24 @@ namespace Game.Tests
             }
 
             Assert.True(viewManager.IsOpened(ViewKeys.OFF_LINE_VIEW));
+        }
+
+        [Fact]
+        public void AFailedPairsReplyEndsTheRemoteDBLoadInAnError()
+        {
+            GodSetup.Init();
+            God.Context.AddElement(typeof(GodServer), new GodServer(NetClient.Create(), null, null));
+            God.Context.AddElement(typeof(ClientService), new ClientService());
+            God.Context.AddElement(typeof(ViewManager), new ViewManager());
+            CResult<RemoteDBManager> load = new RemoteDBManager().LoadRemoteDB(new[] { RemoteDBType.DRAMA, RemoteDBType.GUIDE });
+
+            var queue = (SortedList<int, GodRequest>)typeof(GodServer).GetField("sendQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(God.Server);
+            GodResponse failed = new GodResponse();
+            failed.HandlerID = ClientService.OPERATION_ID_GetPairs;
+            failed.Result = 1001010;
+            queue.Values[0].Callback(failed);
+
+            Assert.True(load.IsError);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace bralania.god.basal {
 
         /// <summary>
         /// Each call replaces loadResult, so with two loads in flight only the latest result is
-        /// ever completed. If the reply fails, the result is never set.
+        /// ever completed. If the reply fails, the result is set to error.
         /// </summary>
         public CResult<RemoteDBManager> LoadRemoteDB(IEnumerable<RemoteDBType> dbTypes){
             loadResult = new SimpleCResult<RemoteDBManager>(this);
@@ -97,6 +97,9 @@ namespace bralania.god.basal {
                     }
                 }
                 loadResult.SetSucceed();
+                loadResult = null;
+            } else {
+                loadResult.SetError();
                 loadResult = null;
             }
         }
